@@ -1,0 +1,54 @@
+using System.Xml;
+
+
+public static class ClientDataExtHelper
+{
+    /// <summary>
+    /// A missing attribute and an unparsable value both give 0, because TryParse zeroes its output
+    /// on failure.
+    /// </summary>
+    public static int TryParseInt(XmlAttribute val)
+    {
+        if (val == null)
+        {
+            return 0;
+        }
+        int id;
+        int.TryParse(val.Value, out id);
+        return id;
+    }
+
+    public static long TryParseLong(XmlAttribute val)
+    {
+        if (val == null)
+        {
+            return 0;
+        }
+        long id;
+        long.TryParse(val.Value, out id);
+        return id;
+    }
+
+    /// <summary>
+    /// float.TryParse uses the current culture's decimal separator.
+    /// </summary>
+    public static float TryParseFloat(XmlAttribute val)
+    {
+        if (val == null)
+        {
+            return 0;
+        }
+        float id;
+        float.TryParse(val.Value, out id);
+        return id;
+    }
+
+    public static string TryParseString(XmlAttribute val)
+    {
+        if (val == null)
+        {
+            return string.Empty;
+        }
+        return val.Value;
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Hero queues for nine slots; entries start null.
+/// </summary>
+public class CorpsHeroType
+{
+	public CorpsHeroInfo[] m_corpsHero = new CorpsHeroInfo[9];
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Takes no arguments. Invoking a null instance throws NullReferenceException.
+/// </summary>
+public delegate void ReleasePlayerHP();

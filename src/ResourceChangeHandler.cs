@@ -1,0 +1,4 @@
+/// <summary>
+/// Carries no arguments, so handlers are not told which resource changed.
+/// </summary>
+public delegate void ResourceChangeHandler();

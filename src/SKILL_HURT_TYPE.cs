@@ -1,0 +1,17 @@
+/// <summary>
+/// Mofa is 0 and the default. The others follow up to SHANBI at 10.
+/// </summary>
+public enum SKILL_HURT_TYPE
+{
+	SKILL_HURT_TYPE_Mofa,
+	SKILL_HURT_TYPE_Wuli,
+	SKILL_HURT_TYPE_Crit,
+	SKILL_HURT_TYPE_ADDHP,
+	SKILL_HURT_TYPE_TRUE,
+	SKILL_HURT_TYPE_XIXUE,
+	SKILL_HURT_TYPE_FuHuo,
+	SKILL_HURT_TYPE_JingHua,
+	SKILL_HURT_TYPE_AddNuQi,
+	SKILL_HURT_TYPE_SKILL,
+	SKILL_HURT_TYPE_SHANBI
+}

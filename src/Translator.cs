@@ -1,0 +1,7 @@
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+
+/// <summary>
+/// result is the only value passed, and the signature has no error flag.
+/// </summary>
+public delegate void TranslateCallBack(string result);

@@ -1,0 +1,4 @@
+/// <summary>
+/// Carries no arguments describing the user state.
+/// </summary>
+public delegate void UserStateHandler();
