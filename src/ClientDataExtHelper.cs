@@ -7,7 +7,7 @@ public static class ClientDataExtHelper
     /// A missing attribute and an unparsable value both give 0, because TryParse zeroes its output
     /// on failure.
     /// </summary>
-    public static int TryParseInt(XmlAttribute val)
+    public static int TryParseInt(this XmlAttribute val)
     {
         if (val == null)
         {
@@ -18,7 +18,7 @@ public static class ClientDataExtHelper
         return id;
     }
 
-    public static long TryParseLong(XmlAttribute val)
+    public static long TryParseLong(this XmlAttribute val)
     {
         if (val == null)
         {
@@ -32,7 +32,7 @@ public static class ClientDataExtHelper
     /// <summary>
     /// float.TryParse uses the current culture's decimal separator.
     /// </summary>
-    public static float TryParseFloat(XmlAttribute val)
+    public static float TryParseFloat(this XmlAttribute val)
     {
         if (val == null)
         {
@@ -43,7 +43,7 @@ public static class ClientDataExtHelper
         return id;
     }
 
-    public static string TryParseString(XmlAttribute val)
+    public static string TryParseString(this XmlAttribute val)
     {
         if (val == null)
         {

@@ -4,8 +4,6 @@
 using System;
 using UnityEngine;
 
-public delegate void OnSelectHero(bool selected, common.UserHero userHero);
-
 public abstract class ViewHeroDataItemBase : MonoBehaviour
 {
 	///角色是否被派遣

@@ -5,8 +5,6 @@ using UnityEngine;
 using BitBenderGames;
 using world;
 
-public delegate void OnEnteredMap();
-
 /// <summary>
 /// 游戏主界面的底图
 /// </summary>

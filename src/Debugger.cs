@@ -1,0 +1,10 @@
+/// <summary>
+/// The game's log, handed on to the engine's Debug.
+/// </summary>
+public static class Debugger
+{
+    public static void LogErrorFormat(string format, params object[] args)
+    {
+        UnityEngine.Debug.LogErrorFormat(format, args);
+    }
+}

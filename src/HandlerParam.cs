@@ -1,0 +1,6 @@
+/// <summary>
+/// What an asset load hands to its LoadCallBackHandler.
+/// </summary>
+public class HandlerParam
+{
+}
