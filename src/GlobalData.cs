@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
-/// The player's global state and the clock shared by the views.
+/// The player's global state, the clock shared by the views, and the making of UI objects.
 /// </summary>
 public class GlobalData
 {
@@ -30,5 +32,72 @@ public class GlobalData
             int.TryParse(data.value, out freeTime);
         }
         return freeTime;
+    }
+
+    /// <summary>
+    /// Puts child under parent as the parent's own: at its origin unless worldPositionStays, on the
+    /// parent's layer unless one is given.
+    /// </summary>
+    public static void AddChild(Transform parent, Transform child, bool worldPositionStays = false, int layer = -1)
+    {
+        child.SetParent(parent, worldPositionStays);
+        if (!worldPositionStays)
+        {
+            child.localPosition = Vector3.zero;
+            child.localRotation = Quaternion.identity;
+            child.localScale = Vector3.one;
+        }
+        NGUITools.SetLayer(child.gameObject, layer < 0 ? parent.gameObject.layer : layer);
+    }
+
+    /// <summary>
+    /// A copy of item under parent.
+    /// </summary>
+    public static Transform CloneItem(Transform parent, Transform item)
+    {
+        Transform clone = UnityEngine.Object.Instantiate(item);
+        AddChild(parent, clone);
+        return clone;
+    }
+
+    /// <summary>
+    /// Makes the UI object that UIPath names and hands it to callBack.
+    /// </summary>
+    public static void NewGameObject(string name, LoadGameObjectHandler callBack, bool b)
+    {
+        GameObject obj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>(UIPath.getUIPath(name)));
+        if (callBack != null)
+        {
+            callBack(obj);
+        }
+    }
+
+    /// <summary>
+    /// Makes T's UI object under the UI root and hands its T to callBack.
+    /// </summary>
+    public static void NEWUI<T>(LoadComponentHandler callBack, bool b) where T : Component
+    {
+        NewGameObject(typeof(T).Name, obj =>
+        {
+            AddChild(UIManager.Instance.transform, obj.transform);
+            if (callBack != null)
+            {
+                callBack(obj.GetComponent<T>());
+            }
+        }, b);
+    }
+
+    /// <summary>
+    /// Destroys each item of the list; an item already destroyed is passed over.
+    /// </summary>
+    public static void DestroyItemList(List<Transform> items)
+    {
+        foreach (Transform item in items)
+        {
+            if (item != null)
+            {
+                UnityEngine.Object.Destroy(item.gameObject);
+            }
+        }
     }
 }

@@ -3,4 +3,8 @@
 /// </summary>
 public class HandlerParam
 {
+    /// <summary>
+    /// The loaded asset.
+    /// </summary>
+    public UnityEngine.Object assetObj;
 }

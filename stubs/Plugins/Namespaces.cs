@@ -1,3 +1,4 @@
 // Namespaces that the game's files import but use nothing from yet (plug-ins and generated code).
 namespace ExitGames.Client.Photon { }
 namespace ClientData { }
+namespace UnityEngine.Networking { }

@@ -1,11 +1,23 @@
-// Stand-in for the game engine (namespace UnityEngine): only the members the game's scripts call.
-// Debug lines go to standard error, as the Player's screen goes to standard output.
+// Stand-in for the game engine's log: Debug lines go to standard error, as the Player's screen goes
+// to standard output, and to Application.logMessageReceived.
 namespace UnityEngine
 {
     public enum LogType { Error, Assert, Warning, Log, Exception }
 
+    public interface ILogger
+    {
+        bool logEnabled { get; set; }
+    }
+
     public static class Debug
     {
+        class Logger : ILogger
+        {
+            public bool logEnabled { get; set; } = true;
+        }
+
+        public static ILogger logger { get; } = new Logger();
+
         public static void Log(object message) { Write(LogType.Log, message); }
         public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args)); }
         public static void LogWarning(object message) { Write(LogType.Warning, message); }
@@ -14,7 +26,10 @@ namespace UnityEngine
 
         static void Write(LogType type, object message)
         {
-            System.Console.Error.WriteLine(type == LogType.Log ? "" + message : type + ": " + message);
+            if (!logger.logEnabled) return;
+            string text = "" + message;
+            System.Console.Error.WriteLine(type == LogType.Log ? text : type + ": " + text);
+            Application.RaiseLog(text, "", type);
         }
     }
 

@@ -1,0 +1,50 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// The UI root of the scene: its anchors, coroutines for code that is no behaviour, and the HUD
+/// text lines.
+/// </summary>
+public class UIManager : MonoBehaviour
+{
+    public static UIManager Instance { get; private set; }
+
+    /// <summary>
+    /// The centre anchor, parent of the views.
+    /// </summary>
+    public GameObject m_anchorCenter;
+
+    /// <summary>
+    /// Seconds a HUD text line shows before it has faded out.
+    /// </summary>
+    private const float HudTextSeconds = 2f;
+
+    void Awake()
+    {
+        Instance = this;
+    }
+
+    public Coroutine DoCoroutine(IEnumerator routine)
+    {
+        return StartCoroutine(routine);
+    }
+
+    /// <summary>
+    /// Shows a line of text over the UI that fades and goes.
+    /// </summary>
+    public void AddHudText(string text)
+    {
+        GameObject hud = (GameObject)Object.Instantiate(Resources.Load<GameObject>(UIPath.getUIPath("HudText")), m_anchorCenter.transform);
+        hud.GetComponent<UILabel>().text = text;
+        TweenAlpha.Begin(hud, HudTextSeconds, 0f);
+        Destroy(hud, HudTextSeconds);
+    }
+
+    /// <summary>
+    /// A HUD text line for a network message, shown as AddHudText shows it.
+    /// </summary>
+    public void AddHudText_NetCamera(string text)
+    {
+        AddHudText(text);
+    }
+}

@@ -1,0 +1,189 @@
+// Stand-in for the game engine's assets and rendering, audio, animation and physics components:
+// plain holders of their values. Nothing is drawn or played.
+using System.Collections.Generic;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        readonly byte[] data;
+        public TextAsset() : this(new byte[0]) { }
+        public TextAsset(byte[] data) { this.data = data; }
+        public byte[] bytes { get { return data; } }
+        public string text { get { return Encoding.UTF8.GetString(data); } }
+    }
+
+    public class Texture : Object
+    {
+        public virtual int width { get; set; }
+        public virtual int height { get; set; }
+    }
+
+    public class Texture2D : Texture
+    {
+        public Texture2D() { }
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+    }
+
+    public class RenderTexture : Texture
+    {
+        public RenderTexture() { }
+        public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+    }
+
+    public class Sprite : Object { }
+    public class Mesh : Object { }
+    public class AudioClip : Object { }
+
+    public class Shader : Object
+    {
+        public static Shader Find(string name) { return new Shader { name = name }; }
+    }
+
+    public class Material : Object
+    {
+        public Material() { }
+        public Material(Shader shader) { this.shader = shader; }
+        public Material(Material source) { shader = source.shader; color = source.color; mainTexture = source.mainTexture; }
+        public Shader shader { get; set; }
+        public Color color { get; set; } = Color.white;
+        public Texture mainTexture { get; set; }
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled { get; set; } = true;
+        public Material material { get; set; }
+        public Material sharedMaterial { get { return material; } set { material = value; } }
+    }
+
+    public class MeshRenderer : Renderer { }
+
+    public class LineRenderer : Renderer { }
+
+    public class Collider : Component
+    {
+        public bool enabled { get; set; } = true;
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 size { get; set; } = Vector3.one;
+        public Vector3 center { get; set; }
+    }
+
+    public struct RaycastHit
+    {
+        public Vector3 point { get; set; }
+        public Collider collider { get; set; }
+        public Transform transform { get { return collider == null ? null : collider.transform; } }
+    }
+
+    public static class Physics
+    {
+        // Nothing is hit: the scene has no physical shapes.
+        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
+        {
+            hit = default(RaycastHit);
+            return false;
+        }
+    }
+
+    public struct LayerMask
+    {
+        static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
+
+        public static int NameToLayer(string layerName)
+        {
+            int index = names.IndexOf(layerName);
+            if (index >= 0) return index;
+            names.Add(layerName);
+            return names.Count - 1;
+        }
+    }
+
+    public enum CameraClearFlags { Skybox = 1, Color = 2, Depth = 3, Nothing = 4 }
+
+    public class Camera : Behaviour
+    {
+        static Camera mainCamera;
+
+        /// <summary>
+        /// The camera tagged MainCamera, else the first one made.
+        /// </summary>
+        public static Camera main
+        {
+            get
+            {
+                if (mainCamera && mainCamera.gameObject.activeInHierarchy) return mainCamera;
+                var tagged = GameObject.FindWithTag("MainCamera");
+                mainCamera = tagged != null ? tagged.GetComponent<Camera>() : Object.FindObjectOfType<Camera>();
+                return mainCamera;
+            }
+        }
+
+        public float fieldOfView { get; set; } = 60f;
+        public float orthographicSize { get; set; } = 5f;
+        public bool orthographic { get; set; }
+        public float nearClipPlane { get; set; } = 0.3f;
+        public float farClipPlane { get; set; } = 1000f;
+        public int cullingMask { get; set; } = -1;
+        public float depth { get; set; }
+        public Color backgroundColor { get; set; }
+        public CameraClearFlags clearFlags { get; set; }
+        public RenderTexture targetTexture { get; set; }
+
+        /// <summary>
+        /// Viewport (0..1) to a ray from the camera: a perspective camera looking along its forward.
+        /// </summary>
+        public Ray ViewportPointToRay(Vector3 p)
+        {
+            if (orthographic)
+            {
+                float h = orthographicSize, w = h * Screen.width / Screen.height;
+                Vector3 origin = transform.TransformPoint(new Vector3((p.x - 0.5f) * 2f * w, (p.y - 0.5f) * 2f * h, 0));
+                return new Ray(origin, transform.forward);
+            }
+            float tan = Mathf.Sin(fieldOfView * 0.5f * Mathf.Deg2Rad) / Mathf.Cos(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            float aspect = (float)Screen.width / Screen.height;
+            Vector3 dir = new Vector3((p.x - 0.5f) * 2f * tan * aspect, (p.y - 0.5f) * 2f * tan, 1f);
+            return new Ray(transform.position, transform.TransformDirection(dir));
+        }
+
+        public Ray ScreenPointToRay(Vector3 p) { return ViewportPointToRay(new Vector3(p.x / Screen.width, p.y / Screen.height, p.z)); }
+    }
+
+    public class Animation : Behaviour
+    {
+        public bool isPlaying { get; private set; }
+        public string clipName { get; private set; }
+        public bool Play() { isPlaying = true; return true; }
+        public bool Play(string animation) { clipName = animation; isPlaying = true; return true; }
+        public void Stop() { isPlaying = false; }
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip { get; set; }
+        public float volume { get; set; } = 1f;
+        public bool loop { get; set; }
+        public bool mute { get; set; }
+        public bool isPlaying { get; private set; }
+        public void Play() { isPlaying = true; }
+        public void Stop() { isPlaying = false; }
+        public void PlayOneShot(AudioClip clip) { }
+    }
+
+    public class AudioListener : Behaviour
+    {
+        public static float volume { get; set; } = 1f;
+        public static bool pause { get; set; }
+    }
+
+    public static class Graphics
+    {
+        public static void Blit(Texture source, RenderTexture dest) { }
+        public static void Blit(Texture source, RenderTexture dest, Material mat) { }
+    }
+}
