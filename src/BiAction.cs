@@ -424,13 +424,9 @@ public class STARTDOWNLOADOBB : BaseLevelInfo
     {
         localTime = GlobalData.GetLocalTimeSecond().ToString();
     }
-    /// <summary>
-    /// Reports the STARTGETVERSION step, so on the server this event looks the same as
-    /// STARTGETVERSION.
-    /// </summary>
     public override EmBiAction ActionType
     {
-        get { return EmBiAction.STARTGETVERSION; }
+        get { return EmBiAction.STARTDOWNLOADOBB; }
     }
 }
 
@@ -441,13 +437,9 @@ public class FINISHDOWNLOADOBB : BaseLevelInfo
     {
         localTime = GlobalData.GetLocalTimeSecond().ToString();
     }
-    /// <summary>
-    /// Also reports STARTGETVERSION, so these events differ only by class, and the class is not
-    /// sent.
-    /// </summary>
     public override EmBiAction ActionType
     {
-        get { return EmBiAction.STARTGETVERSION; }
+        get { return EmBiAction.FINISHDOWNLOADOBB; }
     }
 }
 
@@ -499,5 +491,111 @@ public class FIRSTENDGETVERSION : BaseLevelInfo
     public override EmBiAction ActionType
     {
         get { return EmBiAction.FIRSTENDGETVERSION; }
+    }
+}
+
+public class GAMESTART : BaseLevelInfo
+{
+    public string localTime;
+    public GAMESTART()
+    {
+        localTime = GlobalData.GetLocalTimeSecond().ToString();
+    }
+    public override EmBiAction ActionType
+    {
+        get { return EmBiAction.GAMESTART; }
+    }
+}
+
+public class FAILEDGETVERSION : BaseLevelInfo
+{
+    public string count;
+    public FAILEDGETVERSION(int nCount)
+    {
+        count = nCount.ToString();
+    }
+    public override EmBiAction ActionType
+    {
+        get { return EmBiAction.FAILEDGETVERSION; }
+    }
+}
+
+public class DOWNLOADUPDATEFLAG : BaseLevelInfo
+{
+    public string flag;
+    public DOWNLOADUPDATEFLAG(string updateFlag)
+    {
+        flag = updateFlag;
+    }
+    public override EmBiAction ActionType
+    {
+        get { return EmBiAction.DOWNLOADUPDATEFLAG; }
+    }
+}
+
+public class ENTERGAMEWITHOUTDOWNLOAD : BaseLevelInfo
+{
+    public string flag;
+    public ENTERGAMEWITHOUTDOWNLOAD(string updateFlag)
+    {
+        flag = updateFlag;
+    }
+    public override EmBiAction ActionType
+    {
+        get { return EmBiAction.ENTERGAMEWITHOUTDOWNLOAD; }
+    }
+}
+
+public class STARTDOWNLOAD : BaseLevelInfo
+{
+    public string part;
+    public STARTDOWNLOAD(int nPart)
+    {
+        part = nPart.ToString();
+    }
+    public override EmBiAction ActionType
+    {
+        get { return EmBiAction.STARTDOWNLOAD; }
+    }
+}
+
+public class FAILEDDOWNLOAD : BaseLevelInfo
+{
+    public string count;
+    public string part;
+    public FAILEDDOWNLOAD(int nCount, int nPart)
+    {
+        count = nCount.ToString();
+        part = nPart.ToString();
+    }
+    public override EmBiAction ActionType
+    {
+        get { return EmBiAction.FAILEDDOWNLOAD; }
+    }
+}
+
+public class FINISHDOWNLOAD : BaseLevelInfo
+{
+    public string part;
+    public FINISHDOWNLOAD(int nPart)
+    {
+        part = nPart.ToString();
+    }
+    public override EmBiAction ActionType
+    {
+        get { return EmBiAction.FINISHDOWNLOAD; }
+    }
+}
+
+public class USERLOGINSTART : BaseLevelInfo
+{
+    public string localTime;
+    public USERLOGINSTART()
+    {
+        localTime = GlobalData.GetLocalTimeSecond().ToString();
+    }
+    public override EmBiAction ActionType
+    {
+        get { return EmBiAction.USERLOGINSTART; }
     }
 }

@@ -196,6 +196,8 @@ public enum EmBiAction
     MAINMENUBTN = 60,               //UI下倒数第二的菜单按钮 打开跳转面板
     SOLDIERSTREAT = 61,             //士兵治疗
     MAILCHECK = 62,                 //邮件检测
+    STARTDOWNLOADOBB = 63,          //开始下载主包
+    FINISHDOWNLOADOBB = 64,         //主包下载完成
 }
 public enum EmChallengeState
 {

@@ -8,6 +8,52 @@ using UnityEngine;
 public class GlobalData
 {
     /// <summary>
+    /// The device's country (ISO code), its id and its advertising id; set by InitDeviceId.
+    /// </summary>
+    public static string Country = string.Empty;
+    public static string DeviceID = string.Empty;
+    public static string GaidID = string.Empty;
+
+    /// <summary>
+    /// The server-list config that the start fetched.
+    /// </summary>
+    public static ServerListConfigData m_serverListConfig;
+
+    /// <summary>
+    /// The logged-in user; null until the login.
+    /// </summary>
+    public static RPGUserInfo m_userInfo;
+
+    public static RoleData RoleData = new RoleData();
+
+    /// <summary>
+    /// Reads the device's id, advertising id and country; a device that gives no country counts
+    /// as "UN".
+    /// </summary>
+    public static void InitDeviceId()
+    {
+        DeviceID = SystemInfo.deviceUniqueIdentifier;
+        using (AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaObject activity = player.GetStatic<AndroidJavaObject>("currentActivity"))
+        {
+            GaidID = activity.CallStatic<string>("GetGaid") ?? string.Empty;
+            Country = activity.CallStatic<string>("GetNationIso");
+        }
+        if (string.IsNullOrEmpty(Country))
+        {
+            Country = "UN";
+        }
+    }
+
+    /// <summary>
+    /// The device's clock in Unix seconds.
+    /// </summary>
+    public static long GetLocalTimeSecond()
+    {
+        return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+    }
+
+    /// <summary>
     /// Server time in Unix seconds.
     /// </summary>
     public static long GetServerTimeSecond()

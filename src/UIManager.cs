@@ -47,4 +47,27 @@ public class UIManager : MonoBehaviour
     {
         AddHudText(text);
     }
+
+    /// <summary>
+    /// Readies the UI's common parts once the default UI is built. The code that needs them is
+    /// not in this project, so nothing is readied yet.
+    /// </summary>
+    public void InitCom()
+    {
+    }
+
+    /// <summary>
+    /// Loads the role's base information view. The code that shows it is not in this project.
+    /// </summary>
+    public void LoadRoleBaseInfo()
+    {
+    }
+
+    /// <summary>
+    /// Loads the tutorial manager (UIPath's TutorialManage) under the UI root.
+    /// </summary>
+    public void LoadTutorialManage()
+    {
+        GlobalData.NewGameObject("TutorialManage", obj => GlobalData.AddChild(transform, obj.transform), true);
+    }
 }

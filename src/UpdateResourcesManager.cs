@@ -30,7 +30,7 @@ public class UpdateResourcesManager
     public UpdateResourceDelegate RestartObbDownLoadCallBack;//重下载
 
 
-    public BundlePart downLoadPart = BundlePart.part01;
+    public BundlePart downLoadPart = BundlePart.BundlePart0;
 
     private bool isDownLoadVersion = false;
     private bool isDownLoadObb = false;
@@ -448,7 +448,7 @@ public class UpdateResourcesManager
                     }
                 }
 
-                if (StartDownloadCallBack != null && downLoadPart == BundlePart.part01)
+                if (StartDownloadCallBack != null && downLoadPart == BundlePart.BundlePart0)
                 {
                     StartDownloadCallBack();
                 }
@@ -456,20 +456,21 @@ public class UpdateResourcesManager
 
             case DownLoadState.scuess:
                 DownLoadStating = DownLoadState.nothing;
+                clear();
                 if (DownLoadSucessCallBack != null)
                 {
                     DownLoadSucessCallBack(downLoadPart);
                 }
-                clear();
                 break;
 
             case DownLoadState.failed:
                 DownLoadStating = DownLoadState.nothing;
+                string failedMsg = errorMsg;
+                clear();
                 if (DownLoadFailedCallBack != null)
                 {
-                    DownLoadFailedCallBack(downLoadPart, errorMsg);
+                    DownLoadFailedCallBack(downLoadPart, failedMsg);
                 }
-                clear();
 
                 break;
 

@@ -394,7 +394,7 @@ public class VersionCheckManage : MonoBehaviour
                 }
             }
 
-            CheckResourcesVersion();
+            checkObb();
 
         }
     }
@@ -452,8 +452,14 @@ public class VersionCheckManage : MonoBehaviour
         StartDownLoadResource(BundlePart.BundlePart0);
     }
 
+    bool isInitSdk = false;
     void initSdk()
     {
+        if (isInitSdk)
+        {
+            return;
+        }
+        isInitSdk = true;
 		resources.DownLoadFailedCallBack += failedCallback;
         resources.DownLoadProgressCallBack += progressCallBack;
 		resources.DownLoadSucessCallBack += finishCallback;
@@ -554,7 +560,7 @@ public class VersionCheckManage : MonoBehaviour
         Singleton<BIManager>.GetInstance().DoAction(new FAILEDDOWNLOAD(failedDownload, (int)part));
         for(int i =0;i < args.Length;i++)
         {
-            Debug.Log(args[0]);
+            Debug.Log(args[i]);
             if(args[i].IndexOf("Disk full.") >= 0)
             {
                 versionScript.showMessage(
@@ -599,7 +605,6 @@ public class VersionCheckManage : MonoBehaviour
         if (part == BundlePart.BundlePart0)
         {
             versionScript.hidePanel();
-            updateFinish = true;
             InitGameData();
             if (!resources.checkOtherPartExists(BundlePart.BundlePart1))
             {
@@ -609,6 +614,7 @@ public class VersionCheckManage : MonoBehaviour
             {
                 setUpdateState((int)BundlePart.BundlePart1);
             }
+            updateFinish = true;
             setUpdateState((int)part);
             if (OnDownLoadCallBack != null)
             {

@@ -19,8 +19,7 @@ static class Calls
 
     public static Type FindType(string name)
     {
-        Type type = AppDomain.CurrentDomain.GetAssemblies()
-            .Where(a => a.GetName().Name == "Game" || a.GetName().Name == "UnityEngine")
+        Type type = new[] { typeof(UIManager).Assembly, typeof(UnityEngine.Object).Assembly }
             .SelectMany(a => a.GetTypes())
             .FirstOrDefault(t => t.FullName == name || t.Name == name);
         if (type == null) throw new ArgumentException("no type " + name);

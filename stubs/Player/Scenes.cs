@@ -18,7 +18,9 @@ static class Scenes
     }
 
     /// <summary>
-    /// The game's start scene: the UI root with UIManager, its camera and the centre anchor.
+    /// The game's start scene: the UI root with UIManager, its camera and the centre anchor, which
+    /// holds the loading background and the version view; and VersionCheckManage, wired to the
+    /// version view, the version text and the audio.
     /// </summary>
     static void BuildGame()
     {
@@ -29,7 +31,31 @@ static class Scenes
         camera.AddComponent<Camera>();
         camera.AddComponent<UICamera>();
         ui.m_anchorCenter = Child(camera, "Anchor_Center");
+        SceneObject("Common/ViewLoadingMap", ui.m_anchorCenter);
+        var version = SceneObject("Common/ViewVersion", ui.m_anchorCenter).GetComponent<ViewVersion>();
+
+        var check = new GameObject("VersionCheck");
+        check.SetActive(false);
+        var manage = check.AddComponent<VersionCheckManage>();
+        manage.versionScript = version;
+        manage.m_versionText = Resources.Load<TextAsset>("version");
+        manage.audioListener = check.AddComponent<AudioListener>();
+        manage.audioListener.enabled = false;
+        manage.audioSource = check.AddComponent<AudioSource>();
+        manage.audioSource.enabled = false;
+
         root.SetActive(true);
+        check.SetActive(true);
+    }
+
+    /// <summary>
+    /// An object of the scene, made from its prefab, with the prefab's name.
+    /// </summary>
+    static GameObject SceneObject(string prefab, GameObject parent)
+    {
+        var go = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>(prefab), parent.transform);
+        go.name = go.name.Replace("(Clone)", "");
+        return go;
     }
 
     static GameObject Child(GameObject parent, string name)

@@ -1,6 +1,6 @@
 // Stand-in for the game's servers, on 127.0.0.1 only: HTTP for the CDN files under cdn/ and the
-// analytics posts (logged to its output). Its ports come from the Player's settings file
-// (server.http).
+// analytics posts (logged to its output). Its ports and CDN folder come from the Player's settings
+// file (server.http, server.cdn).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,7 +23,7 @@ static class Program
         string settingsFile = args.Length > 1 && args[0] == "--settings" ? args[1] : "stubs/Player/settings.txt";
         var settings = File.ReadAllLines(settingsFile).Select(l => l.Trim()).Where(l => !l.StartsWith("#") && l.Contains('='))
             .ToDictionary(l => l.Substring(0, l.IndexOf('=')).Trim(), l => l.Substring(l.IndexOf('=') + 1).Trim());
-        string cdn = Path.GetFullPath("stubs/Server/cdn");
+        string cdn = Path.GetFullPath(settings.TryGetValue("server.cdn", out string folder) ? folder : "stubs/Server/cdn");
         var http = new Http(int.Parse(settings["server.http"]), cdn);
         new Thread(http.Run) { IsBackground = true }.Start();
         Log("server: http on 127.0.0.1:" + settings["server.http"]);

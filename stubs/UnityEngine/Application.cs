@@ -92,13 +92,13 @@ namespace UnityEngine
         public static void OpenURL(string url)
         {
             OpenedUrls.Add(url);
-            Debug.Log("Application.OpenURL " + url);
+            Console.Error.WriteLine("Application.OpenURL " + url);
         }
 
         public static void Quit()
         {
             QuitRequested = true;
-            Debug.Log("Application.Quit");
+            Console.Error.WriteLine("Application.Quit");
         }
 
         internal static void RaiseLog(string condition, string stackTrace, LogType type)

@@ -265,9 +265,12 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>
+        /// A script's exception goes to standard error even when the game turned its log off.
+        /// </summary>
         public static void LogException(Exception e)
         {
-            Debug.LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+            Console.Error.WriteLine("Exception: " + e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading.Tasks;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -24,7 +24,7 @@ namespace UnityEngine
 
     public class WWW : IDisposable
     {
-        readonly Task task;
+        readonly ManualResetEvent done = new ManualResetEvent(false);
         byte[] result = new byte[0];
         string failure;
 
@@ -34,17 +34,21 @@ namespace UnityEngine
         public WWW(string url, byte[] postData)
         {
             this.url = url;
-            task = Task.Run(() => Fetch(Settings.MapUrl(url), postData));
+            // A thread of its own: blocking requests on pool threads would starve the pool that
+            // System.Net itself needs.
+            string target = Settings.MapUrl(url);
+            var thread = new Thread(() => { Fetch(target, postData); done.Set(); }) { IsBackground = true };
+            thread.Start();
         }
 
         void Fetch(string target, byte[] postData)
         {
             try
             {
-                var uri = new Uri(target);
-                if (uri.IsFile)
+                Uri uri;
+                if (!Uri.TryCreate(target, UriKind.Absolute, out uri) || uri.IsFile)
                 {
-                    result = File.ReadAllBytes(uri.LocalPath);
+                    result = File.ReadAllBytes(uri != null ? uri.LocalPath : target);
                     return;
                 }
                 using (var client = new WebClient())
@@ -68,14 +72,14 @@ namespace UnityEngine
         }
 
         public string url { get; private set; }
-        public bool isDone { get { return task.IsCompleted; } }
+        public bool isDone { get { return done.WaitOne(0); } }
         public float progress { get { return isDone ? 1f : 0f; } }
         public string error { get { Wait(); return failure; } }
         public byte[] bytes { get { Wait(); return result; } }
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
         public Texture2D texture { get { Wait(); return new Texture2D(); } }
 
-        void Wait() { task.Wait(); }
+        void Wait() { done.WaitOne(); }
         public void Dispose() { }
     }
 
@@ -95,7 +99,7 @@ namespace UnityEngine
         {
             string call = className + "." + method + "(" + string.Join(", ", (args ?? new object[0]).Select(a => "" + a)) + ")";
             Calls.Add(call);
-            Debug.Log("device: " + call);
+            Console.Error.WriteLine("device: " + call);
             string value;
             if (!Settings.Device.TryGetValue(className + "." + method, out value) && !Settings.Device.TryGetValue(method, out value))
                 return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(className + "." + method) : default(T);

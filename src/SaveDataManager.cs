@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// What the game keeps on the device between starts.
+/// </summary>
+public static class SaveDataManager
+{
+    private const string FirstLoginKey = "IsFirstLogin";
+
+    /// <summary>
+    /// True until the player has logged in once on this device.
+    /// </summary>
+    public static bool IsFirstLogin()
+    {
+        return PlayerPrefs.GetInt(FirstLoginKey, 1) == 1;
+    }
+}

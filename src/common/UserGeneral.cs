@@ -1,0 +1,16 @@
+namespace common
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"UserGeneral")]
+  public class UserGeneral : global::ProtoBuf.IExtensible
+  {
+    public UserGeneral()
+    {
+    }
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int level { get; set; }
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,22 @@
+namespace response
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"UserScience")]
+  public class UserScience : global::ProtoBuf.IExtensible
+  {
+    public UserScience()
+    {
+    }
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"scienceId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int scienceId { get; set; }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int level { get; set; }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int state { get; set; }
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}
