@@ -21,8 +21,10 @@ static class Program
     static int Main(string[] args)
     {
         string settingsFile = args.Length > 1 && args[0] == "--settings" ? args[1] : "stubs/Player/settings.txt";
-        var settings = File.ReadAllLines(settingsFile).Select(l => l.Trim()).Where(l => !l.StartsWith("#") && l.Contains('='))
-            .ToDictionary(l => l.Substring(0, l.IndexOf('=')).Trim(), l => l.Substring(l.IndexOf('=') + 1).Trim());
+        // A later line sets a key again, as the Player reads them.
+        var settings = new Dictionary<string, string>();
+        foreach (var line in File.ReadAllLines(settingsFile).Select(l => l.Trim()).Where(l => !l.StartsWith("#") && l.Contains('=')))
+            settings[line.Substring(0, line.IndexOf('=')).Trim()] = line.Substring(line.IndexOf('=') + 1).Trim();
         string cdn = Path.GetFullPath(settings.TryGetValue("server.cdn", out string folder) ? folder : "stubs/Server/cdn");
         var http = new Http(int.Parse(settings["server.http"]), cdn);
         new Thread(http.Run) { IsBackground = true }.Start();
