@@ -26,6 +26,15 @@ public class GlobalData
 
     public static RoleData RoleData = new RoleData();
 
+    public static Resource Resource = new Resource();
+
+    /// <summary>
+    /// The server's clock at the login reply, and the real time it came at; before the login the
+    /// server clock is the device's.
+    /// </summary>
+    private static long m_serverTime;
+    private static float m_serverTimeAt;
+
     /// <summary>
     /// Reads the device's id, advertising id and country; a device that gives no country counts
     /// as "UN".
@@ -53,12 +62,22 @@ public class GlobalData
         return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
     }
 
+    public static void SetServerTime(long serverTime)
+    {
+        m_serverTime = serverTime;
+        m_serverTimeAt = Time.realtimeSinceStartup;
+    }
+
     /// <summary>
-    /// Server time in Unix seconds.
+    /// Server time in Unix seconds: the login's server time plus the real seconds since.
     /// </summary>
     public static long GetServerTimeSecond()
     {
-        return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        if (m_serverTime == 0)
+        {
+            return GetLocalTimeSecond();
+        }
+        return m_serverTime + (long)(Time.realtimeSinceStartup - m_serverTimeAt);
     }
 
     public static DateTime GetServerDateTime()

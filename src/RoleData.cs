@@ -7,4 +7,10 @@ public class RoleData
     /// The server line (connection) the player plays on.
     /// </summary>
     public int ServerLine;
+
+    /// <summary>
+    /// The position of the player's city on the world map.
+    /// </summary>
+    public int X;
+    public int Y;
 }

@@ -14,4 +14,9 @@ public static class SaveDataManager
     {
         return PlayerPrefs.GetInt(FirstLoginKey, 1) == 1;
     }
+
+    public static void SetFirstLogin(bool first)
+    {
+        PlayerPrefs.SetInt(FirstLoginKey, first ? 1 : 0);
+    }
 }

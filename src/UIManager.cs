@@ -15,6 +15,11 @@ public class UIManager : MonoBehaviour
     public GameObject m_anchorCenter;
 
     /// <summary>
+    /// The scene the game shows.
+    /// </summary>
+    public EmSceneState UiState = EmSceneState.NONE;
+
+    /// <summary>
     /// Seconds a HUD text line shows before it has faded out.
     /// </summary>
     private const float HudTextSeconds = 2f;
@@ -46,6 +51,14 @@ public class UIManager : MonoBehaviour
     public void AddHudText_NetCamera(string text)
     {
         AddHudText(text);
+    }
+
+    /// <summary>
+    /// Switches the game to the scene state.
+    /// </summary>
+    public void ChangeToMap(string mapName, EmSceneState state, bool b = false)
+    {
+        UiState = state;
     }
 
     /// <summary>

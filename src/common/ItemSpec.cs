@@ -6,6 +6,7 @@ namespace common
     public ItemSpec()
     {
     }
+
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"itemId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int itemId { get; set; }
 

@@ -6,6 +6,7 @@ namespace common
     public UserGeneral()
     {
     }
+
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int level { get; set; }
 

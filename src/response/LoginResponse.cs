@@ -6,8 +6,30 @@ namespace response
     public LoginResponse()
     {
     }
+
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"isFirstJoinAlliance", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public bool isFirstJoinAlliance { get; set; }
+
+    [global::ProtoBuf.ProtoMember(2, Name=@"queues", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<response.UserQueue> queues { get; } = new global::System.Collections.Generic.List<response.UserQueue>();
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"uid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long uid { get; set; }
+
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"serverLine", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int serverLine { get; set; }
+
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"x", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int x { get; set; }
+
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"y", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int y { get; set; }
+
+    [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"gold", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long gold { get; set; }
+
+    [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"serverTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long serverTime { get; set; }
 
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

@@ -6,6 +6,7 @@ namespace response
     public UserScience()
     {
     }
+
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"scienceId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int scienceId { get; set; }
 

@@ -1,6 +1,6 @@
 // Stand-in for the game's servers, on 127.0.0.1 only: HTTP for the CDN files under cdn/ and the
-// analytics posts (logged to its output). Its ports and CDN folder come from the Player's settings
-// file (server.http, server.cdn).
+// analytics posts (logged to its output), and the game server (GameServer.cs). Its ports and CDN
+// folder come from the Player's settings file (server.http, server.tcp, server.cdn).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,6 +29,9 @@ static class Program
         var http = new Http(int.Parse(settings["server.http"]), cdn);
         new Thread(http.Run) { IsBackground = true }.Start();
         Log("server: http on 127.0.0.1:" + settings["server.http"]);
+        var game = new GameServer(int.Parse(settings["server.tcp"]), Path.GetFullPath("stubs/Server/seed"), Log);
+        game.Start();
+        Log("server: game server on 127.0.0.1:" + game.Port);
         // Runs until the process is stopped.
         Thread.Sleep(Timeout.Infinite);
         return 0;

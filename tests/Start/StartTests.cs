@@ -20,6 +20,9 @@ public class StartTests
                 Assert.Contains("step=" + step + "&", first.Log);
             Assert.Contains("UI Root/Panels/Anchor_TopLeft/ViewMarchQue", first.Screen);
             Assert.Contains("UI Root/Panels/Anchor_BottomRight", first.Screen);
+            // A first start logs in once the update is done; the login pair comes once.
+            Assert.Equal(1, Count(first.Log, "<- LOGIN #1 deviceId=device-0001"));
+            Assert.Equal(1, Count(first.Log, "-> LOGIN #1 err=0"));
 
             // Part 0 file by file, part 1 (100 changed files) as its zip pack, unzipped.
             foreach (var file in new[] { "ui.data", "hero.data", "version_1.txt", "part1.zip" })
@@ -34,6 +37,7 @@ public class StartTests
             Assert.DoesNotContain(".data", second.Log.Split('\n').Where(l => l.StartsWith("http GET")));
             Assert.DoesNotContain("part1.zip", second.Log);
             Assert.Contains("UI Root/Panels/Anchor_TopLeft/ViewMarchQue", second.Screen);
+            Assert.Equal(1, Count(second.Log, "-> LOGIN #1 err=0"));
         }
     }
 

@@ -1,0 +1,25 @@
+using System.IO;
+using Network;
+
+/// <summary>
+/// Sends requests to the game server over the game's connection.
+/// </summary>
+public static class Global
+{
+    public static void SendData<T>(T msg, TCPGameServerCmds cmd, OnReceiveServerMsgHandler cb)
+    {
+        SendData(msg, (int)cmd, cb);
+    }
+
+    /// <summary>
+    /// Sends msg as command cmd; cb, if any, gets the reply.
+    /// </summary>
+    public static void SendData<T>(T msg, int cmd, OnReceiveServerMsgHandler cb = null)
+    {
+        using (MemoryStream stream = new MemoryStream())
+        {
+            ProtoBuf.Serializer.Serialize(stream, msg);
+            SocketConnect.Instance.Send(cmd, stream.ToArray(), cb);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Network
+{
+    /// <summary>
+    /// The messages the game server pushes without a request.
+    /// </summary>
+    public enum TcpServerGameCmds
+    {
+        QUEUE_INFO = 1001,
+    }
+}
