@@ -29,6 +29,11 @@ public class GlobalData
     public static Resource Resource = new Resource();
 
     /// <summary>
+    /// When set, spending gold asks no confirmation.
+    /// </summary>
+    public static bool DontPopSureOperationWithGold = false;
+
+    /// <summary>
     /// The server's clock at the login reply, and the real time it came at; before the login the
     /// server clock is the device's.
     /// </summary>

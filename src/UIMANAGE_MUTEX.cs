@@ -262,8 +262,9 @@ public enum UIMANAGE_MUTEX
 	KingNotice,
 	UIMANAGE_ViewWonderTitle,
 	UIMANAGE_ViewWonderAssignTitle,
+	UIMANAGE_ViewInputStr,
 	/// <summary>
-	/// Equals 316, so the gaps make it larger than the number of members.
+	/// Equals 317, so the gaps make it larger than the number of members.
 	/// </summary>
 	UIMANAGE_MUTEX_MAX
 }

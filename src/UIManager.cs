@@ -54,11 +54,13 @@ public class UIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Switches the game to the scene state.
+    /// Switches the game to the scene state under the sliding cover.
     /// </summary>
     public void ChangeToMap(string mapName, EmSceneState state, bool b = false)
     {
-        UiState = state;
+        ZheDangSceneView cover = UINodeManager.Instance.ShowUINodes<ZheDangSceneView>(UIMANAGE_MUTEX.ZheDangSceneView, m_anchorCenter.transform);
+        cover.TruePosFunc = () => UiState = state;
+        cover.InitZheDangScene();
     }
 
     /// <summary>

@@ -12,6 +12,8 @@ public static class Frames
     public static void EnsureUI()
     {
         if (UIManager.Instance != null) return;
+        Settings.ResourcesFolder = System.IO.Path.Combine(GameFiles.Root, "src", "Resources");
+        Settings.DataFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests");
         var root = new GameObject("UI Root");
         root.SetActive(false);
         var ui = root.AddComponent<UIManager>();
@@ -21,16 +23,19 @@ public static class Frames
     }
 
     /// <summary>
-    /// Runs frames at 30 a second until done() holds; false when seconds pass first.
+    /// Runs frames at about 30 a second, on the real clock, until done() holds; false when seconds pass first.
     /// </summary>
     public static bool Until(Func<bool> done, float seconds = 5f)
     {
         var clock = Stopwatch.StartNew();
+        double last = 0;
         while (!done())
         {
             if (clock.Elapsed.TotalSeconds > seconds) return false;
-            Engine.Tick(1f / 30f);
-            Thread.Sleep(10);
+            Thread.Sleep(33);
+            double now = clock.Elapsed.TotalSeconds;
+            Engine.Tick((float)(now - last));
+            last = now;
         }
         return true;
     }
@@ -38,5 +43,33 @@ public static class Frames
     public static void Run(float seconds)
     {
         Until(() => false, seconds);
+    }
+
+    /// <summary>
+    /// An object under the centre anchor by its path there ("MessageBox(Clone)/Btn_Ok").
+    /// </summary>
+    public static GameObject Find(string path)
+    {
+        Transform t = UIManager.Instance.m_anchorCenter.transform.Find(path);
+        return t == null ? null : t.gameObject;
+    }
+
+    public static bool Shown(string path)
+    {
+        GameObject go = Find(path);
+        return go != null && go.activeInHierarchy;
+    }
+
+    /// <summary>
+    /// A click as the UI camera sends it.
+    /// </summary>
+    public static void Click(string path)
+    {
+        Find(path).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+    }
+
+    public static string Label(string path)
+    {
+        return Find(path).GetComponent<UILabel>().text;
     }
 }

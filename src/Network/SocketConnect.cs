@@ -110,6 +110,10 @@ namespace Network
                 PlayerNetwork.OnPush(cmd, e);
                 return;
             }
+            if (e.ErrorCode != 0)
+            {
+                MessageBox.ErroCodeFix(cmd, e.ErrorCode);
+            }
             OnReceiveServerMsgHandler cb;
             if (m_handlers.TryGetValue(serial, out cb))
             {
