@@ -21,10 +21,29 @@ public class PlayerRun : IDisposable
     /// </summary>
     public string Settings = "";
 
+    /// <summary>
+    /// Free ports of this run for the servers, in place of the settings' 18080 (HTTP) and 18081
+    /// (game server), so that runs do not meet other servers.
+    /// </summary>
+    public readonly int HttpPort = FreePort(), TcpPort = FreePort();
+
     public PlayerRun()
     {
         Copy(Path.Combine(GameFiles.Root, "stubs", "Server", "cdn"), Cdn);
+        string list = CdnFile("zwcdn/serverListConfig.xml");
+        File.WriteAllText(list, Ports(File.ReadAllText(list)));
     }
+
+    static int FreePort()
+    {
+        var listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+
+    string Ports(string text) { return text.Replace("18080", HttpPort.ToString()).Replace("18081", TcpPort.ToString()); }
 
     static void Copy(string from, string to)
     {
@@ -47,12 +66,12 @@ public class PlayerRun : IDisposable
     public Output Run(params string[] commands)
     {
         string settingsFile = Path.Combine(Folder, "settings.txt");
-        File.WriteAllText(settingsFile, File.ReadAllText(Path.Combine(GameFiles.Root, "stubs", "Player", "settings.txt"))
+        File.WriteAllText(settingsFile, Ports(File.ReadAllText(Path.Combine(GameFiles.Root, "stubs", "Player", "settings.txt")))
             + "\ndata = " + Data + "\nserver.cdn = " + Cdn + "\ndevice.getObbPath = " + Path.Combine(Data, "obb") + "/\n" + Settings + "\n");
         var log = new List<string>();
         using (Process server = Start("Server", settingsFile, log))
         {
-            WaitForPort(18080, log);
+            WaitForPort(HttpPort, log);
             try
             {
                 using (Process player = Start("Player", settingsFile, log))

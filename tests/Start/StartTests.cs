@@ -67,7 +67,7 @@ public class StartTests
             File.WriteAllText(list, File.ReadAllText(list).Replace("<minClientVersion>1.0.0", "<minClientVersion>1.0.10"));
             var output = run.Run("wait 4", "dump ViewVersion/Message", "click ViewVersion/Message/Btn_Ok", "wait 1");
             Assert.Contains("Lab_Message [UILabel \"Update new version!\"]", output.Screen);
-            Assert.Contains("Application.OpenURL http://127.0.0.1:18080/client/", output.Log);
+            Assert.Contains("Application.OpenURL http://127.0.0.1:" + run.HttpPort + "/client/", output.Log);
             Assert.Contains("Application.Quit", output.Log);
             Assert.DoesNotContain("download/", output.Log);
 
