@@ -2,7 +2,7 @@ using System.IO;
 using Network;
 
 /// <summary>
-/// Sends requests to the game server over the game's connection.
+/// Sends requests to the game server over the game's connection, and looks up what they carry.
 /// </summary>
 public static class Global
 {
@@ -21,5 +21,13 @@ public static class Global
             ProtoBuf.Serializer.Serialize(stream, msg);
             SocketConnect.Instance.Send(cmd, stream.ToArray(), cb);
         }
+    }
+
+    /// <summary>
+    /// The effect_buff row of a buff id, or null.
+    /// </summary>
+    public static EffectBuffData getEffectBuffData(int buffId)
+    {
+        return TableTool.GetTableDataRow<EffectBuffData>(buffId);
     }
 }

@@ -57,5 +57,11 @@ public class LoginManager
         GlobalData.SetServerTime(resp.serverTime);
         SaveDataManager.SetFirstLogin(false);
         Data.DataManager.Manager.OnLogin(resp);
+        QueueListManage.LoginReceive(resp);
+        CUserTrapManage.SetUserTraps(resp.traps);
+        CUserWallManage.SetUserWall(resp.wall);
+        CBuildingManage.SetUserBuildings(resp.buildings);
+        PushSdkUtil.initPushSDK();
+        PushSdkUtil.InitLocalCache();
     }
 }

@@ -57,8 +57,8 @@ public class QueueItem
 
         // Cancelled or applied queues are zeroed so they read as finished and drop out of the
         // "left > 0" searches.
-        if (p_userQueue.pushState == (int)PushStatus.PUSH_IS_CANCELED ||
-            p_userQueue.pushState == (int)PushStatus.PUSH_HAS_EFFECTED)
+        if (p_userQueue.pushState == (int)QuePushState.CANCEL ||
+            p_userQueue.pushState == (int)QuePushState.FINISH)
         {
             m_leftTime = 0;
             m_totalTime = 0;

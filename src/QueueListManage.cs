@@ -333,8 +333,8 @@ public class QueueListManage
         }
         // A cancelled or applied queue may show a finish message and clear the building's delete
         // state before the item is updated.
-        if ((userQueue.pushState == (int)PushStatus.PUSH_IS_CANCELED
-            || userQueue.pushState == (int)PushStatus.PUSH_HAS_EFFECTED))
+        if ((userQueue.pushState == (int)QuePushState.CANCEL
+            || userQueue.pushState == (int)QuePushState.FINISH))
         {
             AnalysisMessage(userQueue);
             CBuildingManage.ClearBuildingDeleteState(userQueue.itemId);
@@ -393,7 +393,7 @@ public class QueueListManage
 		}
 
 		// Messages are only shown for cancelled queues or ones with no time left.
-		if(p_userQueue.pushState != (int)PushStatus.PUSH_IS_CANCELED
+		if(p_userQueue.pushState != (int)QuePushState.CANCEL
 			&& p_userQueue.lastTime > 0){
 			return;
 		}

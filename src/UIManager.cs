@@ -29,6 +29,11 @@ public class UIManager : MonoBehaviour
         Instance = this;
     }
 
+    void Update()
+    {
+        QueueListManage.OnFrame();
+    }
+
     public Coroutine DoCoroutine(IEnumerator routine)
     {
         return StartCoroutine(routine);

@@ -39,10 +39,12 @@ public class ViewMessagePanel : PopupPanel
     }
 
     /// <summary>
-    /// The text of a message type: a format that the caller fills.
+    /// The text of a message type (the message row of its number): a format that the caller
+    /// fills.
     /// </summary>
     public static string GetMessageType(Message_Type type)
     {
-        return LanguageString.String("message_type_" + (int)type);
+        MessageData data = TableTool.GetTableDataRow<MessageData>((int)type);
+        return data == null ? string.Empty : LanguageString.String(data.text);
     }
 }

@@ -13,7 +13,7 @@ public static class Frames
     {
         if (UIManager.Instance != null) return;
         Settings.ResourcesFolder = System.IO.Path.Combine(GameFiles.Root, "src", "Resources");
-        Settings.DataFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests");
+        Settings.DataFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         var root = new GameObject("UI Root");
         root.SetActive(false);
         var ui = root.AddComponent<UIManager>();

@@ -11,6 +11,12 @@ namespace Network
         {
             switch ((TcpServerGameCmds)cmd)
             {
+                case TcpServerGameCmds.QUEUE_INFO:
+                    QueueListManage.OnReceiveQueueCmd(e);
+                    break;
+                case TcpServerGameCmds.BUFF_INFO:
+                    ProductBufferManage.OnReceiveBuff(e);
+                    break;
                 default:
                     Debug.LogError("unhandled push " + cmd);
                     break;

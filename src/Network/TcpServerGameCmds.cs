@@ -6,5 +6,6 @@ namespace Network
     public enum TcpServerGameCmds
     {
         QUEUE_INFO = 1001,
+        BUFF_INFO = 1002,
     }
 }

@@ -31,6 +31,15 @@ namespace response
     [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"serverTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long serverTime { get; set; }
 
+    [global::ProtoBuf.ProtoMember(9, Name=@"traps", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<response.UserTrap> traps { get; } = new global::System.Collections.Generic.List<response.UserTrap>();
+
+    [global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"wall", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public response.UserWall wall { get; set; }
+
+    [global::ProtoBuf.ProtoMember(11, Name=@"buildings", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<response.UserBuilding> buildings { get; } = new global::System.Collections.Generic.List<response.UserBuilding>();
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

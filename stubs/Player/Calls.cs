@@ -46,7 +46,7 @@ static class Calls
         var candidates = type.GetMethods(BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance)
             .Where(m => m.Name == methodName && (generic == null) == !m.IsGenericMethodDefinition)
             .Select(m => generic == null ? m : m.MakeGenericMethod(generic.Split(',').Select(g => FindType(g.Trim())).ToArray()))
-            .Where(m => m.GetParameters().Length >= args.Count && m.GetParameters().Count(p => !p.IsOptional) <= args.Count)
+            .Where(m => m.GetParameters().Length >= args.Count && m.GetParameters().Skip(args.Count).All(p => p.IsOptional || typeof(Delegate).IsAssignableFrom(p.ParameterType)))
             .OrderBy(m => m.GetParameters().Length).ToList();
         if (candidates.Count == 0) throw new ArgumentException("no method " + methodName + " of " + type.Name + " takes " + args.Count + " arguments");
 
@@ -57,7 +57,8 @@ static class Calls
             try
             {
                 var ps = method.GetParameters();
-                values = ps.Select((p, i) => i < args.Count ? Convert(args[i], p.ParameterType) : p.DefaultValue).ToArray();
+                // An omitted delegate is null.
+                values = ps.Select((p, i) => i < args.Count ? Convert(args[i], p.ParameterType) : p.IsOptional ? p.DefaultValue : null).ToArray();
             }
             catch (Exception e)
             {

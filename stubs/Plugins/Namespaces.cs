@@ -2,3 +2,5 @@
 namespace ExitGames.Client.Photon { }
 namespace ClientData { }
 namespace UnityEngine.Networking { }
+namespace DG.Tweening { }
+namespace Facebook.Unity { }

@@ -52,6 +52,7 @@ public partial class GameServer
         listener = new TcpListener(IPAddress.Loopback, port);
         On<request.LoginReq>(TCPGameServerCmds.LOGIN, Login);
         On<request.ItemReq>(TCPGameServerCmds.QUEUE_CANCEL, req => new Reply());
+        RegisterQueues();
     }
 
     void On<T>(TCPGameServerCmds cmd, Func<T, Reply> handle)
@@ -170,6 +171,8 @@ public partial class GameServer
             isFirstJoinAlliance = (bool)Seed["isFirstJoinAlliance"],
             serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
         };
-        return new Reply { Message = resp };
+        var reply = new Reply { Message = resp };
+        AddCity(resp, reply);
+        return reply;
     }
 }

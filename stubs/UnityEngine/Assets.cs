@@ -152,6 +152,28 @@ namespace UnityEngine
         }
 
         public Ray ScreenPointToRay(Vector3 p) { return ViewportPointToRay(new Vector3(p.x / Screen.width, p.y / Screen.height, p.z)); }
+
+        /// <summary>
+        /// A world point to screen pixels, z being its depth in front of the camera.
+        /// </summary>
+        public Vector3 WorldToScreenPoint(Vector3 p)
+        {
+            Vector3 local = Quaternion.Inverse(transform.rotation) * (p - transform.position);
+            float aspect = (float)Screen.width / Screen.height;
+            float vx, vy;
+            if (orthographic)
+            {
+                vx = local.x / (2f * orthographicSize * aspect) + 0.5f;
+                vy = local.y / (2f * orthographicSize) + 0.5f;
+            }
+            else
+            {
+                float tan = Mathf.Sin(fieldOfView * 0.5f * Mathf.Deg2Rad) / Mathf.Cos(fieldOfView * 0.5f * Mathf.Deg2Rad);
+                vx = local.x / (local.z * tan * aspect) / 2f + 0.5f;
+                vy = local.y / (local.z * tan) / 2f + 0.5f;
+            }
+            return new Vector3(vx * Screen.width, vy * Screen.height, local.z);
+        }
     }
 
     public class Animation : Behaviour

@@ -24,9 +24,9 @@ namespace UnityEngine
         public static void LogError(object message) { Write(LogType.Error, message); }
         public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
 
+        // The lines go out whatever logEnabled says: the Player's log is for the developers.
         static void Write(LogType type, object message)
         {
-            if (!logger.logEnabled) return;
             string text = "" + message;
             System.Console.Error.WriteLine(type == LogType.Log ? text : type + ": " + text);
             Application.RaiseLog(text, "", type);

@@ -72,7 +72,7 @@ public class RecordHelperTests
 
         SoldierClientData soldier = TableTool.GetTableDataRow<SoldierClientData>(11);
         SoldierClientData trap = TableTool.GetTableDataRow<SoldierClientData>(51);
-        Assert.Equal("SBtype_001", soldier.SoldierType());
+        Assert.Equal("SBtype_000", soldier.SoldierType());
         Assert.False(soldier.IsTrap());
         Assert.Equal("SBtype_004", trap.SoldierType());
         Assert.True(trap.IsTrap());

@@ -277,3 +277,26 @@ public static class NGUITools
 
     public static int RandomRange(int min, int max) { return min == max ? min : Random.Range(min, max + 1); }
 }
+
+/// <summary>
+/// Keeps a UI object over the screen point of a world object (the main camera's view), each
+/// LateUpdate; without a target it stays where it is.
+/// </summary>
+public class UIFollowTarget : MonoBehaviour
+{
+    public Transform target;
+
+    // Added by the game: the object to follow.
+    public void SetTarget(Transform t)
+    {
+        target = t;
+    }
+
+    void LateUpdate()
+    {
+        Camera camera = Camera.main;
+        if (target == null || camera == null) return;
+        Vector3 screen = camera.WorldToScreenPoint(target.position);
+        transform.position = new Vector3(screen.x - Screen.width / 2f, screen.y - Screen.height / 2f, 0f);
+    }
+}
