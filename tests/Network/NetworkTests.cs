@@ -13,6 +13,12 @@ public class NetworkTests
 {
     readonly List<string> serverLog = new List<string>();
 
+    // An error reply shows its error_code row's text.
+    public NetworkTests()
+    {
+        GameFiles.LoadTables();
+    }
+
     GameServer StartServer()
     {
         var server = new GameServer(0, Path.Combine(GameFiles.Root, "stubs", "Server", "seed"), line => { lock (serverLog) serverLog.Add(line); });
@@ -46,7 +52,7 @@ public class NetworkTests
             Assert.False(SaveDataManager.IsFirstLogin());
             Assert.InRange(GlobalData.GetServerTimeSecond() - DateTimeOffset.UtcNow.ToUnixTimeSeconds(), -2, 2);
             Assert.Contains("<- LOGIN #1 deviceId=device-test", serverLog);
-            Assert.Contains(serverLog, l => l.StartsWith("-> LOGIN #1 err=0 isFirstJoinAlliance=true queues=0 uid=10001 serverLine=1 x=300 y=300 gold=500"));
+            Assert.Contains(serverLog, l => l.StartsWith("-> LOGIN #1 err=0 isFirstJoinAlliance=true queues=3 uid=10001 serverLine=1 x=300 y=300 gold=500"));
 
             // The int form without a handler: the reply is dropped.
             var cancel = new request.ItemReq { item = new common.ItemSpec { itemId = 3001 } };
@@ -112,7 +118,7 @@ public class NetworkTests
                 server.Send(first.Take(7).ToArray());
                 Frames.Run(0.2f);
                 Assert.Equal(new[] { "second" }, replies.Keys);
-                server.Send(first.Skip(7).Concat(Frame(302, 3, 1001, new byte[0])).Concat(Frame(1001, 0, 0, new byte[0])).ToArray());
+                server.Send(first.Skip(7).Concat(Frame(302, 3, 1001, new byte[0])).Concat(Frame(1999, 0, 0, new byte[0])).ToArray());
                 Assert.True(Frames.Until(() => replies.Count == 3));
             }
             finally
@@ -128,7 +134,7 @@ public class NetworkTests
             Assert.Null(replies["third"].bytesData);
             Assert.Equal(0, replies["third"].bytesSize);
             Assert.Null(DataHelper.BytesToObject<common.ItemSpec>(replies["third"].bytesData, 0, replies["third"].bytesSize));
-            Assert.Contains("unhandled push 1001", pushes);
+            Assert.Contains("unhandled push 1999", pushes);
         }
         listener.Stop();
     }
