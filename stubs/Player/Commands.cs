@@ -54,9 +54,13 @@ class Commands
         }
         catch (Exception e)
         {
-            if (e is System.Reflection.TargetInvocationException && e.InnerException != null) e = e.InnerException;
+            if (e is System.Reflection.TargetInvocationException && e.InnerException != null)
+            {
+                // The game's own exception: its stack goes to the log.
+                e = e.InnerException;
+                Engine.LogException(e);
+            }
             Console.WriteLine("error: " + e.Message);
-            UnityEngine.Debug.LogError(e.ToString());
         }
         return 0;
     }
@@ -151,6 +155,7 @@ class Commands
                 case UIInput input: sb.AppendFormat(" [UIInput \"{0}\"]", input.value); break;
                 case UISlider slider: sb.AppendFormat(CultureInfo.InvariantCulture, " [UISlider {0:0.###}]", slider.value); break;
                 case UIToggle toggle: sb.AppendFormat(" [UIToggle {0}]", toggle.value ? "on" : "off"); break;
+                case UnityEngine.UI.Text text: sb.AppendFormat(" [Text \"{0}\"]", text.text); break;
             }
         }
         return sb.ToString();

@@ -3,7 +3,7 @@
 using System;
 using UnityEngine;
 
-static class Scenes
+public static class Scenes
 {
     public static void Build(string name)
     {
@@ -11,6 +11,12 @@ static class Scenes
         {
             case "game":
                 BuildGame();
+                break;
+            case "TestAdjustSDK":
+            case "TestAdwordsSDK":
+            case "TestFacebookSDK":
+            case "TestPushSDK":
+                BuildSdkTest(name);
                 break;
             default:
                 throw new ArgumentException("No scene " + name);
@@ -46,6 +52,25 @@ static class Scenes
 
         root.SetActive(true);
         check.SetActive(true);
+    }
+
+    /// <summary>
+    /// A test scene of a service bridge: a Canvas with its buttons (and the sign-in scene's Text),
+    /// and the scene's script on the object SDKTest.
+    /// </summary>
+    static void BuildSdkTest(string name)
+    {
+        var canvas = new GameObject("Canvas");
+        canvas.SetActive(false);
+        var button = Child(canvas, name == "TestFacebookSDK" ? "FacebookLogin" : "Button").AddComponent<UnityEngine.UI.Button>();
+        if (name == "TestAdwordsSDK") Child(canvas, "Button2").AddComponent<UnityEngine.UI.Button>();
+        if (name == "TestFacebookSDK") Child(canvas, "FacebookLog").AddComponent<UnityEngine.UI.Text>();
+        var test = new GameObject("SDKTest");
+        test.SetActive(false);
+        var script = test.AddComponent(Calls.FindType(name));
+        if (script is TestPushSDK push) push.button = button;
+        canvas.SetActive(true);
+        test.SetActive(true);
     }
 
     /// <summary>

@@ -3,4 +3,3 @@ namespace ExitGames.Client.Photon { }
 namespace ClientData { }
 namespace UnityEngine.Networking { }
 namespace DG.Tweening { }
-namespace Facebook.Unity { }
