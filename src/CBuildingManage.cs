@@ -7,6 +7,15 @@ public static class CBuildingManage
 {
     private static List<CBuilding> m_buildings = new List<CBuilding>();
 
+    public static void UpdateBuildings(List<response.UserBuilding> buildings)
+    {
+        m_buildings.Clear();
+        foreach (response.UserBuilding building in buildings)
+        {
+            m_buildings.Add(new CBuilding { m_buildID = building.buildId, m_userBuilding = building });
+        }
+    }
+
     /// <summary>
     /// The first building of the type (the row id's hundreds, below 1000), or null.
     /// </summary>

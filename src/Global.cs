@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using Network;
 
@@ -21,5 +22,31 @@ public static class Global
             ProtoBuf.Serializer.Serialize(stream, msg);
             SocketConnect.Instance.Send(cmd, stream.ToArray(), cb);
         }
+    }
+
+    public static ItemClientData getItemClientData(int id)
+    {
+        return TableTool.GetTableDataRow<ItemClientData>(TableType.ItemClientData, id);
+    }
+
+    /// <summary>
+    /// The item rows of the type that the shop sells (item_client is_shop 1).
+    /// </summary>
+    public static List<ItemData> GetShopItemDataByType(ItemType type)
+    {
+        return TableTool.GetTableData<ItemData>(TableType.ItemServerData).FindAll(item =>
+        {
+            ItemClientData client = getItemClientData(item.id);
+            return item.type == (int)type && client != null && client.is_shop == 1;
+        });
+    }
+
+    /// <summary>
+    /// The data_config value of the name, or null.
+    /// </summary>
+    public static string getConstantConfigParam(string name)
+    {
+        DataConfigData data = TableTool.GetTableDataRow<DataConfigData>(TableType.ConstantData, name);
+        return data == null ? null : data.value;
     }
 }

@@ -105,6 +105,14 @@ public class GlobalData
     }
 
     /// <summary>
+    /// The name of an item quality, as text.
+    /// </summary>
+    public static string GetGoodsQualityStr(GOODS_QUALITY quality)
+    {
+        return LanguageString.GetLang("quality_" + (int)quality);
+    }
+
+    /// <summary>
     /// Puts child under parent as the parent's own: at its origin unless worldPositionStays, on the
     /// parent's layer unless one is given.
     /// </summary>

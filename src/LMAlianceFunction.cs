@@ -104,8 +104,8 @@ class LMAlianceFunction : PopupPanel
 
 	private void RefreshView()
 	{
-        // With none, nothing changes and the sub-panels keep their editor state.
-        if (m_alinace_leve == LMAlianceController_Leve.none)
+        // With Not_set, nothing changes and the sub-panels keep their editor state.
+        if (m_alinace_leve == LMAlianceController_Leve.Not_set)
             return;
         // The level minus one is the panel index, so level value 1 shows Panels[0]. A value past 5
         // hides all five.

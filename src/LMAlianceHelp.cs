@@ -52,7 +52,7 @@ class LMAlianceHelp : PopupPanel
 
         // Only the player's own request is used. helpType 1 fills the Create panel and any other
         // type fills the Science panel, so at most one is shown.
-        if (myDate != null && myDate.uid == GlobalData.m_userInfo.m_usetID)
+        if (myDate != null && myDate.uid == GlobalData.m_userInfo.userID)
         {
             if (myDate.helpType == 1)
             {

@@ -55,6 +55,11 @@ public class LoginManager
         GlobalData.RoleData.Y = resp.y;
         GlobalData.Resource.gold = resp.gold;
         GlobalData.SetServerTime(resp.serverTime);
+        GlobalData.RoleData.UpdateAlaicneInfo(resp.allianceInfo);
+        CUserProfile.UserName = resp.name;
+        CRoleInfo.UpdateAllianceCoin(resp.AllianceCoin, resp.AllianceDailyCoin, resp.AllianceMaxCoin);
+        CItemManage.UpdateItems(resp.items);
+        CBuildingManage.UpdateBuildings(resp.buildings);
         SaveDataManager.SetFirstLogin(false);
         Data.DataManager.Manager.OnLogin(resp);
     }

@@ -13,4 +13,19 @@ public class RoleData
     /// </summary>
     public int X;
     public int Y;
+
+    /// <summary>
+    /// The player's alliance; null when the player is in none.
+    /// </summary>
+    public alliance.AllianceInfo my_AllianceUserInfo;
+
+    /// <summary>
+    /// The alliance's help requests and the player's pending applications.
+    /// </summary>
+    public LMAlianceController LMAlianceControler { get; set; } = new LMAlianceController();
+
+    public void UpdateAlaicneInfo(alliance.AllianceInfo info)
+    {
+        my_AllianceUserInfo = info;
+    }
 }

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 namespace Network
@@ -7,10 +8,21 @@ namespace Network
     /// </summary>
     public static class PlayerNetwork
     {
+        public static event Action<alliance.AllianceGiftNotice> OnRecvAllianceGiftNotice;
+
         public static void OnPush(int cmd, SocketConnectEventArgs e)
         {
             switch ((TcpServerGameCmds)cmd)
             {
+                case TcpServerGameCmds.LM_GIFT_NOTICE:
+                    if (OnRecvAllianceGiftNotice != null)
+                    {
+                        OnRecvAllianceGiftNotice(DataHelper.BytesToObject<alliance.AllianceGiftNotice>(e.bytesData, 0, e.bytesSize));
+                    }
+                    break;
+                case TcpServerGameCmds.LM_HELP_NOTICE:
+                    GlobalData.RoleData.LMAlianceControler.UpdateHelp(DataHelper.BytesToObject<alliance.AllianceHelp>(e.bytesData, 0, e.bytesSize));
+                    break;
                 default:
                     Debug.LogError("unhandled push " + cmd);
                     break;

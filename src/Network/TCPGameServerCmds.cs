@@ -34,5 +34,7 @@ namespace Network
         LM_GIFT_OPEN = 315,
         LM_GIFT_CLEAR = 316,
         LM_NEED_HELP = 317,
+        ITEM_USE = 318,
+        CHAT_SEND = 319,
     }
 }

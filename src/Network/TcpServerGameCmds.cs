@@ -6,5 +6,7 @@ namespace Network
     public enum TcpServerGameCmds
     {
         QUEUE_INFO = 1001,
+        LM_GIFT_NOTICE = 1002,
+        LM_HELP_NOTICE = 1003,
     }
 }

@@ -31,6 +31,27 @@ namespace response
     [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"serverTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long serverTime { get; set; }
 
+    [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"allianceInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public alliance.AllianceInfo allianceInfo { get; set; }
+
+    [global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string name { get; set; }
+
+    [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"AllianceCoin", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long AllianceCoin { get; set; }
+
+    [global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"AllianceDailyCoin", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int AllianceDailyCoin { get; set; }
+
+    [global::ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"AllianceMaxCoin", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int AllianceMaxCoin { get; set; }
+
+    [global::ProtoBuf.ProtoMember(14, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<common.ItemSpec> items { get; } = new global::System.Collections.Generic.List<common.ItemSpec>();
+
+    [global::ProtoBuf.ProtoMember(15, Name=@"buildings", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<response.UserBuilding> buildings { get; } = new global::System.Collections.Generic.List<response.UserBuilding>();
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

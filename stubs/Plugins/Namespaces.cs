@@ -2,3 +2,4 @@
 namespace ExitGames.Client.Photon { }
 namespace ClientData { }
 namespace UnityEngine.Networking { }
+namespace COMTableManager { }

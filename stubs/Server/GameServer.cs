@@ -52,6 +52,7 @@ public partial class GameServer
         listener = new TcpListener(IPAddress.Loopback, port);
         On<request.LoginReq>(TCPGameServerCmds.LOGIN, Login);
         On<request.ItemReq>(TCPGameServerCmds.QUEUE_CANCEL, req => new Reply());
+        RegisterAlliance();
     }
 
     void On<T>(TCPGameServerCmds cmd, Func<T, Reply> handle)
@@ -169,7 +170,12 @@ public partial class GameServer
             gold = (long)Seed["gold"],
             isFirstJoinAlliance = (bool)Seed["isFirstJoinAlliance"],
             serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+            name = (string)Seed["name"],
         };
-        return new Reply { Message = resp };
+        foreach (JsonData item in Seed["items"]) resp.items.Add(new common.ItemSpec { itemId = (int)item["itemId"], itemCount = (int)item["itemCount"] });
+        foreach (JsonData building in Seed["buildings"]) resp.buildings.Add(new response.UserBuilding { buildId = (int)building["buildId"], level = (int)building["level"] });
+        var reply = new Reply { Message = resp };
+        LoginAlliance(resp, reply);
+        return reply;
     }
 }

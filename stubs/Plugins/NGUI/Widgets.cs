@@ -21,6 +21,7 @@ public class UIWidget : UIRect
     public int width { get { return mWidth; } set { mWidth = value; } }
     public int height { get { return mHeight; } set { mHeight = value; } }
     public int depth { get { return mDepth; } set { mDepth = value; } }
+    public Vector2 localSize { get { return new Vector2(mWidth, mHeight); } }
     public void MarkAsChanged() { }
     public virtual void MakePixelPerfect() { }
 }
@@ -32,8 +33,13 @@ public class UILabel : UIWidget
 
     public string text { get { return mText; } set { mText = value ?? ""; } }
     public int fontSize { get { return mFontSize; } set { mFontSize = value; } }
-    // Added by the game: the text id the label shows.
-    public string LanguageKey { get; set; }
+    // Added by the game: the text id the label shows; an empty id leaves the text as it is.
+    string mLanguageKey;
+    public string LanguageKey
+    {
+        get { return mLanguageKey; }
+        set { mLanguageKey = value; if (!string.IsNullOrEmpty(value)) text = LanguageString.GetLang(value); }
+    }
 }
 
 public class UISprite : UIWidget
@@ -54,6 +60,7 @@ public class UIPanel : UIRect
 {
     [SerializeField] int mDepth;
     public int depth { get { return mDepth; } set { mDepth = value; } }
+    public Vector4 baseClipRegion { get; set; }
 }
 
 public class UIWidgetContainer : MonoBehaviour { }
@@ -116,6 +123,12 @@ public class UIProgressBar : UIWidgetContainer
             current = this;
             try { EventDelegate.Execute(onChange); } finally { current = null; }
         }
+    }
+
+    public void Set(float value, bool notify = true)
+    {
+        if (notify) this.value = value;
+        else mValue = Mathf.Clamp01(value);
     }
 }
 
