@@ -8,9 +8,13 @@ public static class CBuildingManage
 {
     private static List<CBuilding> m_buildings = new List<CBuilding>();
 
-    public static void SetUserBuildings(List<response.UserBuilding> buildings)
+    public static void UpdateBuildings(List<response.UserBuilding> buildings)
     {
-        m_buildings = buildings.ConvertAll(b => new CBuilding { m_buildID = b.buildingId, m_userBuilding = b });
+        m_buildings.Clear();
+        foreach (response.UserBuilding building in buildings)
+        {
+            m_buildings.Add(new CBuilding { m_buildID = building.buildId, m_userBuilding = building });
+        }
     }
 
     /// <summary>

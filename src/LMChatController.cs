@@ -1,5 +1,7 @@
+using Network;
+
 /// <summary>
-/// The chat controller of the game, which also asks the store for its products.
+/// Sends the player's chat lines, and asks the store for its products.
 /// </summary>
 public class LMChatController
 {
@@ -23,5 +25,21 @@ public class LMChatController
     public string getSkuDetails()
     {
         return Billing.BillingClient.QuerySkuDetails();
+    }
+
+    /// <summary>
+    /// Starts a system line ("SYS_1_Lord1": Lord1 left the alliance).
+    /// </summary>
+    public string Key_Sys = "SYS_";
+
+    /// <summary>
+    /// Sends a system line to the alliance chat, or to the world chat.
+    /// </summary>
+    public void SendSysTemString(string text, bool isWorld = false)
+    {
+        chat.ChatMessage msg = new chat.ChatMessage();
+        msg.channel = isWorld ? 1 : 0;
+        msg.msg = Key_Sys + text;
+        Global.SendData(msg, TCPGameServerCmds.CHAT_SEND, null);
     }
 }

@@ -7,5 +7,7 @@ namespace Network
     {
         QUEUE_INFO = 1001,
         BUFF_INFO = 1002,
+        LM_GIFT_NOTICE = 1003,
+        LM_HELP_NOTICE = 1004,
     }
 }

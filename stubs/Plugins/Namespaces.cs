@@ -3,3 +3,4 @@ namespace ExitGames.Client.Photon { }
 namespace ClientData { }
 namespace UnityEngine.Networking { }
 namespace DG.Tweening { }
+namespace COMTableManager { }

@@ -1,4 +1,4 @@
-// Stand-in game server: the city's queues, traps, wall, buildings and buffs from the seed.
+// Stand-in game server: the city's queues, traps, wall and buffs from the seed.
 using System;
 using System.Collections.Generic;
 using LitJson;
@@ -21,8 +21,8 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// The city's part of the login reply: queues started 60 s ago with their time left, traps,
-    /// wall and buildings; then one BUFF_INFO push per seed buff.
+    /// The city's part of the login reply: queues started 60 s ago with their time left, traps and
+    /// wall; then one BUFF_INFO push per seed buff.
     /// </summary>
     void AddCity(response.LoginResponse resp, Reply reply)
     {
@@ -43,8 +43,6 @@ public partial class GameServer
             resp.traps.Add(new response.UserTrap { trapId = (int)t["trapId"], trapAmount = (int)t["trapAmount"], wounded = (int)t["wounded"] });
         resp.wall = new response.UserWall { health = (int)Seed["wall"]["health"], maxDefendHero = (int)Seed["wall"]["maxDefendHero"] };
         foreach (JsonData id in Seed["wall"]["heroIds"]) resp.wall.heroIds.Add((int)id);
-        foreach (JsonData b in Seed["buildings"])
-            resp.buildings.Add(new response.UserBuilding { buildingId = (int)b["buildingId"], level = (int)b["level"], state = (int)b["state"] });
         foreach (JsonData b in Seed["buffs"])
             reply.Pushes.Add(new KeyValuePair<TcpServerGameCmds, object>(TcpServerGameCmds.BUFF_INFO, new common.BuffInfo { buffId = (int)b["buffId"], val = (int)b["val"] }));
     }

@@ -53,6 +53,7 @@ public partial class GameServer
         On<request.LoginReq>(TCPGameServerCmds.LOGIN, Login);
         On<request.ItemReq>(TCPGameServerCmds.QUEUE_CANCEL, req => new Reply());
         RegisterQueues();
+        RegisterAlliance();
     }
 
     void On<T>(TCPGameServerCmds cmd, Func<T, Reply> handle)
@@ -170,9 +171,13 @@ public partial class GameServer
             gold = (long)Seed["gold"],
             isFirstJoinAlliance = (bool)Seed["isFirstJoinAlliance"],
             serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+            name = (string)Seed["name"],
         };
+        foreach (JsonData item in Seed["items"]) resp.items.Add(new common.ItemSpec { itemId = (int)item["itemId"], itemCount = (int)item["itemCount"] });
+        foreach (JsonData building in Seed["buildings"]) resp.buildings.Add(new response.UserBuilding { buildId = (int)building["buildId"], level = (int)building["level"], state = (int)building["state"] });
         var reply = new Reply { Message = resp };
         AddCity(resp, reply);
+        LoginAlliance(resp, reply);
         return reply;
     }
 }
