@@ -105,6 +105,70 @@ public class GlobalData
     }
 
     /// <summary>
+    /// The player's heroes from the login, in the order the server gave them.
+    /// </summary>
+    private static List<common.UserHero> m_userHeroes = new List<common.UserHero>();
+
+    public static void SetUserHeroes(List<common.UserHero> heroes)
+    {
+        m_userHeroes = new List<common.UserHero>(heroes);
+    }
+
+    public static List<common.UserHero> GetAllUserHero()
+    {
+        return new List<common.UserHero>(m_userHeroes);
+    }
+
+    /// <summary>
+    /// The hero at that place of the list; null outside it.
+    /// </summary>
+    public static common.UserHero GetHeroByIndex(int index)
+    {
+        return index >= 0 && index < m_userHeroes.Count ? m_userHeroes[index] : null;
+    }
+
+    public static int GetHeroCnt()
+    {
+        return m_userHeroes.Count;
+    }
+
+    /// <summary>
+    /// The player's hero of that id; null when he has none.
+    /// </summary>
+    public static common.UserHero GetUserHeroByID(int heroId)
+    {
+        return m_userHeroes.Find(h => h.heroId == heroId);
+    }
+
+    /// <summary>
+    /// A hero's might: each attribute times its attri_para, plus the level_para of its level and
+    /// the rank_para of its rank; a missing row counts 0.
+    /// </summary>
+    public static long GetHeroMight(common.UserHero hero)
+    {
+        float might = 0f;
+        for (AttribValue attr = 0; attr < AttribValue.AttribValue_MAX; attr++)
+        {
+            AttriParaData para = TableTool.GetTableDataRow<AttriParaData>((int)attr);
+            if (para != null)
+            {
+                might += CCharacterPropMgr.GetAttributeSelf(hero, attr) * para.para;
+            }
+        }
+        LevelParaData levelPara = TableTool.GetTableDataRow<LevelParaData>(hero.level);
+        if (levelPara != null)
+        {
+            might += levelPara.para;
+        }
+        RankParaData rankPara = TableTool.GetTableDataRow<RankParaData>(hero.rank);
+        if (rankPara != null)
+        {
+            might += rankPara.para;
+        }
+        return (long)Math.Round(might);
+    }
+
+    /// <summary>
     /// Puts child under parent as the parent's own: at its origin unless worldPositionStays, on the
     /// parent's layer unless one is given.
     /// </summary>

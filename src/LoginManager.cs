@@ -61,6 +61,8 @@ public class LoginManager
         CUserTrapManage.SetUserTraps(resp.traps);
         CUserWallManage.SetUserWall(resp.wall);
         CBuildingManage.SetUserBuildings(resp.buildings);
+        GlobalData.SetUserHeroes(resp.heroes);
+        CItemManage.SetUserItems(resp.items);
         PushSdkUtil.initPushSDK();
         PushSdkUtil.InitLocalCache();
     }

@@ -12,7 +12,7 @@ public class PopupPanel : MonoBehaviour
     public UIMANAGE_MUTEX m_nodeId;
 
     /// <summary>
-    /// Runs each time the panel closes.
+    /// Runs each time the panel closes (UINodeManager.HideUINode runs it).
     /// </summary>
     public OnClose onClose;
 
@@ -29,8 +29,7 @@ public class PopupPanel : MonoBehaviour
 
     public virtual void Close()
     {
-        UINodeManager.Instance.HideUINode(m_nodeId);
-        if (onClose != null)
+        if (!UINodeManager.Instance.HideUINode(m_nodeId) && onClose != null)
         {
             onClose();
         }

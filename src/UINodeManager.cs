@@ -60,6 +60,14 @@ public class UINodeManager
     }
 
     /// <summary>
+    /// Shows node id as T's prefab under the UI root.
+    /// </summary>
+    public T ShowUINodes<T>(UIMANAGE_MUTEX id) where T : Component
+    {
+        return ShowUINodes<T>(id, UIManager.Instance.transform);
+    }
+
+    /// <summary>
     /// The shown node's T, or null when the node is not shown.
     /// </summary>
     public T GetUINode<T>(UIMANAGE_MUTEX id) where T : Component
@@ -73,14 +81,22 @@ public class UINodeManager
     }
 
     /// <summary>
-    /// Hides the node and keeps it for the next show.
+    /// Hides the node and keeps it for the next show; a shown panel's onClose runs. True when a
+    /// shown node was hidden.
     /// </summary>
-    public void HideUINode(UIMANAGE_MUTEX id, float layer = 5f)
+    public bool HideUINode(UIMANAGE_MUTEX id, float layer = 5f)
     {
         GameObject node;
-        if (m_nodes.TryGetValue(id, out node) && node != null)
+        if (!m_nodes.TryGetValue(id, out node) || node == null || !node.activeSelf)
         {
-            node.SetActive(false);
+            return false;
         }
+        node.SetActive(false);
+        PopupPanel panel = node.GetComponent<PopupPanel>();
+        if (panel != null && panel.onClose != null)
+        {
+            panel.onClose();
+        }
+        return true;
     }
 }

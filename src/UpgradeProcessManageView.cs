@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public static class UpgradeProcessManageView
 {
-    private static Dictionary<string, ProgressCommonItem> m_bars = new Dictionary<string, ProgressCommonItem>();
+    private static Dictionary<string, Component> m_bars = new Dictionary<string, Component>();
 
     /// <summary>
     /// Hands the queue's bar of the kind to callBack, making it the first time.
@@ -14,7 +14,7 @@ public static class UpgradeProcessManageView
     public static void GetNewUpgradeProcess(QueueItem item, PROCESS_TYPE_UI type, LoadComponentHandler callBack)
     {
         string key = item.m_qID + "_" + type;
-        ProgressCommonItem bar;
+        Component bar;
         if (m_bars.TryGetValue(key, out bar) && bar != null)
         {
             callBack(bar);
@@ -25,6 +25,16 @@ public static class UpgradeProcessManageView
             GlobalData.NEWUI<ProgressCommonItem>(component =>
             {
                 ProgressCommonItem made = (ProgressCommonItem)component;
+                made.Bind(item);
+                m_bars[key] = made;
+                callBack(made);
+            }, true);
+        }
+        else if (type == PROCESS_TYPE_UI.PROCESS_Type_UpHeroRank)
+        {
+            GlobalData.NEWUI<ViewProgressUpTrainSolider>(component =>
+            {
+                ViewProgressUpTrainSolider made = (ViewProgressUpTrainSolider)component;
                 made.Bind(item);
                 m_bars[key] = made;
                 callBack(made);
@@ -43,15 +53,16 @@ public static class UpgradeProcessManageView
             {
                 continue;
             }
-            ProgressCommonItem bar = m_bars[key];
+            Component bar = m_bars[key];
             m_bars.Remove(key);
             if (bar == null)
             {
                 continue;
             }
-            if (bar.hideCallBack != null)
+            ProgressCommonItem common = bar as ProgressCommonItem;
+            if (common != null && common.hideCallBack != null)
             {
-                bar.hideCallBack();
+                common.hideCallBack();
             }
             Object.Destroy(bar.gameObject);
         }

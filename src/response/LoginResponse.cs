@@ -40,6 +40,12 @@ namespace response
     [global::ProtoBuf.ProtoMember(11, Name=@"buildings", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<response.UserBuilding> buildings { get; } = new global::System.Collections.Generic.List<response.UserBuilding>();
 
+    [global::ProtoBuf.ProtoMember(12, Name=@"heroes", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<common.UserHero> heroes { get; } = new global::System.Collections.Generic.List<common.UserHero>();
+
+    [global::ProtoBuf.ProtoMember(13, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<common.ItemSpec> items { get; } = new global::System.Collections.Generic.List<common.ItemSpec>();
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

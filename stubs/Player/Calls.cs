@@ -1,7 +1,8 @@
 // The Player's "call Type.Method ARGS": a public method of the game, static or on the type's
 // Instance (or a Singleton's GetInstance(), or the open view of that type). Arguments are strings,
 // numbers, enum member names, null, "-" (a delegate that does nothing), a JSON object for a class
-// (a component is added to a new GameObject first) and a config-table key for a table record.
+// (a component is added to a new GameObject first; a hero given by its heroId alone is the login
+// data's hero) and a config-table key for a table record.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -173,6 +174,9 @@ static class Calls
             for (int i = 0; i < json.Count; i++) list.Add(FromJson(json[i], type.GetGenericArguments()[0]));
             return list;
         }
+        // A hero named only by its id is the login data's hero.
+        if (type == typeof(common.UserHero) && json.Keys.Count == 1 && json.Keys.Contains("heroId") && GlobalData.GetUserHeroByID((int)json["heroId"]) != null)
+            return GlobalData.GetUserHeroByID((int)json["heroId"]);
         object obj = typeof(Component).IsAssignableFrom(type)
             ? new GameObject(type.Name).AddComponent(type)
             : Activator.CreateInstance(type, true);

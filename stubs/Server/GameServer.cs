@@ -173,6 +173,7 @@ public partial class GameServer
         };
         var reply = new Reply { Message = resp };
         AddCity(resp, reply);
+        AddHeroes(resp);
         return reply;
     }
 }

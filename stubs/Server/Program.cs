@@ -1,6 +1,7 @@
 // Stand-in for the game's servers, on 127.0.0.1 only: HTTP for the CDN files under cdn/ and the
-// analytics posts (logged to its output), and the game server (GameServer.cs). Its ports and CDN
-// folder come from the Player's settings file (server.http, server.tcp, server.cdn).
+// analytics posts (logged to its output), and the game server (GameServer.cs). Its ports, CDN
+// folder and a second seed come from the Player's settings file (server.http, server.tcp,
+// server.cdn, server.seed.add).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,6 +31,13 @@ static class Program
         new Thread(http.Run) { IsBackground = true }.Start();
         Log("server: http on 127.0.0.1:" + settings["server.http"]);
         var game = new GameServer(int.Parse(settings["server.tcp"]), Path.GetFullPath("stubs/Server/seed"), Log);
+        // A second seed file (server.seed.add): the items of its lists are added to the seed's.
+        if (settings.TryGetValue("server.seed.add", out string add))
+        {
+            LitJson.JsonData more = LitJson.JsonMapper.ToObject(File.ReadAllText(add));
+            foreach (string key in more.Keys)
+                foreach (LitJson.JsonData item in more[key]) game.Seed[key].Add(item);
+        }
         game.Start();
         Log("server: game server on 127.0.0.1:" + game.Port);
         // Runs until the process is stopped.

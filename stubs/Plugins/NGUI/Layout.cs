@@ -99,10 +99,11 @@ public class UICamera : MonoBehaviour
 {
     public static GameObject hoveredObject;
     GameObject pressed;
+    Vector3 lastPosition;
 
     /// <summary>
-    /// Sends OnPress to the object the pointer goes down on, then OnPress(false), and OnClick
-    /// when it comes up over the same object.
+    /// Sends OnPress to the object the pointer goes down on, OnDrag(delta) to it while the pointer
+    /// moves, then OnPress(false), and OnClick when it comes up over the same object.
     /// </summary>
     void Update()
     {
@@ -111,6 +112,11 @@ public class UICamera : MonoBehaviour
             pressed = hoveredObject;
             pressed.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
         }
+        else if (pressed != null && Input.mousePosition != lastPosition)
+        {
+            pressed.SendMessage("OnDrag", (Vector2)(Input.mousePosition - lastPosition), SendMessageOptions.DontRequireReceiver);
+        }
+        lastPosition = Input.mousePosition;
         if (Input.GetMouseButtonUp(0) && pressed != null)
         {
             GameObject target = pressed;
@@ -139,6 +145,21 @@ public class UICamera : MonoBehaviour
             }
         }
         return hoveredObject != null;
+    }
+}
+
+/// <summary>
+/// Turns the target (itself without one) about the Y axis as the pointer drags over the object.
+/// </summary>
+public class SpinWithMouse : MonoBehaviour
+{
+    public Transform target;
+    public float speed = 1f;
+
+    void OnDrag(Vector2 delta)
+    {
+        Transform t = target != null ? target : transform;
+        t.localRotation = Quaternion.Euler(0f, -0.5f * delta.x * speed, 0f) * t.localRotation;
     }
 }
 

@@ -124,34 +124,65 @@ public class UISlider : UIProgressBar { }
 public class UIToggle : UIWidgetContainer
 {
     public static UIToggle current;
+    static readonly List<UIToggle> list = new List<UIToggle>();
 
     public int group;
-    [SerializeField] bool mValue;
+    public bool startsActive;
     public List<EventDelegate> onChange = new List<EventDelegate>();
     // Added by the game: which tab the toggle opens.
-    public int TabType;
+    public EmTabType TabType;
+    bool mIsActive = true;
+    bool mStarted;
 
+    /// <summary>
+    /// As NGUI 3: before Start the value only records startsActive.
+    /// </summary>
     public bool value
     {
-        get { return mValue; }
-        set
-        {
-            if (mValue == value) return;
-            mValue = value;
-            if (value && group != 0 && transform.parent != null)
-            {
-                foreach (var other in transform.root.gameObject.GetComponentsInChildren<UIToggle>(true))
-                    if (other != this && other.group == group) other.value = false;
-            }
-            UIToggle previous = current;
-            current = this;
-            try { EventDelegate.Execute(onChange); } finally { current = previous; }
-        }
+        get { return mStarted ? mIsActive : startsActive; }
+        set { if (!mStarted) startsActive = value; else if (group == 0 || value) Set(value); }
+    }
+
+    void OnEnable() { list.Add(this); }
+    void OnDisable() { list.Remove(this); }
+
+    // Takes the opposite state, so that Set(startsActive) changes it and runs onChange once.
+    void Start()
+    {
+        if (mStarted) return;
+        mIsActive = !startsActive;
+        mStarted = true;
+        Set(startsActive);
     }
 
     void OnClick()
     {
-        if (enabled) value = group == 0 ? !value : true;
+        if (enabled) value = !value;
+    }
+
+    /// <summary>
+    /// Switching one of a group on switches the others off; onChange runs when the state changes.
+    /// </summary>
+    public void Set(bool state, bool notify = true)
+    {
+        if (!mStarted)
+        {
+            mIsActive = state;
+            startsActive = state;
+            return;
+        }
+        if (mIsActive == state) return;
+        if (group != 0 && state)
+        {
+            foreach (var other in list.ToArray())
+                if (other != this && other.group == group) other.Set(false);
+        }
+        mIsActive = state;
+        if (notify && current == null)
+        {
+            current = this;
+            try { EventDelegate.Execute(onChange); } finally { current = null; }
+        }
     }
 }
 

@@ -1,0 +1,6 @@
+/// <summary>
+/// The hero details' attribute page.
+/// </summary>
+public class ViewHeroDetailPropInfo : PageBaseRpgHero
+{
+}

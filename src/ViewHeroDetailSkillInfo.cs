@@ -1,0 +1,6 @@
+/// <summary>
+/// The hero details' skill page.
+/// </summary>
+public class ViewHeroDetailSkillInfo : PageBaseRpgHero
+{
+}

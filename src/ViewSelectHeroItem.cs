@@ -1,0 +1,6 @@
+/// <summary>
+/// A hero's card on the hero-selection screen.
+/// </summary>
+public class ViewSelectHeroItem : ViewHeroDataItemBase
+{
+}
