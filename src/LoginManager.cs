@@ -65,6 +65,7 @@ public class LoginManager
         QueueListManage.LoginReceive(resp);
         CUserTrapManage.SetUserTraps(resp.traps);
         CUserWallManage.SetUserWall(resp.wall);
+        GlobalData.SetUserHeroes(resp.heroes);
         PushSdkUtil.initPushSDK();
         PushSdkUtil.InitLocalCache();
     }

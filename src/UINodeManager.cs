@@ -73,14 +73,22 @@ public class UINodeManager
     }
 
     /// <summary>
-    /// Hides the node and keeps it for the next show.
+    /// Hides the node and keeps it for the next show; a shown panel's onClose runs. True when a
+    /// shown node was hidden.
     /// </summary>
-    public void HideUINode(UIMANAGE_MUTEX id, float layer = 5f)
+    public bool HideUINode(UIMANAGE_MUTEX id, float layer = 5f)
     {
         GameObject node;
-        if (m_nodes.TryGetValue(id, out node) && node != null)
+        if (!m_nodes.TryGetValue(id, out node) || node == null || !node.activeSelf)
         {
-            node.SetActive(false);
+            return false;
         }
+        node.SetActive(false);
+        PopupPanel panel = node.GetComponent<PopupPanel>();
+        if (panel != null && panel.onClose != null)
+        {
+            panel.onClose();
+        }
+        return true;
     }
 }

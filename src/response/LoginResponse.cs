@@ -58,6 +58,9 @@ namespace response
     [global::ProtoBuf.ProtoMember(17, Name=@"buildings", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<response.UserBuilding> buildings { get; } = new global::System.Collections.Generic.List<response.UserBuilding>();
 
+    [global::ProtoBuf.ProtoMember(18, Name=@"heroes", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<common.UserHero> heroes { get; } = new global::System.Collections.Generic.List<common.UserHero>();
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

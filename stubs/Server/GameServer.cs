@@ -178,6 +178,7 @@ public partial class GameServer
         var reply = new Reply { Message = resp };
         AddCity(resp, reply);
         LoginAlliance(resp, reply);
+        AddHeroes(resp);
         return reply;
     }
 }
