@@ -50,6 +50,7 @@ public class LoginManager
         }
         GlobalData.m_userInfo = new RPGUserInfo();
         GlobalData.m_userInfo.userID = resp.uid;
+        GlobalRPG.m_userInfo.userID = resp.uid;
         GlobalData.RoleData.ServerLine = resp.serverLine;
         GlobalData.RoleData.X = resp.x;
         GlobalData.RoleData.Y = resp.y;

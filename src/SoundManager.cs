@@ -1,5 +1,6 @@
 /// <summary>
-/// Stand-in for the game's sound player: there is no audio output, so it plays nothing.
+/// Stand-in for the game's sound player: there is no audio output, so it loads the clip from
+/// Resources Sound/NAME and writes "sound: NAME" to standard error in place of playing it.
 /// </summary>
 public class SoundManager
 {
@@ -19,5 +20,7 @@ public class SoundManager
 
     public void PlaySound(string clip)
     {
+        UnityEngine.Resources.Load<UnityEngine.AudioClip>("Sound/" + clip);
+        System.Console.Error.WriteLine("sound: " + clip);
     }
 }

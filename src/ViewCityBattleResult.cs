@@ -42,10 +42,10 @@ public class ViewCityBattleResult : PopupPanel
     
 
     /// <summary>
-    /// loseNum[0] holds side ONE's losses and loseNum[1] the other side's, so the array needs at
-    /// least two entries. The player's camp is always shown on the left. A win needs strictly fewer
-    /// losses, so equal losses count as a failure. For example, ONE with {3, 5} shows 3 and 5 and
-    /// wins. Returns the result and plays the matching sound.
+    /// loseNum[0] holds the attackers' (ATTACK) losses and loseNum[1] the other side's, so the
+    /// array needs at least two entries. The player's camp is always shown on the left. A win needs
+    /// strictly fewer losses, so equal losses count as a failure. For example, ATTACK with {3, 5}
+    /// shows 3 and 5 and wins. Returns the result and plays the matching sound.
     /// </summary>
     public bool Init(CORP_ATTACETYPE campType, int[] loseNum)
     {
@@ -55,7 +55,7 @@ public class ViewCityBattleResult : PopupPanel
         bool showSuccess = false;
         _labLeftName.text = LanguageString.GetLang("YJzb_015");
         _labRightName.text =LanguageString.GetLang( "YJzb_016");
-        if (campType == CORP_ATTACETYPE.CORP_ATTACETYPE_ONE)
+        if (campType == CORP_ATTACETYPE.CORP_ATTACETYPE_ATTACK)
         {
             
             _labLeft.text = loseNum[0].ToString();
