@@ -116,7 +116,13 @@ public class CityBattleTests
         Assert.True(CBaseAiCorpsManage.defend_Wall);
         corps[7].RemoveShowSoldierNum(5);
         Assert.False(CBaseAiCorpsManage.defend_Wall);
+
+        // A replay removes the last battle's corps.
+        CBaseAiCorps first = corps[0];
         GlobalRPG.cityBattleFinished = null;
+        CBaseAiCorpsManage.StartCityBattle(Battle(10001, fight.FightResult.GLORIOUS_VICTORY));
+        Assert.Null(first.m_transform);
+        Assert.Equal(8, corps.Count);
     }
 
     [Fact]
