@@ -1,3 +1,5 @@
+using System;
+
 /// <summary>
 /// The game itself, once the start has brought the resources up to date.
 /// </summary>
@@ -14,6 +16,30 @@ public class Game
                 _instance = new Game();
             }
             return _instance;
+        }
+    }
+
+    /// <summary>
+    /// Raised once a second.
+    /// </summary>
+    public event Action FrameSec;
+
+    private float m_secondTime;
+
+    /// <summary>
+    /// Runs each frame (from UIManager): raises FrameSec each time a whole second has passed.
+    /// </summary>
+    public void OnFrame(float deltaTime)
+    {
+        m_secondTime += deltaTime;
+        if (m_secondTime < 1f)
+        {
+            return;
+        }
+        m_secondTime -= 1f;
+        if (FrameSec != null)
+        {
+            FrameSec();
         }
     }
 

@@ -24,6 +24,14 @@ public static class Global
     }
 
     /// <summary>
+    /// The value of a data_config row by its name.
+    /// </summary>
+    public static string getConstantConfigParam(string name)
+    {
+        return TableTool.GetTableDataRow<DataConfigData>(TableType.ConstantData, name).value;
+    }
+
+    /// <summary>
     /// The effect_buff row of a buff id, or null.
     /// </summary>
     public static EffectBuffData getEffectBuffData(int buffId)

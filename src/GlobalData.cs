@@ -26,6 +26,11 @@ public class GlobalData
 
     public static RoleData RoleData = new RoleData();
 
+    /// <summary>
+    /// The server the player picked on the world map, when not the own one.
+    /// </summary>
+    public static int WantToServer;
+
     public static Resource Resource = new Resource();
 
     /// <summary>

@@ -154,7 +154,7 @@ public class MarchInfoItem : MonoBehaviour
                     UserRallyManager.ReqDisbandTeamInfo(teamId, team =>
                     {
                         //修改QueueItem的状态
-                        if (queue != null && MarchData.marchInfo.state==(int)EmMarchState.RALLY_RECRUITING)
+                        if (queue != null && MarchData.marchInfo.state==(int)EmMarchState.RALLY_ASSEMBLING)
                         {
                             UserQueue uqInfo = queue.UserQueue;
                             uqInfo.pushState = (int)EmMarchQueueState.DELETE;
@@ -441,7 +441,7 @@ public class MarchInfoItem : MonoBehaviour
         UpdateTime(MarchData.marchInfo.LeftTime);
 
         //如果采集中
-        if (MarchData.marchInfo.state == (int)EmMarchState.MARCHING)
+        if (MarchData.marchInfo.state == (int)EmMarchState.GATHERING)
         {
             // gatherSpeed is per hour; dividing by 3600 gives per second, so 7200 per hour becomes
             // 2 per second.
@@ -477,7 +477,7 @@ public class MarchInfoItem : MonoBehaviour
         }
 
         //如果采集中
-        if (MarchData.marchInfo.state == (int)EmMarchState.MARCHING)
+        if (MarchData.marchInfo.state == (int)EmMarchState.GATHERING)
         {
             _grathSpeed = MarchData.gatherSpeed / 3600f;
             _grathMaxLoad = MarchData.armyLoad;
@@ -486,12 +486,12 @@ public class MarchInfoItem : MonoBehaviour
     }
 
     /// <summary>
-    /// In MARCHING state the text is left to FixedUpdate. Otherwise the bar shows elapsed fraction:
+    /// In GATHERING state the text is left to FixedUpdate. Otherwise the bar shows elapsed fraction:
     /// 30 s left of 120 gives 1 − 30/120 = 0.75.
     /// </summary>
     public void UpdateTime(TimeSpan leftTime)
     {
-        if (MarchData.marchInfo.state == (int)EmMarchState.MARCHING)
+        if (MarchData.marchInfo.state == (int)EmMarchState.GATHERING)
         {//如果采集中
             MutilText = true;
         }
@@ -520,7 +520,7 @@ public class MarchInfoItem : MonoBehaviour
             if (MarchData == null)
                 return false;
 
-            _isMutileText = (MarchData.marchInfo.state == (int)EmMarchState.MARCHING);
+            _isMutileText = (MarchData.marchInfo.state == (int)EmMarchState.GATHERING);
             return _isMutileText;
         }
         set { _isMutileText = value; }

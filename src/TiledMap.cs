@@ -188,7 +188,7 @@ public class TiledMap : MonoBehaviour
 
 	#region  公共方法
 
-	public void OnTileClicked(XY xy,int size)
+	public void OnTileClicked(XY xy,int size = 1)
 	{
 		// The marker sits 0.02 above the ground so it renders over the tile surface.
 		float y = 0.02f;

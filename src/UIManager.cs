@@ -32,6 +32,7 @@ public class UIManager : MonoBehaviour
     void Update()
     {
         QueueListManage.OnFrame();
+        Game.Instance.OnFrame(Time.deltaTime);
     }
 
     public Coroutine DoCoroutine(IEnumerator routine)
@@ -59,12 +60,30 @@ public class UIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Switches the game to the scene state under the sliding cover.
+    /// The root of the map the game shows (World/&lt;name&gt;), or null.
+    /// </summary>
+    private GameObject m_mapRoot;
+
+    /// <summary>
+    /// Switches the game to the scene state under the sliding cover: once it covers the screen,
+    /// the earlier map goes and World/&lt;mapName&gt; (the state's name when mapName is empty) is
+    /// loaded, then LoadSceneFinished is fired.
     /// </summary>
     public void ChangeToMap(string mapName, EmSceneState state, bool b = false)
     {
         ZheDangSceneView cover = UINodeManager.Instance.ShowUINodes<ZheDangSceneView>(UIMANAGE_MUTEX.ZheDangSceneView, m_anchorCenter.transform);
-        cover.TruePosFunc = () => UiState = state;
+        cover.TruePosFunc = () =>
+        {
+            UiState = state;
+            if (m_mapRoot != null)
+            {
+                DestroyImmediate(m_mapRoot);
+            }
+            string name = string.IsNullOrEmpty(mapName) ? state.ToString() : mapName;
+            m_mapRoot = (GameObject)Instantiate(Resources.Load<GameObject>("World/" + name));
+            m_mapRoot.name = name;
+            EventManager.instance.Fire(EventManagerType.LoadSceneFinished);
+        };
         cover.InitZheDangScene();
     }
 

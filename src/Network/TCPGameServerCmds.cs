@@ -34,5 +34,9 @@ namespace Network
         LM_GIFT_OPEN = 315,
         LM_GIFT_CLEAR = 316,
         LM_NEED_HELP = 317,
+        WORLD_MAP_INFO = 600,
+        MARCH_RETURN_HOME = 601,
+        MARCH_RECALL = 602,
+        RALLY_DISBAND = 603,
     }
 }

@@ -40,6 +40,9 @@ namespace response
     [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"endHelpInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public string endHelpInfo { get; set; }
 
+    [global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"MarchId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long MarchId { get; set; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

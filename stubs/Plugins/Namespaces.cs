@@ -4,3 +4,6 @@ namespace ClientData { }
 namespace UnityEngine.Networking { }
 namespace DG.Tweening { }
 namespace Facebook.Unity { }
+namespace NodeCanvas.Framework { }
+namespace ParadoxNotion { }
+namespace ParadoxNotion.Design { }

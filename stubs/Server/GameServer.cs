@@ -53,6 +53,7 @@ public partial class GameServer
         On<request.LoginReq>(TCPGameServerCmds.LOGIN, Login);
         On<request.ItemReq>(TCPGameServerCmds.QUEUE_CANCEL, req => new Reply());
         RegisterQueues();
+        RegisterWorld();
     }
 
     void On<T>(TCPGameServerCmds cmd, Func<T, Reply> handle)

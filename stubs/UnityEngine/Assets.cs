@@ -22,8 +22,24 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
+        // Rows from the bottom up, as the engine counts them.
+        Color32[] pixels = new Color32[0];
+
         public Texture2D() { }
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height) { this.width = width; this.height = height; pixels = new Color32[width * height]; }
+
+        internal Texture2D(int width, int height, Color32[] pixels) : this(width, height) { this.pixels = pixels; }
+
+        /// <summary>
+        /// The pixel at x, y (0, 0 is the bottom left), clamped to the texture.
+        /// </summary>
+        public Color GetPixel(int x, int y)
+        {
+            if (pixels.Length == 0) return Color.clear;
+            x = Mathf.Clamp(x, 0, width - 1);
+            y = Mathf.Clamp(y, 0, height - 1);
+            return pixels[y * width + x];
+        }
     }
 
     public class RenderTexture : Texture
@@ -49,6 +65,13 @@ namespace UnityEngine
         public Shader shader { get; set; }
         public Color color { get; set; } = Color.white;
         public Texture mainTexture { get; set; }
+        public int renderQueue { get; set; } = -1;
+        readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+        readonly Dictionary<string, Vector2> scales = new Dictionary<string, Vector2>();
+        public Vector2 GetTextureOffset(string name) { Vector2 v; return offsets.TryGetValue(name, out v) ? v : Vector2.zero; }
+        public void SetTextureOffset(string name, Vector2 value) { offsets[name] = value; }
+        public Vector2 GetTextureScale(string name) { Vector2 v; return scales.TryGetValue(name, out v) ? v : Vector2.one; }
+        public void SetTextureScale(string name, Vector2 value) { scales[name] = value; }
     }
 
     public class Renderer : Component
@@ -60,7 +83,12 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer { }
 
-    public class LineRenderer : Renderer { }
+    public class LineRenderer : Renderer
+    {
+        readonly Vector3[] positions = new Vector3[2];
+        public Vector3 GetPosition(int index) { return positions[index]; }
+        public void SetPosition(int index, Vector3 position) { positions[index] = position; }
+    }
 
     public class Collider : Component
     {
@@ -88,10 +116,15 @@ namespace UnityEngine
             hit = default(RaycastHit);
             return false;
         }
+
+        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask) { return Raycast(ray, out hit, maxDistance); }
     }
 
     public struct LayerMask
     {
+        public int value;
+        public static implicit operator int(LayerMask mask) { return mask.value; }
+        public static implicit operator LayerMask(int value) { return new LayerMask { value = value }; }
         static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
 
         public static int NameToLayer(string layerName)
@@ -123,9 +156,12 @@ namespace UnityEngine
             }
         }
 
-        public float fieldOfView { get; set; } = 60f;
-        public float orthographicSize { get; set; } = 5f;
-        public bool orthographic { get; set; }
+        // Serialized, so that Instantiate copies the view of a camera in a prefab.
+        [SerializeField] float m_fieldOfView = 60f, m_orthographicSize = 5f;
+        [SerializeField] bool m_orthographic;
+        public float fieldOfView { get { return m_fieldOfView; } set { m_fieldOfView = value; } }
+        public float orthographicSize { get { return m_orthographicSize; } set { m_orthographicSize = value; } }
+        public bool orthographic { get { return m_orthographic; } set { m_orthographic = value; } }
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
         public int cullingMask { get; set; } = -1;
@@ -183,6 +219,7 @@ namespace UnityEngine
         public bool Play() { isPlaying = true; return true; }
         public bool Play(string animation) { clipName = animation; isPlaying = true; return true; }
         public void Stop() { isPlaying = false; }
+        public void Rewind() { }
     }
 
     public class AudioSource : Behaviour

@@ -42,20 +42,28 @@ namespace UnityEngine
         internal static void RemoveRoot(GameObject go) { roots.Remove(go); }
 
         /// <summary>
-        /// One frame: Start for new behaviours, Update, due Invokes and coroutines, LateUpdate, then
-        /// the Destroys asked for during the frame.
+        /// One frame: Start for new behaviours, FixedUpdate (one step a frame), Update, due Invokes
+        /// and coroutines, LateUpdate, then the Destroys asked for during the frame. A behaviour
+        /// enabled or disabled during the frame gets the later messages by its state at that time.
         /// </summary>
         public static void Tick(float deltaTime)
         {
             Time.Advance(deltaTime);
             Input.BeginFrame();
             RunStarts();
-            foreach (var mb in Live()) if (mb.started) Send(mb, "Update");
+            SendAll("FixedUpdate");
+            SendAll("Update");
             RunInvokes();
             RunCoroutines(false);
-            foreach (var mb in Live()) if (mb.started) Send(mb, "LateUpdate");
+            SendAll("LateUpdate");
             RunCoroutines(true);
             RunDestroys();
+        }
+
+        static void SendAll(string message)
+        {
+            behaviours.RemoveAll(b => b.destroyed);
+            foreach (var mb in behaviours.ToList()) if (mb.started && mb.isActiveAndEnabled) Send(mb, message);
         }
 
         static List<MonoBehaviour> Live()

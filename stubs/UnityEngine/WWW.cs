@@ -77,10 +77,68 @@ namespace UnityEngine
         public string error { get { Wait(); return failure; } }
         public byte[] bytes { get { Wait(); return result; } }
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
-        public Texture2D texture { get { Wait(); return new Texture2D(); } }
+        // A PNG (8-bit RGB or RGBA) is decoded; anything else is a blank texture.
+        public Texture2D texture { get { Wait(); return Png.Decode(result) ?? new Texture2D(); } }
 
         void Wait() { done.WaitOne(); }
         public void Dispose() { }
+    }
+
+    /// <summary>
+    /// Decodes a PNG of 8-bit RGB or RGBA pixels, not interlaced; null for anything else.
+    /// </summary>
+    static class Png
+    {
+        static int Int(byte[] b, int i) { return b[i] << 24 | b[i + 1] << 16 | b[i + 2] << 8 | b[i + 3]; }
+
+        public static Texture2D Decode(byte[] file)
+        {
+            if (file == null || file.Length < 8 || file[0] != 0x89 || file[1] != (byte)'P') return null;
+            int width = 0, height = 0, channels = 0;
+            var data = new MemoryStream();
+            for (int i = 8; i + 8 <= file.Length;)
+            {
+                int length = Int(file, i);
+                string type = Encoding.ASCII.GetString(file, i + 4, 4);
+                if (type == "IHDR")
+                {
+                    width = Int(file, i + 8);
+                    height = Int(file, i + 12);
+                    byte depth = file[i + 16], color = file[i + 17], interlace = file[i + 20];
+                    if (depth != 8 || (color != 2 && color != 6) || interlace != 0) return null;
+                    channels = color == 6 ? 4 : 3;
+                }
+                else if (type == "IDAT") data.Write(file, i + 8, length);
+                i += 12 + length;
+            }
+            if (channels == 0) return null;
+            // The zlib stream: a 2-byte header, then deflate.
+            data.Position = 2;
+            var raw = new MemoryStream();
+            using (var inflate = new System.IO.Compression.DeflateStream(data, System.IO.Compression.CompressionMode.Decompress)) inflate.CopyTo(raw);
+            byte[] bytes = raw.ToArray();
+            int stride = width * channels;
+            var prior = new byte[stride];
+            var row = new byte[stride];
+            var pixels = new Color32[width * height];
+            for (int y = 0; y < height; y++)
+            {
+                int at = y * (stride + 1), filter = bytes[at];
+                for (int x = 0; x < stride; x++)
+                {
+                    int a = x >= channels ? row[x - channels] : 0, b = prior[x], c = x >= channels ? prior[x - channels] : 0;
+                    int p = a + b - c, pa = Math.Abs(p - a), pb = Math.Abs(p - b), pc = Math.Abs(p - c);
+                    int predict = filter == 1 ? a : filter == 2 ? b : filter == 3 ? (a + b) / 2 : filter == 4 ? (pa <= pb && pa <= pc ? a : pb <= pc ? b : c) : 0;
+                    row[x] = (byte)(bytes[at + 1 + x] + predict);
+                }
+                // PNG rows go from the top; the texture's from the bottom.
+                int line = (height - 1 - y) * width;
+                for (int x = 0; x < width; x++)
+                    pixels[line + x] = new Color32(row[x * channels], row[x * channels + 1], row[x * channels + 2], channels == 4 ? row[x * channels + 3] : (byte)255);
+                var swap = prior; prior = row; row = swap;
+            }
+            return new Texture2D(width, height, pixels);
+        }
     }
 
     /// <summary>

@@ -45,14 +45,14 @@ public class NetworkTests
             Assert.True(Frames.Until(() => GlobalData.m_userInfo != null));
             Assert.Equal(10001, GlobalData.m_userInfo.userID);
             Assert.Equal(1, GlobalData.RoleData.ServerLine);
-            Assert.Equal(300, GlobalData.RoleData.X);
-            Assert.Equal(300, GlobalData.RoleData.Y);
+            Assert.Equal(200, GlobalData.RoleData.X);
+            Assert.Equal(400, GlobalData.RoleData.Y);
             Assert.Equal(500, GlobalData.Resource.gold);
             Assert.True(Data.DataManager.Manager.Alliance.IsFirst);
             Assert.False(SaveDataManager.IsFirstLogin());
             Assert.InRange(GlobalData.GetServerTimeSecond() - DateTimeOffset.UtcNow.ToUnixTimeSeconds(), -2, 2);
             Assert.Contains("<- LOGIN #1 deviceId=device-test", serverLog);
-            Assert.Contains(serverLog, l => l.StartsWith("-> LOGIN #1 err=0 isFirstJoinAlliance=true queues=3 uid=10001 serverLine=1 x=300 y=300 gold=500"));
+            Assert.Contains(serverLog, l => l.StartsWith("-> LOGIN #1 err=0 isFirstJoinAlliance=true queues=3 uid=10001 serverLine=1 x=200 y=400 gold=500"));
 
             // The int form without a handler: the reply is dropped.
             var cancel = new request.ItemReq { item = new common.ItemSpec { itemId = 3001 } };

@@ -1,0 +1,4 @@
+// The battle model's namespace: nothing of it is used yet.
+namespace CombatPrototype.Model.Battle
+{
+}
