@@ -50,7 +50,7 @@ public class WorldMapTests : IDisposable
 
     void OpenMap()
     {
-        UIManager.Instance.ChangeToMap("Kindom", EmSceneState.Kindom, true);
+        if (GameObject.Find("Kindom") == null) UIManager.Instance.ChangeToMap("Kindom", EmSceneState.Kindom, true);
         Assert.True(Frames.Until(() => GameObject.Find("Kindom") != null && Shown(Map("ObjPool")).Count == 5));
         Frames.Run(0.1f);
     }
@@ -64,11 +64,15 @@ public class WorldMapTests : IDisposable
     [Fact]
     public void TheKingdomMapShowsTheGroundAndThePointsAroundTheCityWithTheirHeads()
     {
+        // The ground and its scenery come first; the points once the view has stood still.
+        UIManager.Instance.ChangeToMap("Kindom", EmSceneState.Kindom, true);
+        Assert.True(Frames.Until(() => GameObject.Find("Kindom") != null && Shown(Map("TilePool")).Count(n => n == "Sur(Clone)") == 2));
+        Assert.DoesNotContain(serverLog, l => l.StartsWith("<- WORLD_MAP_INFO"));
         OpenMap();
         Assert.Equal(EmSceneState.Kindom, UIManager.Instance.UiState);
         Assert.Contains("WORLD_MAP_INFO 200,400 -> 5 points", serverLog);
         Assert.Equal(new[] { "m101(Clone)", "m101(Clone)", "nongchang(Clone)", "wonder(Clone)", "zhucheng_2(Clone)" }, Shown(Map("ObjPool")).OrderBy(n => n));
-        // Desert everywhere; the two scenery tiles are under points.
+        // Desert everywhere; the two scenery tiles are under points now.
         List<string> tiles = Shown(Map("TilePool"));
         Assert.Equal(new[] { "Desert(Clone)" }, tiles.Distinct());
         Assert.Equal(2, Shown(Heads).Count(n => n == "MonsterHeadObj(Clone)"));
