@@ -36,5 +36,9 @@ namespace Network
         LM_NEED_HELP = 317,
         ITEM_USE = 318,
         CHAT_SEND = 319,
+        WORLD_MAP_INFO = 600,
+        MARCH_RETURN_HOME = 601,
+        MARCH_RECALL = 602,
+        RALLY_DISBAND = 603,
     }
 }

@@ -54,6 +54,7 @@ public partial class GameServer
         On<request.ItemReq>(TCPGameServerCmds.QUEUE_CANCEL, req => new Reply());
         RegisterQueues();
         RegisterAlliance();
+        RegisterWorld();
     }
 
     void On<T>(TCPGameServerCmds cmd, Func<T, Reply> handle)
