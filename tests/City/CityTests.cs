@@ -49,14 +49,15 @@ public class CityTests : IDisposable
         Assert.Equal(1, bars.childCount);
         Assert.Equal("00:00:03", bars.GetChild(0).Find("Label").GetComponent<UILabel>().text);
 
-        var huds = new List<string>();
+        // Each HUD line is an object of its own: the end message shows once.
+        var huds = new HashSet<UILabel>();
         Assert.True(Frames.Until(() =>
         {
-            huds.AddRange(UIManager.Instance.m_anchorCenter.GetComponentsInChildren<UILabel>().Where(l => l.name == "HudText(Clone)" && !huds.Contains(l.text)).Select(l => l.text));
+            huds.UnionWith(UIManager.Instance.m_anchorCenter.GetComponentsInChildren<UILabel>().Where(l => l.text == "Traps ready"));
             return bars.childCount == 0;
         }, 6f));
-        Frames.Run(1.5f);
-        Assert.Equal(new[] { "Traps ready" }, huds);
+        Frames.Until(() => { huds.UnionWith(UIManager.Instance.m_anchorCenter.GetComponentsInChildren<UILabel>().Where(l => l.text == "Traps ready")); return false; }, 1.5f);
+        Assert.Single(huds);
         Frames.Click(Factory + "/Btn_Close");
         Assert.False(Frames.Shown(Factory));
 
