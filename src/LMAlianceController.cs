@@ -80,6 +80,15 @@ public class LMAlianceController
         }
     }
 
+    /// <summary>
+    /// Opens the list of alliances to join (its one caller runs it for a player in no alliance).
+    /// </summary>
+    public void OpenAlianceView()
+    {
+        ViewJoinOrCreatAllianc view = UINodeManager.Instance.ShowUINodes<ViewJoinOrCreatAllianc>(UIMANAGE_MUTEX.UIMANAGE_AlianceJoiinCreatView, UIManager.Instance.m_anchorCenter.transform, 5.0f, 0.0f, 0.0f);
+        view.SetViewLeague(JoingCreateApply.Type_JoingAliance);
+    }
+
     public void AddApplyItem(alliance.AllianceSimpleInfo info)
     {
         m_applies.Add(info);

@@ -206,7 +206,7 @@ class LMChatView : PopupPanel
 
         World.GetComponent<UIToggle>().value = NowTyrpe == ChatView_Type.ChatView_World;
         Aliance.GetComponent<UIToggle>().value = NowTyrpe == ChatView_Type.ChatView_Aliance;
-        CBuilding Citadel = CBuildingManage.SearchBuildingByType(CObjectType.CObjectType_Citadel);
+        CBuilding Citadel = CBuildingManage.GetUserCBuildingByType(CObjectType.CObjectType_Citadel);
         int needcastle = int.Parse(Global.getConstantConfigParam("chat_world_castle"));
         int lv = 0;
         if (Citadel != null)

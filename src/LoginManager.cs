@@ -61,6 +61,7 @@ public class LoginManager
         CRoleInfo.UpdateAllianceCoin(resp.AllianceCoin, resp.AllianceDailyCoin, resp.AllianceMaxCoin);
         CItemManage.UpdateItems(resp.items);
         CBuildingManage.UpdateBuildings(resp.buildings);
+        LMChatController.Instance.OnLogin(resp);
         SaveDataManager.SetFirstLogin(false);
         Data.DataManager.Manager.OnLogin(resp);
         QueueListManage.LoginReceive(resp);

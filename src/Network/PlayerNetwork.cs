@@ -29,6 +29,9 @@ namespace Network
                 case TcpServerGameCmds.LM_HELP_NOTICE:
                     GlobalData.RoleData.LMAlianceControler.UpdateHelp(DataHelper.BytesToObject<alliance.AllianceHelp>(e.bytesData, 0, e.bytesSize));
                     break;
+                case TcpServerGameCmds.CHAT_NEW:
+                    ChatController.getInstance().OnRecvChatMessage(DataHelper.BytesToObject<chat.ChatMessage>(e.bytesData, 0, e.bytesSize));
+                    break;
                 default:
                     Debug.LogError("unhandled push " + cmd);
                     break;

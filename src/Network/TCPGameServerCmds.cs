@@ -36,6 +36,7 @@ namespace Network
         LM_NEED_HELP = 317,
         ITEM_USE = 318,
         CHAT_SEND = 319,
+        CHAT_PULL = 320,
         WORLD_MAP_INFO = 600,
         MARCH_RETURN_HOME = 601,
         MARCH_RECALL = 602,

@@ -9,5 +9,6 @@ namespace Network
         BUFF_INFO = 1002,
         LM_GIFT_NOTICE = 1003,
         LM_HELP_NOTICE = 1004,
+        CHAT_NEW = 1005,
     }
 }

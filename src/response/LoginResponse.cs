@@ -61,6 +61,9 @@ namespace response
     [global::ProtoBuf.ProtoMember(18, Name=@"heroes", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<common.UserHero> heroes { get; } = new global::System.Collections.Generic.List<common.UserHero>();
 
+    [global::ProtoBuf.ProtoMember(19, IsRequired = false, Name=@"lastOfflineTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long lastOfflineTime { get; set; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -83,6 +83,9 @@ class Commands
         }
         UIInput input = Find(path).GetComponent<UIInput>();
         if (input == null) throw new ArgumentException(path + " has no UIInput");
+        // An input whose BoxCollider is off takes no touch, so nothing can be typed into it.
+        BoxCollider box = input.GetComponent<BoxCollider>();
+        if (box != null && !box.enabled) return;
         input.value = text;
         input.Submit();
     }

@@ -82,7 +82,6 @@ public partial class GameServer
         foreach (var cmd in new[] { TCPGameServerCmds.LM_APPLY_JOIN, TCPGameServerCmds.LM_CANCEL_APPLY_JOIN, TCPGameServerCmds.LM_KICK_USER, TCPGameServerCmds.LM_TRANSAFE_LEAFERSHIP })
             On<AllianceReq>(cmd, req => Ok());
         On<request.ItemReq>(TCPGameServerCmds.ITEM_USE, req => new Reply());
-        On<chat.ChatMessage>(TCPGameServerCmds.CHAT_SEND, req => new Reply());
     }
 
     /// <summary>

@@ -55,6 +55,7 @@ public partial class GameServer
         RegisterQueues();
         RegisterAlliance();
         RegisterWorld();
+        RegisterChat();
     }
 
     void On<T>(TCPGameServerCmds cmd, Func<T, Reply> handle)
@@ -178,6 +179,7 @@ public partial class GameServer
         foreach (JsonData building in Seed["buildings"]) resp.buildings.Add(new response.UserBuilding { buildId = (int)building["buildId"], level = (int)building["level"], state = (int)building["state"] });
         var reply = new Reply { Message = resp };
         AddCity(resp, reply);
+        LoginChat(resp);
         LoginAlliance(resp, reply);
         AddHeroes(resp);
         return reply;

@@ -61,6 +61,7 @@ public class UIPanel : UIRect
     [SerializeField] int mDepth;
     public int depth { get { return mDepth; } set { mDepth = value; } }
     public Vector4 baseClipRegion { get; set; }
+    public Vector2 clipOffset { get; set; }
 }
 
 public class UIWidgetContainer : MonoBehaviour { }
@@ -218,7 +219,8 @@ public class UIInput : UIWidgetContainer
             if (characterLimit > 0 && value.Length > characterLimit) value = value.Substring(0, characterLimit);
             if (mValue == value) return;
             mValue = value;
-            if (label != null) label.text = value;
+            // An empty value leaves the label's text: the hint.
+            if (label != null && value != "") label.text = value;
             UIInput previous = current;
             current = this;
             try { EventDelegate.Execute(onChange); } finally { current = previous; }
