@@ -29,6 +29,15 @@ public static class CItemManage
     }
 
     /// <summary>
+    /// The id of the first item row of that type; -1 when none.
+    /// </summary>
+    public static int GetItemID(ItemType type)
+    {
+        ItemData data = TableTool.GetTableData<ItemData>().Find(item => item.type == (int)type);
+        return data != null ? data.id : -1;
+    }
+
+    /// <summary>
     /// Uses one of the item; with buy, the server buys it with gold first.
     /// </summary>
     public static void UseSpecialItem(ItemData item, bool buy)

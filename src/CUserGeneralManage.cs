@@ -7,4 +7,9 @@ public static class CUserGeneralManage
     /// Null until the login.
     /// </summary>
     public static common.UserGeneral UserGeneral { get; private set; }
+
+    public static void UpdateUserGeneral(common.UserGeneral general)
+    {
+        UserGeneral = general;
+    }
 }

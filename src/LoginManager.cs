@@ -58,6 +58,8 @@ public class LoginManager
         GlobalData.SetServerTime(resp.serverTime);
         GlobalData.RoleData.UpdateAlaicneInfo(resp.allianceInfo);
         CUserProfile.UserName = resp.name;
+        CUserProfile.UpdateData(resp.userProfile);
+        CUserGeneralManage.UpdateUserGeneral(resp.userGeneral);
         CRoleInfo.UpdateAllianceCoin(resp.AllianceCoin, resp.AllianceDailyCoin, resp.AllianceMaxCoin);
         CItemManage.UpdateItems(resp.items);
         CBuildingManage.UpdateBuildings(resp.buildings);

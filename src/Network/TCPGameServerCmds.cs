@@ -9,6 +9,7 @@ namespace Network
         LOGIN = 1,
         CMD_LEADER_CHANGE = 10,
         Flag_Update = 11,
+        CHANGE_NAME = 12,
         ARMY_TREAT = 110,
         QUEUE_CANCEL = 111,
         QUEUE_SPEEDUP = 112,

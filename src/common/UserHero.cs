@@ -40,6 +40,9 @@ namespace common
     [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"equipSlot6", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int equipSlot6 { get; set; }
 
+    [global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int state { get; set; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -7,6 +7,14 @@ namespace common
     public partial class UserHero
     {
         /// <summary>
+        /// The quality as a number, the name of its border sprite.
+        /// </summary>
+        public string StrQuality
+        {
+            get { return quality.ToString(); }
+        }
+
+        /// <summary>
         /// The rpg_hero row of heroId.
         /// </summary>
         public RpgHeroData ClientData

@@ -61,6 +61,12 @@ namespace response
     [global::ProtoBuf.ProtoMember(18, Name=@"heroes", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<common.UserHero> heroes { get; } = new global::System.Collections.Generic.List<common.UserHero>();
 
+    [global::ProtoBuf.ProtoMember(19, IsRequired = false, Name=@"userProfile", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public response.UserProfile userProfile { get; set; }
+
+    [global::ProtoBuf.ProtoMember(20, IsRequired = false, Name=@"userGeneral", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public common.UserGeneral userGeneral { get; set; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

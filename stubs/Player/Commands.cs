@@ -1,5 +1,6 @@
 // The Player's commands, one a line on standard input: dump [PATH], click PATH, type PATH TEXT,
-// tap X Y, drag X1 Y1 X2 Y2, wait SECONDS, call Type.Method ARGS, quit.
+// tap X Y, drag X1 Y1 X2 Y2, wait SECONDS, call Type.Method ARGS, quit. A PATH's name may end
+// with #N for the Nth active sibling of that name.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -110,9 +111,23 @@ class Commands
     {
         for (int i = parts.Length - 1; i >= 0; i--, t = t.parent)
         {
-            if (t == null || (t.name != parts[i] && t.name != parts[i] + "(Clone)")) return false;
+            if (t == null || !Matches(t, parts[i])) return false;
         }
         return true;
+    }
+
+    /// <summary>
+    /// A name, or "name#N" for the Nth (from 1) active sibling of that name.
+    /// </summary>
+    static bool Matches(Transform t, string part)
+    {
+        string[] p = part.Split('#');
+        Func<Transform, bool> named = c => c.name == p[0] || c.name == p[0] + "(Clone)";
+        if (!named(t)) return false;
+        if (p.Length == 1) return true;
+        if (t.parent == null) return p[1] == "1";
+        var same = t.parent.Cast<Transform>().Where(c => c.gameObject.activeSelf && named(c)).ToList();
+        return same.IndexOf(t) + 1 == int.Parse(p[1]);
     }
 
     static IEnumerable<GameObject> Active()

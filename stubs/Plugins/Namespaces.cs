@@ -7,3 +7,4 @@ namespace COMTableManager { }
 namespace NodeCanvas.Framework { }
 namespace ParadoxNotion { }
 namespace ParadoxNotion.Design { }
+namespace Zaldara { }

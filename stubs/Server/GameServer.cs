@@ -55,6 +55,7 @@ public partial class GameServer
         RegisterQueues();
         RegisterAlliance();
         RegisterWorld();
+        RegisterProfile();
     }
 
     void On<T>(TCPGameServerCmds cmd, Func<T, Reply> handle)
@@ -180,6 +181,7 @@ public partial class GameServer
         AddCity(resp, reply);
         LoginAlliance(resp, reply);
         AddHeroes(resp);
+        LoginProfile(resp);
         return reply;
     }
 }
