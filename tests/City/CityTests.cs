@@ -50,9 +50,11 @@ public class CityTests : IDisposable
         Assert.Equal("00:00:03", bars.GetChild(0).Find("Label").GetComponent<UILabel>().text);
 
         var huds = new List<string>();
+        // HUD lines that earlier tests left (they fade only while frames run) are not this queue's.
+        var earlier = UIManager.Instance.m_anchorCenter.GetComponentsInChildren<UILabel>().ToList();
         Assert.True(Frames.Until(() =>
         {
-            huds.AddRange(UIManager.Instance.m_anchorCenter.GetComponentsInChildren<UILabel>().Where(l => l.name == "HudText(Clone)" && !huds.Contains(l.text)).Select(l => l.text));
+            huds.AddRange(UIManager.Instance.m_anchorCenter.GetComponentsInChildren<UILabel>().Where(l => l.name == "HudText(Clone)" && !earlier.Contains(l) && !huds.Contains(l.text)).Select(l => l.text));
             return bars.childCount == 0;
         }, 6f));
         Frames.Run(1.5f);

@@ -35,8 +35,10 @@ public class LordTests : IDisposable
     {
         server.Stop();
         // The change-lord list is built once, when the view starts: the next test makes it anew.
-        GameObject view = Frames.Find("ViewChangeLord(Clone)");
-        if (view != null) UnityEngine.Object.DestroyImmediate(view);
+        // The HUD lines go with it.
+        foreach (Transform view in UIManager.Instance.m_anchorCenter.transform.Cast<Transform>().ToList())
+            if (view.name == "ViewChangeLord(Clone)" || view.name == "HudText(Clone)")
+                UnityEngine.Object.DestroyImmediate(view.gameObject);
     }
 
     bool Logged(string line) { lock (log) return log.Contains(line); }
