@@ -56,6 +56,7 @@ public partial class GameServer
         RegisterAlliance();
         RegisterWorld();
         RegisterChat();
+        RegisterProfile();
     }
 
     void On<T>(TCPGameServerCmds cmd, Func<T, Reply> handle)
@@ -182,6 +183,7 @@ public partial class GameServer
         LoginChat(resp);
         LoginAlliance(resp, reply);
         AddHeroes(resp);
+        LoginProfile(resp);
         return reply;
     }
 }
