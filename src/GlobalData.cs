@@ -52,8 +52,7 @@ public class GlobalData
     public static void InitDeviceId()
     {
         DeviceID = SystemInfo.deviceUniqueIdentifier;
-        using (AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
-        using (AndroidJavaObject activity = player.GetStatic<AndroidJavaObject>("currentActivity"))
+        using (AndroidJavaClass activity = new AndroidJavaClass("com.Ralrera.lmchat.MainActivity"))
         {
             GaidID = activity.CallStatic<string>("GetGaid") ?? string.Empty;
             Country = activity.CallStatic<string>("GetNationIso");

@@ -160,7 +160,7 @@ namespace UnityEngine
             Console.Error.WriteLine("device: " + call);
             string value;
             if (!Settings.Device.TryGetValue(className + "." + method, out value) && !Settings.Device.TryGetValue(method, out value))
-                return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(className + "." + method) : default(T);
+                return default(T);
             if (typeof(T) == typeof(string)) return (T)(object)value;
             return (T)Convert.ChangeType(value, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
         }

@@ -149,22 +149,14 @@ public class LordTests : IDisposable
     }
 
     /// <summary>
-    /// A device whose activity cannot be read: its country is "UN" from then on.
+    /// The device stand-in has no activity (GetStatic answers null): the country is "UN" from
+    /// then on, whatever the device would answer later.
     /// </summary>
     [Fact]
     public void DeviceCountryFallsBackToUN()
     {
-        const string activity = "com.unity3d.player.UnityPlayer.currentActivity";
         CFlagManager flags = Singleton<CFlagManager>.GetInstance();
-        Settings.Device[activity] = "none";
-        try
-        {
-            Assert.Equal(1, flags.GetNativeFlagCode());
-        }
-        finally
-        {
-            Settings.Device.Remove(activity);
-        }
+        Assert.Equal(1, flags.GetNativeFlagCode());
         Settings.Device["GetNationIso"] = "de";
         try
         {
