@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Threading;
 using UnityEngine;
 
@@ -71,5 +73,28 @@ public static class Frames
     public static string Label(string path)
     {
         return Find(path).GetComponent<UILabel>().text;
+    }
+
+    /// <summary>
+    /// The stand-in game server in the test process, on a free port, with the seed of
+    /// stubs/Server/seed; its lines go to log.
+    /// </summary>
+    public static GameServer StartServer(List<string> log)
+    {
+        var server = new GameServer(0, Path.Combine(GameFiles.Root, "stubs", "Server", "seed"), line => { lock (log) log.Add(line); });
+        server.Start();
+        return server;
+    }
+
+    /// <summary>
+    /// Logs in to the server as the start does, and runs frames until the reply is kept and
+    /// loaded() holds.
+    /// </summary>
+    public static void Login(GameServer server, Func<bool> loaded)
+    {
+        GlobalData.m_serverListConfig = new ServerListConfigData { GameServerIp = "127.0.0.1", GameServerPort = server.Port };
+        GlobalData.m_userInfo = null;
+        LoginManager.Instance.Login();
+        Xunit.Assert.True(Until(() => GlobalData.m_userInfo != null && loaded()));
     }
 }

@@ -27,12 +27,9 @@ public class AllianceTests : System.IDisposable
     void Login()
     {
         if (server != null) server.Stop();
-        server = new GameServer(0, Path.Combine(GameFiles.Root, "stubs", "Server", "seed"), line => { lock (log) log.Add(line); });
-        server.Start();
+        server = Frames.StartServer(log);
         GlobalData.RoleData.LMAlianceControler = new LMAlianceController();
-        GlobalData.m_serverListConfig = new ServerListConfigData { GameServerIp = "127.0.0.1", GameServerPort = server.Port };
-        LoginManager.Instance.Login();
-        Assert.True(Frames.Until(() => GlobalData.RoleData.LMAlianceControler.GetValidHelpCount() == 2));
+        Frames.Login(server, () => GlobalData.RoleData.LMAlianceControler.GetValidHelpCount() == 2);
     }
 
     /// <summary>

@@ -23,8 +23,7 @@ public class ChatTests : IDisposable
         LanguageString.languageType = LANGUAGE_TYPE.EN;
         Frames.EnsureUI();
         Settings.StreamingAssetsFolder = Path.Combine(GameFiles.Root, "src", "StreamingAssets");
-        server = new GameServer(0, Path.Combine(GameFiles.Root, "stubs", "Server", "seed"), line => { lock (log) log.Add(line); });
-        server.Start();
+        server = Frames.StartServer(log);
         Tab(ChatView_Type.ChatView_World);
     }
 
@@ -38,10 +37,7 @@ public class ChatTests : IDisposable
 
     void Login()
     {
-        GlobalData.m_serverListConfig = new ServerListConfigData { GameServerIp = "127.0.0.1", GameServerPort = server.Port };
-        GlobalData.m_userInfo = null;
-        LoginManager.Instance.Login();
-        Assert.True(Frames.Until(() => GlobalData.m_userInfo != null));
+        Frames.Login(server, () => true);
         Frames.Run(0.1f);
     }
 

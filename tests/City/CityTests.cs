@@ -19,16 +19,12 @@ public class CityTests : IDisposable
         GameFiles.LoadTables();
         LanguageString.languageType = LANGUAGE_TYPE.EN;
         Frames.EnsureUI();
-        server = new GameServer(0, Path.Combine(GameFiles.Root, "stubs", "Server", "seed"), line => { lock (serverLog) serverLog.Add(line); });
-        server.Start();
+        server = Frames.StartServer(serverLog);
     }
 
     void Login()
     {
-        GlobalData.m_serverListConfig = new ServerListConfigData { GameServerIp = "127.0.0.1", GameServerPort = server.Port };
-        GlobalData.m_userInfo = null;
-        LoginManager.Instance.Login();
-        Assert.True(Frames.Until(() => GlobalData.m_userInfo != null && CUserWallManage.GetWallMaxHealth() > 0));
+        Frames.Login(server, () => CUserWallManage.GetWallMaxHealth() > 0);
         Frames.Run(0.1f);
     }
 

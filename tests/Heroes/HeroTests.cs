@@ -17,16 +17,13 @@ public class HeroTests : IDisposable
     {
         GameFiles.LoadTables();
         Frames.EnsureUI();
-        server = new GameServer(0, Path.Combine(GameFiles.Root, "stubs", "Server", "seed"), line => { });
-        server.Start();
+        server = Frames.StartServer(new List<string>());
     }
 
     void Login()
     {
-        GlobalData.m_serverListConfig = new ServerListConfigData { GameServerIp = "127.0.0.1", GameServerPort = server.Port };
         GlobalData.SetUserHeroes(new List<common.UserHero>());
-        LoginManager.Instance.Login();
-        Assert.True(Frames.Until(() => GlobalData.GetHeroCnt() == 3));
+        Frames.Login(server, () => GlobalData.GetHeroCnt() == 3);
     }
 
     /// <summary>

@@ -19,16 +19,13 @@ public class LordTests : IDisposable
     {
         GameFiles.LoadTables();
         Frames.EnsureUI();
-        server = new GameServer(0, Path.Combine(GameFiles.Root, "stubs", "Server", "seed"), line => { lock (log) log.Add(line); });
-        server.Start();
+        server = Frames.StartServer(log);
     }
 
     void Login()
     {
         CUserGeneralManage.UpdateUserGeneral(null);
-        GlobalData.m_serverListConfig = new ServerListConfigData { GameServerIp = "127.0.0.1", GameServerPort = server.Port };
-        LoginManager.Instance.Login();
-        Assert.True(Frames.Until(() => CUserGeneralManage.UserGeneral != null));
+        Frames.Login(server, () => CUserGeneralManage.UserGeneral != null);
     }
 
     public void Dispose()

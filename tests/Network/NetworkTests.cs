@@ -19,13 +19,6 @@ public class NetworkTests
         GameFiles.LoadTables();
     }
 
-    GameServer StartServer()
-    {
-        var server = new GameServer(0, Path.Combine(GameFiles.Root, "stubs", "Server", "seed"), line => { lock (serverLog) serverLog.Add(line); });
-        server.Start();
-        return server;
-    }
-
     static void Login(int port)
     {
         Frames.EnsureUI();
@@ -36,7 +29,7 @@ public class NetworkTests
     [Fact]
     public void LoginKeepsThePlayersData()
     {
-        GameServer server = StartServer();
+        GameServer server = Frames.StartServer(serverLog);
         try
         {
             GlobalData.DeviceID = "device-test";

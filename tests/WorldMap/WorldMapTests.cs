@@ -20,12 +20,8 @@ public class WorldMapTests : IDisposable
         LanguageString.languageType = LANGUAGE_TYPE.EN;
         Frames.EnsureUI();
         Settings.StreamingAssetsFolder = Path.Combine(GameFiles.Root, "src", "StreamingAssets");
-        server = new GameServer(0, Path.Combine(GameFiles.Root, "stubs", "Server", "seed"), line => { lock (serverLog) serverLog.Add(line); });
-        server.Start();
-        GlobalData.m_serverListConfig = new ServerListConfigData { GameServerIp = "127.0.0.1", GameServerPort = server.Port };
-        GlobalData.m_userInfo = null;
-        LoginManager.Instance.Login();
-        Assert.True(Frames.Until(() => GlobalData.m_userInfo != null));
+        server = Frames.StartServer(serverLog);
+        Frames.Login(server, () => true);
     }
 
     public void Dispose()
