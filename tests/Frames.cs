@@ -16,6 +16,13 @@ public static class Frames
         if (UIManager.Instance != null) return;
         Settings.ResourcesFolder = System.IO.Path.Combine(GameFiles.Root, "src", "Resources");
         Settings.DataFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+        // The addresses the code names go to this machine, as the Player's settings map them.
+        foreach (string line in File.ReadAllLines(Path.Combine(GameFiles.Root, "stubs", "Player", "settings.txt")))
+        {
+            if (!line.StartsWith("host.")) continue;
+            string[] pair = line.Substring(5).Split('=');
+            Settings.Hosts[pair[0].Trim()] = pair[1].Trim();
+        }
         var root = new GameObject("UI Root");
         root.SetActive(false);
         var ui = root.AddComponent<UIManager>();
