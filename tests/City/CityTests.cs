@@ -88,8 +88,9 @@ public class CityTests : IDisposable
         Assert.Contains(AndroidJavaObject.Calls, c => c.StartsWith("com.zalvevex.hcg.adapter.PushServiceAdapter.initLocalNotifyOnceSet("));
 
         QueueListManage.SendQueFreeSpeedUp(3002);
-        Assert.True(Frames.Until(() => Frames.Shown("ViewMessagePanel(Clone)/MessageItem(Clone)")));
-        Assert.Equal("Trained Footman x50", Frames.Label("ViewMessagePanel(Clone)/MessageItem(Clone)/MessageLabel"));
+        // The toast may still show an earlier test's message: wait for this one.
+        Assert.True(Frames.Until(() => Frames.Shown("ViewMessagePanel(Clone)/MessageItem(Clone)")
+            && Frames.Label("ViewMessagePanel(Clone)/MessageItem(Clone)/MessageLabel") == "Trained Footman x50"));
         Assert.Empty(QueueListManage.GetQueueList(PROCESS_TYPE.PROCESS_TYPE_Army_Training));
         Assert.Equal(1, JsonMapper.ToObject(Reminders()).Count);
     }
