@@ -15,6 +15,7 @@ public static class Frames
     {
         if (UIManager.Instance != null) return;
         Settings.ResourcesFolder = System.IO.Path.Combine(GameFiles.Root, "src", "Resources");
+        Settings.StreamingAssetsFolder = System.IO.Path.Combine(GameFiles.Root, "src", "StreamingAssets");
         Settings.DataFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         // The addresses the code names go to this machine, as the Player's settings map them.
         foreach (string line in File.ReadAllLines(Path.Combine(GameFiles.Root, "stubs", "Player", "settings.txt")))

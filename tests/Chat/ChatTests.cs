@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using LitJson;
@@ -22,7 +21,6 @@ public class ChatTests : IDisposable
         GameFiles.LoadTables();
         LanguageString.languageType = LANGUAGE_TYPE.EN;
         Frames.EnsureUI();
-        Settings.StreamingAssetsFolder = Path.Combine(GameFiles.Root, "src", "StreamingAssets");
         server = Frames.StartServer(log);
         Tab(ChatView_Type.ChatView_World);
     }

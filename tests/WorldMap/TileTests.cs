@@ -10,6 +10,9 @@ using Xunit;
 /// </summary>
 public class TileTests
 {
+    // The map data is loaded once, by the first TileCal45, from the folders set here.
+    public TileTests() { Frames.EnsureUI(); }
+
     [Fact]
     public void ATilesetGivesItsTypeAndTheImageOfEachTileByItsGlobalId()
     {
@@ -31,8 +34,6 @@ public class TileTests
     [Fact]
     public void TheMapTextureGivesEachTileItsGroundAndSceneryFromTheTileset()
     {
-        Settings.ResourcesFolder = Path.Combine(GameFiles.Root, "src", "Resources");
-        Settings.StreamingAssetsFolder = Path.Combine(GameFiles.Root, "src", "StreamingAssets");
         var tiles = new GameObject("Tiles").AddComponent<TileCal45>();
         Assert.True(Frames.Until(() => tiles.DataReady));
         UnityEngine.Object.DestroyImmediate(tiles.gameObject);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using world;
@@ -19,7 +18,6 @@ public class WorldMapTests : IDisposable
         GameFiles.LoadTables();
         LanguageString.languageType = LANGUAGE_TYPE.EN;
         Frames.EnsureUI();
-        Settings.StreamingAssetsFolder = Path.Combine(GameFiles.Root, "src", "StreamingAssets");
         server = Frames.StartServer(serverLog);
         Frames.Login(server, () => true);
     }
