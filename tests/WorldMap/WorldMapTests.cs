@@ -160,7 +160,9 @@ public class WorldMapTests : IDisposable
         Assert.Equal("To:Farm Lev.3(X:196 Y:404)", label("Lab_To"));
         Assert.Matches(@"^Gathering: 00:06:[34]\d$", label("Lab_Timer"));
         Assert.True(Frames.Until(() => label("Lab_Timer").StartsWith("Gathered"), 4f));
-        Assert.Matches(@"^Gathered:20\d/1,000$", label("Lab_Timer"));
+        // 2 a second since gathering began 100 s before the test's start.
+        int gathered = int.Parse(System.Text.RegularExpressions.Regex.Match(label("Lab_Timer"), @"^Gathered:(\d+)/1,000$").Groups[1].Value);
+        Assert.InRange(gathered, 200, 200 + 2 * ((int)GlobalData.GetServerTimeSecond() - now + 1));
 
         row.transform.Find("Btn_BackHome").SendMessage("OnClick");
         Assert.True(Frames.Until(() => march.marchInfo.state == (int)EmMarchState.RETURNING));
