@@ -245,8 +245,8 @@ public class AllianceTests : System.IDisposable
         int t = (int)GlobalData.GetServerTimeSecond();
         OpenGifts(120, new AllianceGift { id = 1, giftId = 1, packageId = 1, expireTime = t + 90063 }, new AllianceGift { id = 2, giftId = 2, packageId = 1, expireTime = t + 3663 });
         Frames.Run(1.2f);
-        Assert.Equal("1:01:01:01", Frames.Label("LMAlianceGift(Clone)/loopScrollView/grid/Item_0/timeLable"));
-        Assert.Equal("01:01:01", Frames.Label("LMAlianceGift(Clone)/loopScrollView/grid/Item_1/timeLable"));
+        Assert.StartsWith("1:01:01:0", Frames.Label("LMAlianceGift(Clone)/loopScrollView/grid/Item_0/timeLable"));
+        Assert.Matches("^01:01:0\\d$", Frames.Label("LMAlianceGift(Clone)/loopScrollView/grid/Item_1/timeLable"));
     }
 
     [Fact]

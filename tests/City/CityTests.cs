@@ -43,7 +43,8 @@ public class CityTests : IDisposable
         Assert.False(Frames.Shown(Factory + "/Top/Label"));
         Transform bars = Frames.Find(Factory + "/Top/QueueParent").transform;
         Assert.Equal(1, bars.childCount);
-        Assert.Equal("00:00:03", bars.GetChild(0).Find("Label").GetComponent<UILabel>().text);
+        // A second may have passed since the login.
+        Assert.Matches("^00:00:0[23]$", bars.GetChild(0).Find("Label").GetComponent<UILabel>().text);
 
         // Each HUD line is an object of its own: the end message shows once.
         var huds = new HashSet<UILabel>();
