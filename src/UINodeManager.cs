@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Shows each view as one node, made from its prefab on the first show and kept for reuse when
-/// hidden.
+/// Shows each view as one node, made from its prefab when shown and ended when hidden, so the next
+/// show makes it anew.
 /// </summary>
 public class UINodeManager
 {
@@ -25,7 +25,7 @@ public class UINodeManager
 
     /// <summary>
     /// Shows node id as the prefab that UIPath gives for T, at (x, y) under parent (the centre
-    /// anchor when null): made on the first call, made active again on later ones.
+    /// anchor when null): made when it is not shown, the same node when it is.
     /// </summary>
     public T ShowUINodes<T>(UIMANAGE_MUTEX id, Transform parent = null, float layer = 5f, float x = 0f, float y = 0f, bool b = true, object param = null) where T : Component
     {
@@ -73,7 +73,7 @@ public class UINodeManager
     }
 
     /// <summary>
-    /// Hides the node and keeps it for the next show; a shown panel's onClose runs. True when a
+    /// Hides the node, runs a shown panel's onClose, then destroys and forgets the node. True when a
     /// shown node was hidden.
     /// </summary>
     public bool HideUINode(UIMANAGE_MUTEX id, float layer = 5f)
@@ -83,12 +83,14 @@ public class UINodeManager
         {
             return false;
         }
+        m_nodes.Remove(id);
         node.SetActive(false);
         PopupPanel panel = node.GetComponent<PopupPanel>();
         if (panel != null && panel.onClose != null)
         {
             panel.onClose();
         }
+        Object.DestroyImmediate(node);
         return true;
     }
 }

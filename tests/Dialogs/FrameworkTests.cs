@@ -10,19 +10,25 @@ public class FrameworkTests
     }
 
     [Fact]
-    public void ViewNodeIsMadeOnceAndShownAgain()
+    public void ViewNodeIsKeptWhileShownAndMadeAnewAfterHiding()
     {
         MessageBox first = UINodeManager.Instance.ShowUINodes<MessageBox>(UIMANAGE_MUTEX.MessageBox, UIManager.Instance.m_anchorCenter.transform);
         Assert.Equal("MessageBox(Clone)", first.name);
-        Assert.Same(first, UINodeManager.Instance.GetUINode<MessageBox>(UIMANAGE_MUTEX.MessageBox));
-
-        UINodeManager.Instance.HideUINode(UIMANAGE_MUTEX.MessageBox, 5f);
-        Assert.False(first.gameObject.activeSelf);
-        Assert.Null(UINodeManager.Instance.GetUINode<MessageBox>(UIMANAGE_MUTEX.MessageBox));
-
-        MessageBox.ShowMessageBox("again");
+        MessageBox.ShowMessageBox("twice");
         Assert.Same(first, UINodeManager.Instance.GetUINode<MessageBox>(UIMANAGE_MUTEX.MessageBox));
         Assert.Single(UIManager.Instance.m_anchorCenter.GetComponentsInChildren<MessageBox>(true));
+
+        UINodeManager.Instance.HideUINode(UIMANAGE_MUTEX.MessageBox, 5f);
+        Assert.True(first == null);
+        Assert.Null(UINodeManager.Instance.GetUINode<MessageBox>(UIMANAGE_MUTEX.MessageBox));
+
+        // The new box's Start binds its Ok button again, so a click on it hides the box.
+        MessageBox.ShowMessageBox("again");
+        MessageBox second = UINodeManager.Instance.GetUINode<MessageBox>(UIMANAGE_MUTEX.MessageBox);
+        Assert.NotSame(first, second);
+        Frames.Run(0.1f);
+        Frames.Click("MessageBox(Clone)/Btn_Ok");
+        Assert.True(second == null);
         Assert.Null(UINodeManager.Instance.GetUINode<MessageBox>(UIMANAGE_MUTEX.SureOption));
     }
 
@@ -38,7 +44,7 @@ public class FrameworkTests
         TipsView tips = UINodeManager.Instance.ShowUINodes<TipsView>(UIMANAGE_MUTEX.UIMANAGE_TipsView, null, -1f, 120f, -40f);
         Assert.Equal(new Vector3(120f, -40f, 0f), tips.transform.localPosition);
         Frames.Click("TipsView(Clone)/Btn_Close");
-        Assert.False(tips.gameObject.activeSelf);
+        Assert.True(tips == null);
     }
 
     [Fact]

@@ -86,6 +86,13 @@ public class LordTests : IDisposable
         Assert.False(Frames.Shown("ViewChangeLord(Clone)"));
         Assert.True(Frames.Shown("ViewRoleInfo(Clone)"));
         Assert.Equal(LanguageString.GetLang("lord_change_005"), Hud());
+
+        // Opened again, the view shows the new lord with nothing picked.
+        ViewChangeLord.ShowView();
+        Frames.Run(0.1f);
+        Assert.Equal(LanguageString.GetLang("HR_name_1002"), Frames.Label(Lord + "Leader/name"));
+        Assert.False(Frames.Shown(Lord + "SelectHero"));
+        Assert.False(Frames.Find(Lord + "btnChangeLord").GetComponent<UIButton>().isEnabled);
     }
 
     [Fact]
