@@ -6,9 +6,12 @@ using Network;
 public static class CUserProfile
 {
     /// <summary>
-    /// The player's name, from the login reply.
+    /// The player's name: the profile's.
     /// </summary>
-    public static string UserName = string.Empty;
+    public static string UserName
+    {
+        get { return Profile.name; }
+    }
 
     private static response.UserProfile m_profile = new response.UserProfile();
 

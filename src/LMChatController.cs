@@ -31,7 +31,7 @@ public class LMChatController
     }
 
     /// <summary>
-    /// Starts a system line ("SYS_1_Lord1": Lord1 left the alliance).
+    /// Starts a system line ("SYS_1_Lord": Lord left the alliance).
     /// </summary>
     public string Key_Sys = "SYS_";
 

@@ -57,7 +57,6 @@ public class LoginManager
         GlobalData.Resource.gold = resp.gold;
         GlobalData.SetServerTime(resp.serverTime);
         GlobalData.RoleData.UpdateAlaicneInfo(resp.allianceInfo);
-        CUserProfile.UserName = resp.name;
         CUserProfile.UpdateData(resp.userProfile);
         CUserGeneralManage.UpdateUserGeneral(resp.userGeneral);
         CRoleInfo.UpdateAllianceCoin(resp.AllianceCoin, resp.AllianceDailyCoin, resp.AllianceMaxCoin);

@@ -39,7 +39,7 @@ public class ViewUseItemOption : PopupPanel
         view.m_priceValue = price;
         view.m_title.text = title;
         view.m_desc.text = desc;
-        view.m_name.text = LanguageString.GetLang(item.name);
+        view.m_name.text = item.GetName();
         view.m_count.text = count.ToString();
         view.m_price.text = price.ToString();
         view.m_use.isEnabled = count > 0;

@@ -40,9 +40,6 @@ namespace response
     [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"allianceInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public alliance.AllianceInfo allianceInfo { get; set; }
 
-    [global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public string name { get; set; }
-
     [global::ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"AllianceCoin", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public long AllianceCoin { get; set; }
 

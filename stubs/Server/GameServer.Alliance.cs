@@ -16,7 +16,7 @@ public partial class GameServer
         {
             var comment = new JsonData();
             comment["allianceId"] = Seed["alliance"] == null ? 0 : (int)Seed["alliance"]["allianceId"];
-            comment["userName"] = (string)Seed["name"];
+            comment["userName"] = (string)Seed["userProfile"]["name"];
             comment["commentText"] = req.strParam;
             comment["commentTime"] = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             FindAlliance(req.allianceId)["comments"].Add(comment);

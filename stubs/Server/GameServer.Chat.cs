@@ -24,7 +24,7 @@ public partial class GameServer
             m["channel"] = req.channel;
             m["allianceId"] = req.channel == 0 ? MyAllianceId() : 0;
             m["uid"] = (long)Seed["uid"];
-            m["name"] = (string)Seed["name"];
+            m["name"] = (string)Seed["userProfile"]["name"];
             m["msg"] = req.msg;
             m["time"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             Seed["chat"].Add(m);

@@ -174,7 +174,6 @@ public partial class GameServer
             gold = (long)Seed["gold"],
             isFirstJoinAlliance = (bool)Seed["isFirstJoinAlliance"],
             serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
-            name = (string)Seed["name"],
         };
         foreach (JsonData item in Seed["items"]) resp.items.Add(new common.ItemSpec { itemId = (int)item["itemId"], itemCount = (int)item["itemCount"] });
         foreach (JsonData building in Seed["buildings"]) resp.buildings.Add(new response.UserBuilding { buildId = (int)building["buildId"], level = (int)building["level"], state = (int)building["state"] });

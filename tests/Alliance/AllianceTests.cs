@@ -7,7 +7,7 @@ using Xunit;
 
 /// <summary>
 /// The alliance views against the stand-in game server in the test process, logged in as its seed
-/// player (10001 "Lord1", rank 4 in alliance 7).
+/// player (10001 "Lord", rank 4 in alliance 7).
 /// </summary>
 public class AllianceTests : System.IDisposable
 {
@@ -80,7 +80,7 @@ public class AllianceTests : System.IDisposable
 
         var rows = Frames.Find(board + "m_ScrollView/m_gridTr").transform.Cast<Transform>().Select(row =>
             string.Join(" / ", new[] { "Lab_AlianceName", "Lab_AlianceNickName", "Lab_AlianceMain" }.Select(l => row.Find(l).GetComponent<UILabel>().text)));
-        Assert.Equal(new[] { "[BBB]Beta / Ash / Peace?", "[ABC]Alpha / Lord1 / Truce" }, rows);
+        Assert.Equal(new[] { "[BBB]Beta / Ash / Peace?", "[ABC]Alpha / Lord / Truce" }, rows);
         const string row0 = board + "m_ScrollView/m_gridTr/m_AlianceItemCopy(Clone)/";
         Assert.Equal(TimeUtil.ConverIntToDateTime(1700000000).ToString("yyyy/MM/dd HH:mm"), Frames.Label(row0 + "Lab_Time"));
         Frames.Click(row0 + "Aliance_btn");
@@ -167,7 +167,7 @@ public class AllianceTests : System.IDisposable
         Assert.False(Frames.Shown("LMAlianceFunction(Clone)"));
         Assert.Null(GlobalData.RoleData.my_AllianceUserInfo);
         Answered("LM_LEAVE_ALLIANCE");
-        Assert.Equal(1, Sent("CHAT_SEND", "channel=0 msg=SYS_1_Lord1"));
+        Assert.Equal(1, Sent("CHAT_SEND", "channel=0 msg=SYS_1_Lord"));
         Assert.Equal(1, Sent("LM_LEAVE_ALLIANCE", "allianceId=7"));
         Assert.Equal("You have left the alliance", Frames.Label(Sure + "/Lab_Content"));
         Frames.Click(Sure + "/Btn_Sure");
@@ -298,7 +298,7 @@ public class AllianceTests : System.IDisposable
         Assert.Equal(new[] { true, false, false }, UINodeManager.Instance.GetUINode<ViewLeague>(UIMANAGE_MUTEX.UIMANAGE_ViewLeague).Panels.Select(p => p.activeSelf));
         Assert.Equal(8, GlobalData.RoleData.my_AllianceUserInfo.allianceId);
         Answered("CHAT_SEND");
-        Assert.Equal(1, Sent("CHAT_SEND", "channel=0 msg=SYS_0_Lord1"));
+        Assert.Equal(1, Sent("CHAT_SEND", "channel=0 msg=SYS_0_Lord"));
     }
 
     [Fact]
@@ -365,7 +365,7 @@ public class AllianceTests : System.IDisposable
                 "click " + help + "m_ScrollView/m_gridTr/m_AlianceItemCopy(Clone)/Btn_Help", "wait 0.5", "dump ViewMessagePanel",
                 "click " + help + "m_HelpAlll", "wait 0.5", "dump " + help + "m_ScrollView", "dump " + help + "NoSeacheItem", "click " + help + "m_HelpAlll", "wait 0.5");
             foreach (var shown in new[] { "Create/Label_Num [UILabel \"3 / 5\"]", "Create/HelpType [UILabel \"建筑建造\"]", "Create/Label_over [UILabel \"等级4城墙\"]",
-                "Label_EveryDayCoin [UILabel \"150 / 300\"]", "Player_name [UILabel \"Lord1\"]", "Lable_ResetTime [UILabel \"每日 0 : 00重置\"]",
+                "Label_EveryDayCoin [UILabel \"150 / 300\"]", "Player_name [UILabel \"Lord\"]", "Lable_ResetTime [UILabel \"每日 0 : 00重置\"]",
                 "Lab_PlayerName [UILabel \"Rin\"]", "Lab_PlayerName [UILabel \"Mo\"]", "Lab_HelpNumber [UILabel \"1/5\"]", "MessageLabel [UILabel \"帮助成功\"]", "LMAlianceHelp(Clone)/NoSeacheItem" })
                 Assert.Contains(shown, o.Screen);
             Assert.DoesNotContain("Science", o.Screen);

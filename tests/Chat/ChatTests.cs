@@ -8,7 +8,7 @@ using Xunit;
 
 /// <summary>
 /// The chat window and the message popup, logged in to a stand-in server in the test process whose
-/// seed the test may change first (player 10001 "Lord1" in alliance 7, citadel level 6).
+/// seed the test may change first (player 10001 "Lord" in alliance 7, citadel level 6).
 /// </summary>
 public class ChatTests : IDisposable
 {
@@ -124,7 +124,7 @@ public class ChatTests : IDisposable
         Frames.Click(Chat + "m_Send");
         Answered("CHAT_SEND");
         Assert.Equal(1, Sent("CHAT_SEND", " channel=0 msg=Hello team"));
-        Assert.Equal("m_ChatItemMeCopy: Lord1: Hello team", Rows().Last());
+        Assert.Equal("m_ChatItemMeCopy: Lord: Hello team", Rows().Last());
         Assert.Equal("", Input.value);
         Assert.Equal("Tap to type", Frames.Label(Chat + "Chat_Input/Label"));
         // Nothing typed since: nothing sent.

@@ -60,7 +60,7 @@ public class LordTests : IDisposable
         Frames.Click("ViewUseItemOption(Clone)/Btn_Use");
         Frames.Find("ViewInputName(Clone)/Input").GetComponent<UIInput>().value = "Arthur";
         Frames.Click("ViewInputName(Clone)/Btn_Sure");
-        Assert.True(Frames.Until(() => CUserProfile.Profile.name == "Arthur"));
+        Assert.True(Frames.Until(() => CUserProfile.UserName == "Arthur"));
         Assert.True(Logged("CHANGE_NAME itemId=200013 name=Arthur buy=false"));
         Assert.False(Frames.Shown("ViewChangeName(Clone)"));
     }
