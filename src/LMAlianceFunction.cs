@@ -169,8 +169,10 @@ class LMAlianceFunction : PopupPanel
                 Global.SendData<alliance.AllianceReq>(senddata, Network.TCPGameServerCmds.LM_CLEAR_ALLIANCE,
                 (Network.SocketConnectEventArgs e) =>
                 {
-                    // Alliance info is cleared on every reply, whatever its status.
-                    GlobalData.RoleData.UpdateAlaicneInfo(null);
+                    // Alliance info is cleared only when the server disbanded it (status 0).
+                    AllianceResp resp = Network.DataHelper.BytesToObject<alliance.AllianceResp>(e.bytesData, 0, e.bytesSize);
+                    if (resp.statusCode == 0)
+                        GlobalData.RoleData.UpdateAlaicneInfo(null);
                 });
             // Both screens close right after sending, without waiting for the reply.
             UINodeManager.Instance.HideUINode(UIMANAGE_MUTEX.UIMANAGE_LMAlianceFunction, 5f);

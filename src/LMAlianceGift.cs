@@ -194,9 +194,8 @@ public class LMAlianceGift : PopupPanel
             if (allianceGiftList[i].openFlag == 1)
                 allianceGiftList.RemoveAt(i);
         }
-        // RefreshData is not called here, so the gift count label keeps its old value until the
-        // next refresh.
         loopScrollView.Refresh();
+        RefreshData();
 
     }
 

@@ -201,8 +201,8 @@ public class LMAlianceGiftItem : MonoBehaviour
 	        {
 	            timeLeft -= bigSecond;
 	            // When the countdown crosses zero, the gift is marked opened and passed to the
-	            // gift screen. Setting timeLeft to 0 stops further ticks, and the label ends at
-	            // 00:00:00.
+	            // gift screen. Setting timeLeft to 0 stops further ticks, and the row is drawn again
+	            // in the opened layout.
 	            if (timeLeft < 0)
 	            {
 	                //倒计时结束,刷新ui,服务器返回
@@ -214,6 +214,7 @@ public class LMAlianceGiftItem : MonoBehaviour
 	                    giftUI.SetOpenedGift(allianceGift);
 	                }
 	                timeLeft = 0;
+	                Refresh();
 	            }
 
 	            bigSecond = 0;

@@ -193,7 +193,7 @@ public class LMAlianceViewCell : MonoBehaviour
 
 	private void OnResrtBtnClick()
 	{
-		ViewSureOption.ShowSureOption(new System.Action(this.SureCallBack), new System.Action(this.CancelCallBack), LanguageString.String("alliance_join_021"), LanguageString.String("TS_tip_009"), LanguageString.String("Button_000"), LanguageString.String("JZui_006"), false);
+		ViewSureOption.ShowSureOption(new System.Action(this.SureCallBack), null, LanguageString.String("alliance_join_021"), LanguageString.String("TS_tip_009"), LanguageString.String("Button_000"), LanguageString.String("JZui_006"), false);
 	}
 
 	private void SureCallBack()
@@ -217,8 +217,6 @@ public class LMAlianceViewCell : MonoBehaviour
 
 	private void CancelCallBack()
 	{
-		// The cancel choice of the dialog also sends the withdraw request, and it refreshes the
-		// list whatever the reply.
 		alliance.AllianceReq message = new alliance.AllianceReq
 		{
 			allianceId = this.AlianceData.allianceId

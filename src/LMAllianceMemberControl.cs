@@ -55,11 +55,10 @@ internal class LMAllianceMemberControl : PopupPanel
 		EventDelegate.Add(this.m_UpORDown_Btn.onClick, new EventDelegate.Callback(this.OnUpORDownBtnClick));
 		EventDelegate.Add(this.m_GoOutAliance_Btn.onClick, new EventDelegate.Callback(this.OnGoOutAlianceBtnClick));
 		this.m_KillTheMger_Btn.gameObject.SetActive(true);
-		// Rank 5 is treated as leader: a leader viewing a member gets the hand-over action, with
-		// its button hidden here.
+		// Rank 5 is treated as leader: a leader viewing a member gets the hand-over action.
 		if (GlobalData.RoleData.my_AllianceUserInfo != null && GlobalData.RoleData.my_AllianceUserInfo.rank == 5u)
 		{
-			this.m_KillTheMger_Btn.gameObject.SetActive(false);
+			this.m_KillTheMger_Btn.gameObject.SetActive(true);
 			EventDelegate.Add(this.m_KillTheMger_Btn.onClick, new EventDelegate.Callback(this.OnChangeLeaaderBtnClick));
 			this.m_KillTheMger_Btn.transform.GetChild(0).GetComponent<UILabel>().text = LanguageString.GetLang("mail_subtitle_4009");
 		}
@@ -129,13 +128,17 @@ internal class LMAllianceMemberControl : PopupPanel
 				allianceId = GlobalData.RoleData.my_AllianceUserInfo.allianceId,
 				targetUid = this.AlianceData.uid
 			};
-			// The reply is not checked; the popup closes, the kick notice is posted and the list
-			// refreshes on any reply.
+			// The popup closes on any reply; the kick notice is posted and the list refreshes on
+			// status 0 alone.
 			Global.SendData<alliance.AllianceReq>(message, TCPGameServerCmds.LM_KICK_USER, delegate(SocketConnectEventArgs e)
 			{
 				UINodeManager.Instance.HideUINode(UIMANAGE_MUTEX.UIMANAGE_LMAllianceMemberControl, 5f);
-				LMChatController.Instance.SendSysTemString("4_" + this.AlianceData.name, false);
-				this.OnRefresh();
+				alliance.AllianceResp allianceResp = DataHelper.BytesToObject<alliance.AllianceResp>(e.bytesData, 0, e.bytesSize);
+				if (allianceResp.statusCode == 0u)
+				{
+					LMChatController.Instance.SendSysTemString("4_" + this.AlianceData.name, false);
+					this.OnRefresh();
+				}
 			});
 		};
 		System.Action onCancel = delegate

@@ -126,7 +126,7 @@ class LMChatView : PopupPanel
         {
             return;
         }
-        var inputText = Chat_Input.label.text;
+        var inputText = Chat_Input.value;
 
         if (NowTyrpe == ChatView_Type.ChatView_World)
         {

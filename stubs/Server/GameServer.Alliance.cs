@@ -37,7 +37,8 @@ public partial class GameServer
             return Ok();
         };
         On(TCPGameServerCmds.LM_LEAVE_ALLIANCE, drop);
-        On(TCPGameServerCmds.LM_CLEAR_ALLIANCE, drop);
+        // Only the leader (rank 5) may disband: anyone else gets status 1.
+        On<AllianceReq>(TCPGameServerCmds.LM_CLEAR_ALLIANCE, req => Seed["alliance"] != null && (int)Seed["alliance"]["rank"] == 5 ? drop(req) : Ok(1));
         On<AllianceReq>(TCPGameServerCmds.LM_JOIN_ALLIANCE, req =>
         {
             JsonData target = FindAlliance(req.allianceId);

@@ -172,15 +172,20 @@ public class AllianceTests : System.IDisposable
         Assert.Equal("You have left the alliance", Frames.Label(Sure + "/Lab_Content"));
         Frames.Click(Sure + "/Btn_Sure");
 
+        // Only the leader may disband: the server refuses rank 4, and the alliance stays.
         Login();
-        Open<LMAlianceFunction>(UIMANAGE_MUTEX.UIMANAGE_LMAlianceFunction).SetAlianceLeve(LMAlianceController_Leve.Five_Leve);
-        Frames.Click("LMAlianceFunction(Clone)/P5/m_ClearAliance_Btn");
-        Assert.Equal("Disband the alliance?", Frames.Label(Sure + "/Lab_Content"));
-        Frames.Click(Sure + "/Btn_Sure");
-        Assert.False(Frames.Shown("LMAlianceFunction(Clone)"));
-        Answered("LM_CLEAR_ALLIANCE");
-        Assert.Equal(1, Sent("LM_CLEAR_ALLIANCE", "allianceId=7"));
-        Assert.Null(GlobalData.RoleData.my_AllianceUserInfo);
+        foreach (int rank in new[] { 4, 5 })
+        {
+            server.Seed["alliance"]["rank"] = rank;
+            Open<LMAlianceFunction>(UIMANAGE_MUTEX.UIMANAGE_LMAlianceFunction).SetAlianceLeve(LMAlianceController_Leve.Five_Leve);
+            Frames.Click("LMAlianceFunction(Clone)/P5/m_ClearAliance_Btn");
+            Assert.Equal("Disband the alliance?", Frames.Label(Sure + "/Lab_Content"));
+            Frames.Click(Sure + "/Btn_Sure");
+            Assert.False(Frames.Shown("LMAlianceFunction(Clone)"));
+            Answered("LM_CLEAR_ALLIANCE", rank - 3);
+            Assert.Equal(rank == 4, GlobalData.RoleData.my_AllianceUserInfo != null);
+        }
+        Assert.Equal(2, Sent("LM_CLEAR_ALLIANCE", "allianceId=7"));
     }
 
     LMAlianceGift OpenGifts(int giftExp, params AllianceGift[] gifts)
@@ -243,10 +248,18 @@ public class AllianceTests : System.IDisposable
     public void GiftCountdownShowsDaysOnlyWhenThereAreAny()
     {
         int t = (int)GlobalData.GetServerTimeSecond();
-        OpenGifts(120, new AllianceGift { id = 1, giftId = 1, packageId = 1, expireTime = t + 90063 }, new AllianceGift { id = 2, giftId = 2, packageId = 1, expireTime = t + 3663 });
+        OpenGifts(120, new AllianceGift { id = 1, giftId = 1, packageId = 1, expireTime = t + 90063 }, new AllianceGift { id = 2, giftId = 2, packageId = 1, expireTime = t + 3663 },
+            new AllianceGift { id = 3, giftId = 3, packageId = 1, expireTime = t + 2 });
         Frames.Run(1.2f);
         Assert.StartsWith("1:01:01:0", Frames.Label("LMAlianceGift(Clone)/loopScrollView/grid/Item_0/timeLable"));
         Assert.Matches("^01:01:0\\d$", Frames.Label("LMAlianceGift(Clone)/loopScrollView/grid/Item_1/timeLable"));
+        // A countdown that ends redraws its row in the opened layout.
+        const string item2 = "LMAlianceGift(Clone)/loopScrollView/grid/Item_2/";
+        Assert.True(Frames.Shown(item2 + "getBtn"));
+        Frames.Run(2.5f);
+        Assert.False(Frames.Shown(item2 + "getBtn"));
+        Assert.True(Frames.Shown(item2 + "delBtn"));
+        Assert.Equal("Expired", Frames.Label(item2 + "gotLabel"));
     }
 
     [Fact]
@@ -353,6 +366,31 @@ public class AllianceTests : System.IDisposable
         Assert.Equal(10002, UINodeManager.Instance.GetUINode<ViewRoleInfo>(UIMANAGE_MUTEX.UIMANAGE_ViewRoleInfo).m_uid);
         Frames.Click(popup + "m_SendMail_Btn");
         Assert.Equal("Rin", Frames.Label("ViewWriteMail(Clone)/To"));
+
+        // The leader may hand leadership over.
+        GlobalData.RoleData.my_AllianceUserInfo.rank = 5;
+        open(10002, "Rin", 2);
+        Assert.True(Frames.Shown(popup + "m_KillTheMger_Btn"));
+        Assert.Equal("Hand over leadership", Frames.Label(popup + "m_KillTheMger_Btn/Label"));
+        Frames.Click(popup + "m_KillTheMger_Btn");
+        Answered("LM_TRANSAFE_LEAFERSHIP");
+        Assert.Equal(1, Sent("LM_TRANSAFE_LEAFERSHIP", "targetUid=10002"));
+        Assert.Equal(4u, GlobalData.RoleData.my_AllianceUserInfo.rank);
+    }
+
+    [Fact]
+    public void WithdrawingAnApplicationTakesTheSureChoice()
+    {
+        Open<ViewJoinOrCreatAllianc>(UIMANAGE_MUTEX.UIMANAGE_AlianceJoiinCreatView);
+        var view = Frames.Find("ViewJoinOrCreatAllianc(Clone)/AllianceCell").GetComponent<LMAlianceViewCell>();
+        view.Init(new AllianceSimpleInfo { allianceId = 9, joinType = 1, basic = new AllianceBasicInfo() }, () => { }, 2);
+        foreach (string choice in new[] { "Btn_Cancel", "Btn_Sure" })
+        {
+            Frames.Click("ViewJoinOrCreatAllianc(Clone)/AllianceCell/m_ApplyAliance_btn");
+            Frames.Click(Sure + "/" + choice);
+        }
+        Answered("LM_CANCEL_APPLY_JOIN");
+        Assert.Equal(1, Sent("LM_CANCEL_APPLY_JOIN", "allianceId=9"));
     }
 
     [Fact]

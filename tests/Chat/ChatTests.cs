@@ -131,6 +131,12 @@ public class ChatTests : IDisposable
         Frames.Click(Chat + "m_Send");
         Frames.Run(0.2f);
         Assert.Equal(1, Sent("CHAT_SEND"));
+        // Typed and wiped out again: what is sent is the input's value, not the label's text.
+        Input.value = "Oops";
+        Input.value = "";
+        Frames.Click(Chat + "m_Send");
+        Answered("CHAT_SEND", 2);
+        Assert.Equal(0, Sent("CHAT_SEND", "msg=Oops"));
     }
 
     [Fact]
