@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Random = UnityEngine.Random;
 
@@ -255,7 +256,7 @@ public class CCharacterPropMgr
         {
             // A short list or non-numeric entry is logged and yields 0 instead of stopping the
             // calculation.
-            equipPropValue = Convert.ToSingle(equipAttribStr[(int) attrType]);
+            equipPropValue = Convert.ToSingle(equipAttribStr[(int) attrType], CultureInfo.InvariantCulture);
         }
         catch (Exception)
         {
@@ -284,7 +285,7 @@ public class CCharacterPropMgr
         try
         {
             // Parse or index failures are logged and the slot counts as 0.
-            attr = Convert.ToSingle(equipAttribStr[(int)attrType]);
+            attr = Convert.ToSingle(equipAttribStr[(int)attrType], CultureInfo.InvariantCulture);
         }
         catch (Exception)
         {

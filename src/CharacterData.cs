@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 
@@ -104,12 +105,12 @@ public class CharacterData : TableUser
                 {
                     var ca = new CharacterExternAttrib();
                     ca.EffectName = t[1];
-                    ca.delayTime = float.Parse(t[2]);
-                    ca.effectExitTime = float.Parse(t[3]);
+                    ca.delayTime = float.Parse(t[2], CultureInfo.InvariantCulture);
+                    ca.effectExitTime = float.Parse(t[3], CultureInfo.InvariantCulture);
                     
                     if (t.Length > 6)
                     {
-                        ca.offsetPos =  new Vector3(float.Parse(t[4]) ,float.Parse(t[5])   ,float.Parse(t[6]));
+                        ca.offsetPos =  new Vector3(float.Parse(t[4], CultureInfo.InvariantCulture) ,float.Parse(t[5], CultureInfo.InvariantCulture)   ,float.Parse(t[6], CultureInfo.InvariantCulture));
                     }
                     // A repeated animation name in one row throws here, before the cache entry is
                     // added.

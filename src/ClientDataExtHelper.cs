@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 
 
@@ -30,7 +31,7 @@ public static class ClientDataExtHelper
     }
 
     /// <summary>
-    /// float.TryParse uses the current culture's decimal separator.
+    /// The tables write floats with a dot, so they are read in the invariant culture.
     /// </summary>
     public static float TryParseFloat(this XmlAttribute val)
     {
@@ -39,7 +40,7 @@ public static class ClientDataExtHelper
             return 0;
         }
         float id;
-        float.TryParse(val.Value, out id);
+        float.TryParse(val.Value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out id);
         return id;
     }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class EquipManager
 {
@@ -16,7 +17,7 @@ public class EquipManager
         for (int i = 0; i < attr_1.Length; i++)
         {
             string name = string.Empty;
-            var value = float.Parse(attr_1[i]);
+            var value = float.Parse(attr_1[i], CultureInfo.InvariantCulture);
             if (value == 0)
             {
                 continue;
@@ -50,7 +51,7 @@ public class EquipManager
             {
                 continue;
             }
-            var value = float.Parse(attr_2[i]);
+            var value = float.Parse(attr_2[i], CultureInfo.InvariantCulture);
             if (value == 0)
             {
                 continue;

@@ -17,7 +17,7 @@ public static class LegionSkillClientDataExtend
         {
             index = arr.Length - 1;
         }
-        float value = float.Parse(arr[index]);
+        float value = float.Parse(arr[index], System.Globalization.CultureInfo.InvariantCulture);
         // The stored value is a percentage, so "150" becomes 1.5.
         return value / 100f;
     }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Lookup helpers over table records. Several of them parse a string column once and cache the
@@ -263,7 +264,7 @@ public static class TableHelper
                 int len = Math.Min(attributes.Length, values.Length);
                 for (int i = 0; i < len; i++)
                 {
-                    attributes[i] = System.Convert.ToSingle(values[i]);
+                    attributes[i] = System.Convert.ToSingle(values[i], CultureInfo.InvariantCulture);
                 }
             }
 
@@ -290,7 +291,7 @@ public static class TableHelper
             obj = new float[arr.Length];
             for (int i = 0; i < arr.Length; i++)
             {
-                obj[i] = Convert.ToSingle(arr[i]);
+                obj[i] = Convert.ToSingle(arr[i], CultureInfo.InvariantCulture);
             }
             data.Properties.SetPropertyObject("Attributes", obj);
         }

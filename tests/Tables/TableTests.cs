@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Threading;
+using UnityEngine;
 using Xunit;
 
 public class TableTests
@@ -115,6 +119,26 @@ public class TableTests
         Assert.Equal(0, TableHelper.GetCharacterSkillId(hero, 5));
         Assert.Equal(0f, TableHelper.GetCharacterAddEngry(hero, 7));
         Assert.Equal(1.2f, TableHelper.GetCharacterSkillDelay(hero, 1));
+    }
+
+    [Fact]
+    public void DotDecimalsReadTheSameUnderACommaCulture()
+    {
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        try
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            foreach (string name in new[] { "model", "military_rank" })
+                TableDataManager.Instance.LoadTable(name, File.ReadAllText(GameFiles.TableFile(name)));
+            Assert.Equal(1.2f, TableTool.GetTableDataRow<ModelData>(1).rpgSkillDelay1);
+            Assert.Equal(1.5f, TableHelper.GetAttribute(TableTool.GetTableDataRow<MilitaryRankData>(1), 0));
+            new CharacterData(TableTool.GetTableDataRow<RpgMonsterData>(2001)).GetCharacterAnimationEffect(2001, "attack", out _, out float delay, out float exit, out Vector3 offset);
+            Assert.Equal(new Vector3(0.1f, 0.8f, 1f), new Vector3(delay, exit, offset.y));
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
     }
 
     [Fact]
