@@ -135,8 +135,7 @@ public class CBaseAiCorps
 
 	/// <summary>
 	/// Lowers the live figure count without playing figure deaths; figures of types 5..7 are
-	/// removed only when forceRemove is set. The hero is sent Die on every call, even while figures
-	/// remain.
+	/// removed only when forceRemove is set. The hero is sent Die once no figure remains.
 	/// </summary>
 	public void RemoveShowSoldierNum(int p_soldierShowNum = 1, bool forceRemove = false)
 	{
@@ -167,7 +166,7 @@ public class CBaseAiCorps
 			this.Enum_SoliderAcion = SOLDIER_ACTION.SOLDIER_ACTION_CROPS_Die;
 			this.aiAttacking = false;
 		}
-		if (this.m_corpsHero != null)
+		if (this.m_corpsHero != null && this.numCur_Solider <= 0)
 		{
 			this.m_corpsHero.ChangeAction(SOLDIER_ACTION.SOLDIER_ACTION_Die);
 		}
@@ -217,7 +216,7 @@ public class CBaseAiCorps
 			this.Enum_SoliderAcion = SOLDIER_ACTION.SOLDIER_ACTION_CROPS_Die;
 			this.aiAttacking = false;
 		}
-		if (this.m_corpsHero != null)
+		if (this.m_corpsHero != null && this.numCur_Solider <= 0)
 		{
 			this.m_corpsHero.ChangeAction(SOLDIER_ACTION.SOLDIER_ACTION_Die);
 		}

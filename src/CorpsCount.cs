@@ -58,7 +58,7 @@ public class CorpsCount
 	/// <summary>
 	/// Adds troop losses to a fractional figure balance and returns whole figures lost. With 2.5
 	/// troops per figure, losses of 4 then 1 give 1.6 → 1 figure, then 0.6+0.4 = 1.0 → 1. On the
-	/// last hit the balance is rounded up, though it is not cleared.
+	/// last hit the remaining fraction is rounded up and added, though it is not cleared.
 	/// </summary>
 	public int Die(int dieNum, bool isLast = false)
 	{
@@ -71,7 +71,7 @@ public class CorpsCount
 		}
 		if (isLast && this.m_dieTrue > 0f)
 		{
-			num = Mathf.CeilToInt(this.m_dieTrue);
+			num += Mathf.CeilToInt(this.m_dieTrue);
 		}
 		this.m_diePeopleNum += num;
 		this.m_dieNums += dieNum;

@@ -67,7 +67,8 @@ public class CityBattleTests
         Assert.Equal(new[] { 5, 3, 3, 3, 7, 5, 5, 5 }, corps.Select(Dead));
         Assert.All(corps.Take(4), c => Assert.Equal(SOLDIER_ACTION.SOLDIER_ACTION_WinChase, c.Enum_SoliderAcion));
         Assert.All(corps.Skip(4), c => Assert.Equal(SOLDIER_ACTION.SOLDIER_ACTION_BattleFail, c.Enum_SoliderAcion));
-        Assert.Equal(SOLDIER_ACTION.SOLDIER_ACTION_Die, corps[4].m_corpsHero.m_action);
+        // 7 of the defending corps' 9 figures fall: its hero still stands.
+        Assert.Equal(SOLDIER_ACTION.SOLDIER_ACTION_BattleFail, corps[4].m_corpsHero.m_action);
 
         Assert.True(Frames.Until(() => Frames.Shown("ViewCityBattleResult(Clone)"), 3f));
         Assert.Equal("50", Frames.Label("ViewCityBattleResult(Clone)/NormalNode/Top/Lab_LeftLoseNum"));
@@ -91,6 +92,8 @@ public class CityBattleTests
             // 60 of 100 troops on 36 figures are 21.6 figures: 22 stay, 14 fall.
             Assert.Equal(new[] { c[2], c[3], c[4] }, new long[] { corps, figures, count.CountCorpsResult() });
         }
+        // A last hit of 2.5 figures: 2 whole and the half rounded up.
+        Assert.Equal(3, new CorpsCount { m_singleSoliderCounts = 2f }.Die(5, true));
     }
 
     [Fact]
@@ -100,6 +103,8 @@ public class CityBattleTests
         CityBattleReplayManager.Replay(Battle(10001, fight.FightResult.GLORIOUS_VICTORY));
         var corps = CBaseAiCorpsManage.m_corps;
         Assert.Same(corps[4], CBaseAiCorpsManage.TempSearchNearestTargetAICorps(corps[0]));
+        corps[4].RemoveShowSoldierNum(1, false);
+        Assert.NotEqual(SOLDIER_ACTION.SOLDIER_ACTION_Die, corps[4].m_corpsHero.m_action);
         corps[4].RemoveShowSoldierNum(9);
         Assert.Equal(9, Dead(corps[4]));
         Assert.Equal(SOLDIER_ACTION.SOLDIER_ACTION_CROPS_Die, corps[4].Enum_SoliderAcion);
