@@ -21,6 +21,10 @@ public class FollowCamera : MonoBehaviour
 	private void Start()
 	{
 		this.follow = GameObject.FindWithTag("Player");
+		if (this.follow != null)
+		{
+			this.LastPos = this.follow.transform.position;
+		}
 	}
 
 	/// <summary>

@@ -403,7 +403,7 @@ public class MarchInfoItem : MonoBehaviour
                 TableType.ResTileClient, MarchData.itemId);
 
             // If either table row is missing, the target shows only EndPosition. With both rows it
-            // shows name and level, with marchInfo.startPoint as coordinates.
+            // shows name and level, with EndPosition as coordinates.
             if (tileData == null|| tileClientData==null)
             {
                 _labTo.text = LanguageString.GetLang("XJGL_ui_001") +
@@ -416,8 +416,8 @@ public class MarchInfoItem : MonoBehaviour
                    StringUtils.Format("{0} Lev.{1}(X:{2} Y:{3})",
                    LanguageString.GetLang(tileClientData.name),
                    tileData.level,
-                   MarchData.marchInfo.startPoint.x,
-                   MarchData.marchInfo.startPoint.y);
+                   MarchData.EndPosition.x,
+                   MarchData.EndPosition.y);
             }
         }
     }
@@ -432,7 +432,8 @@ public class MarchInfoItem : MonoBehaviour
 
     /// <summary>
     /// Sets the data, draws the timer once, then prepares gather progress. RefreshUI runs only
-    /// while the row is active in the hierarchy, and an exception there is logged and swallowed.
+    /// while the row is active in the hierarchy; an exception there is swallowed only when the row
+    /// has been destroyed.
     /// </summary>
     public void Init(UserMarchInfo worldMarch)
     {
@@ -457,7 +458,7 @@ public class MarchInfoItem : MonoBehaviour
                 RefreshUI();
             }
         }
-        catch (Exception)
+        catch (Exception) when (this == null)
         {
             Debug.Log("已销毁不需要刷新!");
         }

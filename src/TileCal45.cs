@@ -297,7 +297,7 @@ public class TileCal45 : MonoBehaviour
         Vector3 clickInterp;
 
         GetRayPlaneIntersection(ref _mapplane, midRay, out clickInterp);
-        return new Vector2(clickInterp.x, clickInterp.z);
+        return clickInterp;
 
     }
 

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class TileData : Singleton<TileData>
 {
-    private readonly Dictionary<int, TileParams> _tileSetIdDict = new Dictionary<int, TileParams>();
+    private volatile Dictionary<int, TileParams> _tileSetIdDict = new Dictionary<int, TileParams>();
 
     public Texture2D TmxTexture;
 
@@ -27,8 +27,8 @@ public class TileData : Singleton<TileData>
     }
 
     /// <summary>
-    /// Runs once: the dictionary is filled on a thread-pool thread through BeginInvoke, so IsReady
-    /// stays false until the parse finishes.
+    /// Runs once: the dictionary is filled on a thread-pool thread through BeginInvoke and handed
+    /// over whole, so IsReady stays false until the parse finishes.
     /// </summary>
     public void InitTmxSetting()
     {
@@ -81,12 +81,14 @@ public class TileData : Singleton<TileData>
             yield return null;
         }
         TmxTexture = www.texture;
+        www.Dispose();
         var span = (System.DateTime.Now - start);
         Debug.Log("[TileData] > Span: " + span.TotalMilliseconds);
     }
 
     private bool InitInternal(byte[] tileSets)
     {
+        var dict = new Dictionary<int, TileParams>();
         using (var reader = new System.IO.MemoryStream(tileSets))
         {
             var fixTmx = new TmxMap(reader);
@@ -114,10 +116,11 @@ public class TileData : Singleton<TileData>
                         Image = valuenext,
                         Type = type,
                     };
-                    _tileSetIdDict[key] = param;
+                    dict[key] = param;
                 }
             }
         }
+        _tileSetIdDict = dict;
         return true;
     }
 
@@ -155,12 +158,12 @@ public class TileData : Singleton<TileData>
         if (layer == ELayer.Tile)
         {
             // Each layer is stored in one 8-bit channel, red for Tile and green for Sur, so ids go
-            // from 0 to 255. A channel value of 0.5 gives id 127.
-            return (int)(xcolor.r * 255);
+            // from 0 to 255, rounded to the nearest as the channel holds id/255.
+            return Mathf.RoundToInt(xcolor.r * 255);
         }
         else if (layer == ELayer.Sur)
         {
-            return (int)(xcolor.g * 255);
+            return Mathf.RoundToInt(xcolor.g * 255);
         }
         return 0;
     }

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The world map's tiles: the tileset, the map texture and tile positions.
+/// The world map's tiles: the tileset, the map texture and tile positions; the camera that follows the player.
 /// </summary>
 public class TileTests
 {
@@ -73,5 +73,20 @@ public class TileTests
         {
             UnityEngine.Object.DestroyImmediate(cal.gameObject);
         }
+    }
+
+    [Fact]
+    public void TheCameraFollowsOnlyThePlayersMovesFromWhereItStoodAtTheStart()
+    {
+        var player = new GameObject("Player") { tag = "Player" };
+        player.transform.position = new Vector3(3, 4, 5);
+        var camera = new GameObject("FollowCamera").AddComponent<FollowCamera>();
+        Frames.Run(0.1f);
+        player.transform.position += new Vector3(1, 2, 3);
+        Frames.Run(0.1f);
+        Assert.Equal(new Vector3(1, 2, 0), camera.TotalMoveDis);
+        Assert.Equal(new Vector3(1, 2, 0), camera.transform.position);
+        UnityEngine.Object.DestroyImmediate(player);
+        UnityEngine.Object.DestroyImmediate(camera.gameObject);
     }
 }

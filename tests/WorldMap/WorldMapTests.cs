@@ -101,6 +101,10 @@ public class WorldMapTests : IDisposable
     public void ATapOpensThePointUnderItOnceWithinItsLockoutAndNotThroughTheUI()
     {
         OpenMap();
+        // The ground point under the screen's centre is a world point on the ground (y = 0).
+        Vector3 ground = TileCal45.Instance.PointMapPosition(new Vector2(0.5f, 0.5f));
+        Assert.Equal(TileCal45.Instance.GetCenterV2(), new Vector2(ground.x, ground.z));
+        Assert.Equal(0f, ground.y, 3);
         Transform select = Map("TiledMap/SelectTilePos"), select4 = Map("TiledMap/SelectTilePos4");
         Tap();
         Assert.Equal(1, CPointInfo.OpenPoint.pointType);
@@ -146,7 +150,7 @@ public class WorldMapTests : IDisposable
             marchInfo = new MarchInfo
             {
                 marchId = 7, marchType = (int)ArmyType.ARMY_OCCUPY, state = (int)EmMarchState.GATHERING, startTime = now - 100, endTime = now + 400,
-                startPoint = new common.Position { x = 196, y = 404 }, target = new common.Position { x = 196, y = 404 },
+                startPoint = new common.Position { x = 200, y = 400 }, target = new common.Position { x = 196, y = 404 },
             },
             targetType = (int)WorldPointType.RESOURCE, itemId = 101, gatherSpeed = 7200, armyLoad = 1000, gatherStartTime = now - 100,
         };
