@@ -59,9 +59,8 @@ public class MarchLinePool : Pool
 		{
 			return;
 		}
-		// The offset only decreases, so at 0.8 per second it is -8 after ten seconds of active
-		// lines.
-		this._offset.x = this._offset.x - Time.deltaTime * this._Speed;
+		// The offset only decreases and is wrapped into (-1, 0], which scrolls the texture the same.
+		this._offset.x = (this._offset.x - Time.deltaTime * this._Speed) % 1f;
 		this._material.SetTextureOffset("_MainTex", this._offset);
 		this._materialEnemy.SetTextureOffset("_MainTex", this._offset);
 	}

@@ -69,7 +69,7 @@ public class MonsterHeadObj : MapHeadObjBase
 
                 _coroutine = StartCoroutine(Repeat((timer) =>
                 {
-                    // The tick counter runs 0 to 100, so the HP and time labels swap every 5
+                    // The tick counter runs 0 to 99, so the HP and time labels swap every 5
                     // seconds, for example at 0, 5, 10 and so on.
                     if (timer % 5 == 0)
                     {
@@ -87,7 +87,7 @@ public class MonsterHeadObj : MapHeadObjBase
 
     /// <summary>
     /// Runs the action once a second for as long as the object is enabled. The counter wraps to 0
-    /// after reaching 101, which keeps the modulo test small.
+    /// after 99, so a round of 100 ticks keeps the every-fifth test in step and the counter small.
     /// </summary>
     private IEnumerator Repeat(Action<int> action)
     {
@@ -96,7 +96,7 @@ public class MonsterHeadObj : MapHeadObjBase
             if (action != null)
             {
                 action(this._count++);
-                if (this._count > 100)
+                if (this._count >= 100)
                 {
                     this._count = 0;
                 }

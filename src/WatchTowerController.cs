@@ -75,13 +75,15 @@ public class WatchTowerController : MonoBehaviour {
 		while (target != null) {
             //转换为水平方向
             Vector3 finalHorizontalDir = searchlight.position - target.position;
-            // Copying the light's own forward y keeps the comparison to the horizontal turn only.
-            finalHorizontalDir.y = searchlight.forward.y;
+            // Both directions are flattened, so only the horizontal turn is compared.
+            finalHorizontalDir.y = 0;
+            Vector3 horizontalForward = searchlight.forward;
+            horizontalForward.y = 0;
 			
 			//计算夹角
-			float angle = Vector3.Angle(searchlight.forward, finalHorizontalDir);
-			float dot = Vector3.Dot(searchlight.forward, finalHorizontalDir);
-			Vector3 cross = Vector3.Cross(searchlight.forward, finalHorizontalDir);
+			float angle = Vector3.Angle(horizontalForward, finalHorizontalDir);
+			float dot = Vector3.Dot(horizontalForward, finalHorizontalDir);
+			Vector3 cross = Vector3.Cross(horizontalForward, finalHorizontalDir);
 			// The cross product's y sign gives the turn direction, since Vector3.Angle is never
 			// negative.
 			if (cross.y < 0) {

@@ -483,6 +483,7 @@ public class WorldMap : MonoBehaviour
             if (trans == null)
             {
                 Debug.Log(objname);
+                return;
             }
             trans.gameObject.SetActive(true);
             var newbuild = trans.GetComponent<WorldBuildingType>();
@@ -510,6 +511,9 @@ public class WorldMap : MonoBehaviour
     {
         this.BuildingDict.Clear();
         BuildingHeadManage.Clear();
-        WorldMap.Instance = null;
+        if (WorldMap.Instance == this)
+        {
+            WorldMap.Instance = null;
+        }
     }
 }
