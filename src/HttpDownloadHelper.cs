@@ -49,12 +49,15 @@ public static class HttpDownloadHelper
     }
 
     /// <summary>
-    /// The helper keeps nothing of the downloads it finished, so there is nothing to clear. What
-    /// is queued goes on: UpdateResourcesManager clears right after a callback that may have
-    /// queued the next part.
+    /// Drops the files still queued, as a failure does; the helper keeps nothing of the downloads
+    /// it finished. Every clear in UpdateResourcesManager comes before it queues the next files.
     /// </summary>
     public static void clear()
     {
+        lock (m_lock)
+        {
+            m_queue.Clear();
+        }
     }
 
     private static void Run()

@@ -12,7 +12,7 @@ using UnityEngine.Networking;
 
 public class UpdateResourcesManager
 {
-    public static string downLoadUrl = "http://203.0.113.17/download/";
+    public static string downLoadUrl = "https://203.0.113.17/download/";
     public static string downLoadClientUrl = "http://www.baidu.com";
     public static bool isOpenPlatform = true;//是否打开平台（更新版本是否进行下载更新）
 
@@ -149,6 +149,12 @@ public class UpdateResourcesManager
         }
         else
         {
+            if (!string.Equals(getFileMd5(param), DownLoadList[param].md5String, StringComparison.OrdinalIgnoreCase))
+            {
+                HttpDownloadHelper.clear();
+                downloadFailed(param + ": md5 error");
+                return;
+            }
             CurDownLoadTotalSize += DownLoadList[param].size;
 
             if (Path.GetExtension(param) == ".zip" && (!UnzipFileName.Contains(param)))
@@ -404,6 +410,7 @@ public class UpdateResourcesManager
         downLoadPerent = 1;
         DownLoadDefault = false;
         isDownLoadVersion = false;
+        isDownLoadObb = false;
         DownLoadSpeedOld = 0;
         errorMsg = string.Empty;
     }
@@ -635,6 +642,7 @@ public class UpdateResourcesManager
         if (!string.IsNullOrEmpty(www.error))
         {
             Debug.LogFormat("copy file :{0} error:{1}", fileName, www.error);
+            www.Dispose();
 
             if (callBack != null)
             {
@@ -651,6 +659,7 @@ public class UpdateResourcesManager
         }
         Debug.LogFormat("www lenght:{0}", www.bytes.Length);
         File.WriteAllBytes(fullPath, www.bytes);
+        www.Dispose();
 
         if (callBack != null)
         {
@@ -757,6 +766,16 @@ public class UpdateResourcesManager
         }
     }
 
+    string getFileMd5(string fileName)
+    {
+        string path = (Path.GetExtension(fileName) == ".zip" ? BundleConfig.localDownloadPathRoot : BundleConfig.localPathRoot) + fileName;
+        using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+        using (FileStream fs = File.OpenRead(path))
+        {
+            return BitConverter.ToString(md5.ComputeHash(fs)).Replace("-", string.Empty);
+        }
+    }
+
     Dictionary<string, string> readDownloadedFileList()
     {
         try
@@ -784,7 +803,7 @@ public class UpdateResourcesManager
         catch (Exception e)
         {
             Debug.Log(e.Message);
-            return null;
+            return new Dictionary<string, string>();
         }
     }
 
@@ -893,7 +912,7 @@ public class UpdateResourcesManager
 
     void unZipZipFinish(bool isSucess,string _errorMsg)
     {
-        if (UnzipFileName.Count > 0)
+        if (isSucess && UnzipFileName.Count > 0)
         {
             startUnzipWithZip(UnzipFileName[0]);
             return;
@@ -975,6 +994,10 @@ public class VersionHelper
         for (int i = 0; i < dataArr.Length; i++)
         {
             string[] tdata = dataArr[i].Replace("\r", string.Empty).Split('=');
+            if (tdata.Length < 2)
+            {
+                continue;
+            }
             versionDictory.Add(tdata[0].Trim(), tdata[1].Trim());
         }
     }

@@ -7,6 +7,11 @@ using Xunit;
 public class StartTests
 {
     static int Count(string log, string text) { return log.Split('\n').Count(l => l.Contains(text)); }
+    static string Md5(string text)
+    {
+        using (var md5 = System.Security.Cryptography.MD5.Create())
+            return string.Concat(md5.ComputeHash(System.Text.Encoding.ASCII.GetBytes(text)).Select(b => b.ToString("x2")));
+    }
 
     [Fact]
     public void StartUpdatesTheResourcesAndEntersTheGame()
@@ -93,13 +98,15 @@ public class StartTests
             Assert.Equal(1, Count(output.Log, "http GET download/hero.data"));
             Assert.Contains("UI Root/Panels/Anchor_TopLeft/ViewMarchQue", output.Screen);
 
-            // A new list in which only hero.data has another md5.
+            // A new list in which only hero.data has another md5; the file served is still the old
+            // one, so it fails its md5 and the update offers a retry.
             string version = run.CdnFile("download/version_0.txt");
             File.WriteAllText(version, File.ReadAllText(version).Replace("20261201120000", "20261202120000")
                 .Replace("5782c2cbcb550ce896cfcea8dff1f658", "00000000000000000000000000000002"));
-            var update = run.Run("wait 5");
+            var update = run.Run("wait 5", "dump ViewVersion/Message");
             Assert.Equal(1, Count(update.Log, "http GET download/hero.data"));
             Assert.Equal(0, Count(update.Log, "http GET download/ui.data"));
+            Assert.Contains("Lab_Message [UILabel \"Oops! There is something wrong with the network!\"]", update.Screen);
         }
     }
 
@@ -115,7 +122,46 @@ public class StartTests
             Assert.Contains("step=FINISHDOWNLOADOBB&", output.Log);
             Assert.Contains("Please click [Close] and manually restart the game.", output.Screen);
             Assert.Contains("Application.Quit", output.Log);
+
+            // The expansion file fails; a resource update after it ends as a resource update.
+            string obb = run.CdnFile("obb/main.1.com.game.client.obb");
+            File.Move(obb, obb + ".away");
+            var after = run.Run("wait 5", "call VersionCheckManage.StartDownLoadResource BundlePart0 null", "wait 4");
+            Assert.Contains("http 404 obb/main.1.com.game.client.obb", after.Log);
+            Assert.Contains("step=FINISHDOWNLOAD&", after.Log);
+            Assert.DoesNotContain("step=FINISHDOWNLOADOBB&", after.Log);
         }
+    }
+
+    [Fact]
+    public void DamagedDownloadListAndZipPack()
+    {
+        using (var run = new PlayerRun())
+        {
+            // A download list with a cut line is read as empty, not as a failure.
+            string bundles = Path.Combine(run.Data, "persistent", "bundles");
+            Directory.CreateDirectory(bundles);
+            File.WriteAllText(Path.Combine(bundles, "download.txt"), "ui.data");
+            // Part 1 gets a second pack, unzipped first, that is no zip: the part fails though the last pack unzips.
+            File.WriteAllText(run.CdnFile("download/bad.zip"), "not a zip");
+            string list = run.CdnFile("download/version_1.txt");
+            File.WriteAllText(list, File.ReadAllText(list).Replace("part1.zip\t", "bad.zip\t" + Md5("not a zip") + "\t9\npart1.zip\t"));
+            var output = run.Run("wait 7", "dump");
+            Assert.Contains("UI Root/Panels/Anchor_TopLeft/ViewMarchQue", output.Screen);
+            Assert.Equal(1, Count(output.Log, "-> LOGIN #1 err=0"));
+            Assert.Contains("step=FAILEDDOWNLOAD&", output.Log);
+            Assert.DoesNotContain(output.Log.Split('\n'), l => l.Contains("step=FINISHDOWNLOAD&") && l.Contains("\"part\":\"1\""));
+            Assert.False(File.Exists(Path.Combine(bundles, "version_1_old.txt")));
+        }
+    }
+
+    [Fact]
+    public void VersionTextWithBlankAndPlainLinesParses()
+    {
+        var version = new VersionHelper();
+        version.init("AppVersion = 1.2.3\r\nnotes\r\nResVersion = 7\r\n");
+        Assert.Equal("1.2.3", version.AppVersion);
+        Assert.Equal("7", version.ResVersion);
     }
 
     [Fact]
