@@ -45,8 +45,8 @@ public class BaseLevelInfo : BiAction
     protected int _blevel;
 
 	/// <summary>
-	/// With no user data loaded, level and blevel stay null. With no citadel, blevel is "1", while
-	/// _blevel stays 0.
+	/// With no user data loaded, level and blevel stay null. With no citadel, blevel is "1" and
+	/// _blevel 1.
 	/// </summary>
 	public BaseLevelInfo()
 	{
@@ -68,6 +68,7 @@ public class BaseLevelInfo : BiAction
 			}
 			else
 			{
+				_blevel = 1;
 				blevel = "1";
 			}
 		}
@@ -231,8 +232,8 @@ public class BLEVELUP : BaseLevelInfo
     }
     public BLEVELUP()
     {
-        // Relies on the base constructor having read _blevel first. With no citadel it is 0, so
-        // "after" becomes "1".
+        // Relies on the base constructor having read _blevel first. With no citadel it is 1, so
+        // "after" becomes "2".
         after = (_blevel + 1).ToString();
     }
     public override EmBiAction ActionType
