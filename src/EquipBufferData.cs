@@ -17,8 +17,8 @@ public class EquipBufferData
     }
 
     /// <summary>
-    /// value_type 1 shows the raw value. Any other value_type is a divisor for a percentage, so
-    /// Value 500 with value_type 10000 gives "5%".
+    /// value_type 1 (number) and 2 (text) show the raw value. Any other value_type is a divisor for a
+    /// percentage, so Value 500 with value_type 10000 gives "5%".
     /// </summary>
     public string ValueStr
     {
@@ -28,7 +28,7 @@ public class EquipBufferData
             {
                 return BufferId.ToString();
             }
-            if(EffectData.value_type == 1)
+            if(EffectData.value_type == 1 || EffectData.value_type == 2)
             {
                 return Value.ToString();
             }

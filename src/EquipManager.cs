@@ -203,7 +203,8 @@ public class EquipManager
                 return false;
             }
 
-            // Only the shortfall is composed; the units already held are not claimed on this path.
+            // The units held are claimed, and only the shortfall is composed.
+            LockItemNum(item.Key, needNum - minus, LstLockCompose);
             if (!CanComposeEquip(data_temp, minus, LstLockCompose))
             {
                 return false;

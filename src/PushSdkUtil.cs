@@ -96,9 +96,8 @@ public class PushSdkUtil
             data.message = message;
             data.pushType = msgId;
             data.delaySecond = time;
-            // DateTime ticks are 100 ns, so seconds times 1000*1000 is not the tick count for that
-            // delay; 100 s adds 1e8 ticks, about 10 s. Only used to order reminders.
-            data.triggerTime = System.DateTime.Now.Ticks + time * 1000 * 1000;
+            // DateTime ticks are 100 ns: 100 s adds 1e9 ticks.
+            data.triggerTime = System.DateTime.Now.Ticks + time * System.TimeSpan.TicksPerSecond;
             // endTime is in server seconds and is what survives a reload; the delay is recomputed
             // from it below.
             data.endTime = GlobalData.GetServerTimeSecond() + time;
@@ -128,11 +127,11 @@ public class PushSdkUtil
         //排序
         lstCache.Sort(delegate(PushData a, PushData b)
         {
-            if (a.triggerTime < b.triggerTime)
+            if (a.endTime < b.endTime)
             {
                 return -1;
             }
-            else if (a.triggerTime > b.triggerTime)
+            else if (a.endTime > b.endTime)
             {
                 return 1;
             }
@@ -145,11 +144,10 @@ public class PushSdkUtil
         //判断个数
         if (lstCache.Count > MAX)
         {
-            // The list is sorted earliest first, so trimming from index 0 drops the soonest
-            // reminders and keeps the 40 latest.
+            // The list is sorted earliest first, so trimming from the end keeps the 40 soonest.
             while (lstCache.Count > MAX)
             {
-                lstCache.RemoveAt(0);
+                lstCache.RemoveAt(lstCache.Count - 1);
             }
         }
        

@@ -146,6 +146,9 @@ public class QueueItem
         m_leftTime = 0;
         if (m_userQueue != null)
         {
+            // Zeroed as InitQueue does for a cancelled queue, so m_leftTime reads 0.
+            m_userQueue.startTime = 0;
+            m_userQueue.lastTime = 0;
             UpgradeProcessManageView.RemoveUpgradeProcess(this.m_userQueue.qid);
         }
     }

@@ -468,11 +468,17 @@ public class QueueListManage
 
 	static string AnalysicTrain(QueueItem userQueue)
 	{
+		if (userQueue == null) {
+			return string.Empty;
+		}
 		int solider_id = userQueue.m_userQueue.itemId;
 		int solidierCount = userQueue.m_userQueue.amount;
 
 		string tmpFormatType =  ViewMessagePanel.GetMessageType (Message_Type.TrainSolider);
 		SoldierClientData solider = TableTool.GetTableDataRow<SoldierClientData> (TableType.SoldierClient, solider_id);
+		if (solider == null) {
+			return string.Empty;
+		}
 		return StringUtils.Format (tmpFormatType, LanguageString.String(solider.name), solidierCount);
 	}
 

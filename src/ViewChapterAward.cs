@@ -219,6 +219,7 @@ public class ViewChapterAward : PopupPanel
     public static void ShowViewChapterAward(RewardInfo rewardInfo)
     {
         m_rewardInfo = rewardInfo;
+        m_chapterID = -1;
 
         m_type = 1;
         UINodeManager.Instance.ShowUINodes<ViewChapterAward>(UIMANAGE_MUTEX.UIMANAGE_ViewChapterAward, UIManager.Instance.m_anchorCenter.transform, 5.0f, 0.0f, 0.0f, false);

@@ -69,16 +69,14 @@ public class ViewCityArea : MonoBehaviour {
 
     public void UpdateSate( EmCityAreaState state)
     {
+        _state = state;
         if (_lock != null)
             _lock.gameObject.SetActive(state == EmCityAreaState.Lock);
         if (_battle != null)
             _battle.gameObject.SetActive(state == EmCityAreaState.CanUnLock);
 
-        // Only the Battle state touches the button.
-        if (state == EmCityAreaState.Battle)
-        {
-            _btn.isEnabled = false;
-        }
+        // The button is off in the Battle state only.
+        _btn.isEnabled = state != EmCityAreaState.Battle;
     }
 
     public static void ShowCityArea(LoadComponentHandler loadFinish)

@@ -63,11 +63,10 @@ public abstract class ViewHeroDataItemBase : MonoBehaviour
 	/// </summary>
 	public virtual void RefreshUI()
 	{
-		if(null != ViewSelectHero.Instance)
+		// CharacterData is set only when Init got a hero; a card without one has nothing to refresh.
+		if(null != ViewSelectHero.Instance && null != CharacterData)
 		{
 			int index = 0;
-			// CharacterData is set only when Init got a non-null hero, so refreshing earlier would
-			// dereference null.
 			_isExped = ViewSelectHero.Instance.IsSelectHero(CharacterData.id, out index);
 		}
 	}

@@ -87,7 +87,7 @@ public class ViewHeroDetail : PopupPanel
         EventDelegate.Add(_btnPre.onClick, () =>
         {
             // The index only comes from a bag item; when opened from raw hero data _curIndex is
-            // still its default.
+            // still its default, so neither arrow moves.
             if (_curItem != null)
             {
                 _curIndex--;
@@ -96,8 +96,11 @@ public class ViewHeroDetail : PopupPanel
         });
         EventDelegate.Add(_btnNext.onClick, () =>
         {
-            _curIndex++;
-            UpdateDetail(_curIndex);
+            if (_curItem != null)
+            {
+                _curIndex++;
+                UpdateDetail(_curIndex);
+            }
         });
     }
     void OnDestroy()

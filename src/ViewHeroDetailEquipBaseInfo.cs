@@ -34,7 +34,7 @@ public class ViewHeroDetailEquipBaseInfo : MonoBehaviour
 
     private const string updating_HeroEffect = "jueseshengjie";
     /// <summary>
-    /// Latches true once a rank-up queue is found; only the two callers that set it change it.
+    /// True once a rank-up queue is found, until its progress bar finishes.
     /// </summary>
     private bool IsUpRanking = false;
 
@@ -83,8 +83,7 @@ public class ViewHeroDetailEquipBaseInfo : MonoBehaviour
         }
         else
         {
-            // Removed in OnDisable; because this is added in Start, a re-enable does not add it
-            // again.
+            // Removed in OnDestroy, so a page hidden by a tab switch still follows the hero.
             UserHeroManager.OnUpdateHero += UpdateHero;
         }
     }
@@ -238,14 +237,15 @@ public class ViewHeroDetailEquipBaseInfo : MonoBehaviour
     }
 
     /// <summary>
-    /// Static slot for the progress bar parent; Awake sets it and OnDestroy clears it.
+    /// This view's progress bar parent; Awake sets it and OnDestroy clears it.
     /// </summary>
-    private static Transform _posProcessTrain;
+    private Transform _posProcessTrain;
     private ViewProgressUpTrainSolider _barTrainSolider;
 
     void OnDestroy()
     {
         _posProcessTrain = null;
+        UserHeroManager.OnUpdateHero -= UpdateHero;
     }
 
     /// <summary>
@@ -276,6 +276,7 @@ public class ViewHeroDetailEquipBaseInfo : MonoBehaviour
                             // the effect plays on the shown model for 1.3 s, and the view rebinds.
                             var userHero = GlobalData.GetUserHeroByID(UserHeroData.heroId);
                             Debug.LogError("升级军阶后的英雄:" + userHero.rank);
+                            IsUpRanking = false;
                             AssetPool.Instance.Effect.LoadAsset<GameObject>(updating_HeroEffect, (e) =>
                             {
                                 if (e.assetObj == null)
@@ -301,8 +302,7 @@ public class ViewHeroDetailEquipBaseInfo : MonoBehaviour
 
     public void OnDisable()
     {
-        // Paired with the subscription in Start; the forwarded callback is dropped too.
-        UserHeroManager.OnUpdateHero -= UpdateHero;
+        // The forwarded callback is dropped; the next Init gives it again.
         OnUpdateHero = null;
     }
 }

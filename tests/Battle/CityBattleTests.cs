@@ -170,5 +170,12 @@ public class CityBattleTests
         ViewChapterAward.ShowViewChapterAward(1001);
         Assert.Equal("m_boss01(Clone)", Frames.Find(Preview + "BossModel").transform.GetChild(0).name);
         ViewChapterAward.Instance.Close();
+
+        // A reward shown after a chapter is that reward, with no boss.
+        ViewChapterAward.ShowViewChapterAward(reward);
+        Frames.Run(0.1f);
+        Assert.Equal("3", Frames.Label(Preview + "AwardPanel/101/Num"));
+        Assert.Equal(0, Frames.Find(Preview + "BossModel").transform.childCount);
+        ViewChapterAward.Instance.Close();
     }
 }

@@ -154,6 +154,12 @@ public class CityTests : IDisposable
         Assert.True(clicked);
         area.UpdateSate(EmCityAreaState.Battle);
         Assert.False(btn.GetComponent<UIButton>().isEnabled);
+        // Shown anew, the marker keeps its last state; out of the Battle state the button works again.
+        area.gameObject.SetActive(false);
+        area.gameObject.SetActive(true);
+        Assert.False(btn.Find("Battle").gameObject.activeSelf);
+        area.UpdateSate(EmCityAreaState.Unlock);
+        Assert.True(btn.GetComponent<UIButton>().isEnabled);
         UnityEngine.Object.Destroy(area.gameObject);
     }
 }

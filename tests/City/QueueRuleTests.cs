@@ -32,6 +32,9 @@ public class QueueRuleTests
         Assert.Equal(new[] { 1 }, QueueListManage.GetAllQueueList().Select(q => q.m_qID));
         Frames.Run(1.2f);
         Assert.DoesNotContain(UIManager.Instance.m_anchorCenter.GetComponentsInChildren<UILabel>(), l => l.text == "Done before");
+        // A finished training queue not seen before has no earlier data for its message, and is kept.
+        QueueListManage.UpdateUserQue(new response.UserQueue { qid = 3, type = (int)PROCESS_TYPE.PROCESS_TYPE_Army_Training, itemId = 11, amount = 5, pushState = (int)QuePushState.FINISH });
+        Assert.NotNull(QueueListManage.SearchQueueByID(3));
         QueueListManage.Clear();
     }
 
@@ -51,8 +54,8 @@ public class QueueRuleTests
         for (int i = 0; i < 45; i++) PushSdkUtil.localNotify("id" + i, "m" + i, 1000 + i);
         saved = JsonMapper.ToObject(PlayerPrefs.GetString("42_push_local_cache"));
         Assert.Equal(40, saved.Count);
-        // The soonest are dropped: 7001 (200 s) and id0..id4 go.
-        Assert.DoesNotContain("7001", Enumerable.Range(0, 40).Select(i => (string)saved[i]["pushType"]));
+        // The latest are dropped: 7001 (200 s) and id0..id38 stay.
+        Assert.Equal(new[] { "7001" }.Concat(Enumerable.Range(0, 39).Select(i => "id" + i)), Enumerable.Range(0, 40).Select(i => (string)saved[i]["pushType"]));
 
         // A reminder whose end has passed is left out of what is saved.
         PlayerPrefs.SetString("42_push_local_cache", "[{\"message\":\"old\",\"pushType\":\"9\",\"endTime\":1}]");

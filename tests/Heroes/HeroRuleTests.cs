@@ -59,6 +59,9 @@ public class HeroRuleTests
         // One 3001 short, and 3001 has no trophie row to compose it from.
         CItemManage.UpdateItems(new List<common.ItemSpec> { new common.ItemSpec { itemId = 3001, itemCount = 1 } });
         Assert.Equal(EmEquipState.LevelLimitAndNoGood, EquipManager.GetEquipState(trophy, 10));
+        // 5010 needs two 5007 and a 5009 made of one more 5007: the one held goes to the first need.
+        CItemManage.UpdateItems(new List<common.ItemSpec> { new common.ItemSpec { itemId = 5007, itemCount = 1 }, new common.ItemSpec { itemId = 3001, itemCount = 2 } });
+        Assert.False(EquipManager.CanComposeEquip(TableTool.GetTableDataRow<TrophieData>(5010), 1));
 
         bool can = true;
         List<string> log = Logged(() => can = EquipManager.CanComposeEquip(TableTool.GetTableDataRow<TrophieData>(5008), 1));
@@ -99,6 +102,12 @@ public class HeroRuleTests
             ClickCard(1001);
             Assert.Equal(new[] { LanguageString.String("PVEui_012"), LanguageString.String("wall_006") }, Huds().Except(before));
             Assert.Equal(new[] { 1001, 1003 }, ViewSelectHero.SelectHeroIds);
+
+            // A card enabled before Init has no hero to refresh.
+            var card = new GameObject("Card");
+            card.AddComponent<UIButton>();
+            card.AddComponent<ViewSelectHeroItem>().RefreshUI();
+            UnityEngine.Object.DestroyImmediate(card);
         }
         finally
         {

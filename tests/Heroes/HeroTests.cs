@@ -120,4 +120,32 @@ public class HeroTests : IDisposable
         Assert.Equal(huds + 1, UIManager.Instance.m_anchorCenter.GetComponentsInChildren<UILabel>().Count(l => l.text == LanguageString.GetLang("ui_heroupgrading")));
         Assert.Null(UINodeManager.Instance.GetUINode<ViewSelectDiamonOrFreeUpRank>(UIMANAGE_MUTEX.UIMANAGE_ViewSelectDiamonOrFree_UpRank));
     }
+
+    [Fact]
+    public void RankUpBarFinishingEndsTheRankingState()
+    {
+        server.Seed["queues"].Add(JsonMapper.ToObject("{\"qid\":3004,\"type\":13,\"itemId\":1001,\"amount\":0,\"level\":0,\"left\":2,\"endHelpInfo\":\"\"}"));
+        Login();
+        Transform detail = ShowDetail(0);
+        Transform rank = detail.Find(Equip + "Spr_Rank_Cur");
+        Assert.True(Frames.Until(() => detail.Find(Equip + "Pos_Process").childCount == 0, 5f));
+        Frames.Run(0.2f);
+        Assert.False(rank.Find("shengjizhong(Clone)").gameObject.activeSelf);
+        Assert.True(rank.Find("keshengji(Clone)").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void EquipPageFollowsTheHeroAfterATabSwitch()
+    {
+        Login();
+        Transform detail = ShowDetail(0);
+        detail.Find("Tabs/TabSkill").gameObject.SendMessage("OnClick");
+        detail.Find("Tabs/TabEquip").gameObject.SendMessage("OnClick");
+        Assert.True(detail.Find(Equip).gameObject.activeInHierarchy);
+        common.UserHero hero = GlobalData.GetHeroByIndex(0);
+        hero.rank = 3;
+        var raise = (Action<EmHeroOption, common.UserHero>)typeof(UserHeroManager).GetField("OnUpdateHero", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+        raise(EmHeroOption.EquipItem, hero);
+        Assert.Equal("3", detail.Find(Equip + "Spr_Rank_Cur").GetComponent<UIButton>().normalSprite);
+    }
 }
