@@ -227,7 +227,7 @@ public class VersionCheckManage : MonoBehaviour
         int returnCount = count;
         WWW[] wwwList = new WWW[count * 2];
         startGetServerList(wwwList);
-        for(int i =0;i < count;i++){
+        for(int i =0;i < count && endedServerList != wwwList;i++){
             string wwwPath = path + "?" + NGUITools.RandomRange(0, 100000);
             string wwwIpPath = ipPath + "?" + NGUITools.RandomRange(0, 100000);
             wwwList[i] = new WWW(wwwPath);
@@ -240,6 +240,17 @@ public class VersionCheckManage : MonoBehaviour
     private void startGetServerList(WWW[] wwwList)
     {
         StartCoroutine(checkServerListResult(wwwList));
+    }
+
+    WWW[] endedServerList;
+    private void disposeServerList(WWW[] wwwList)
+    {
+        endedServerList = wwwList;
+        for (int i = 0; i < wwwList.Length; i++)
+        {
+            if (wwwList[i] != null)
+                wwwList[i].Dispose();
+        }
     }
 
     private float timeout = 20;
@@ -258,6 +269,7 @@ public class VersionCheckManage : MonoBehaviour
             {
                 if ((System.DateTime.Now.Ticks - starttime) / TimeSpan.TicksPerSecond > timeout)
                 {
+                    disposeServerList(wwwList);
                     if (VersionHelper.Instance.checkVersionListSucess)
                     {
                         failedGetVersion++;
@@ -299,6 +311,7 @@ public class VersionCheckManage : MonoBehaviour
                 Debug.Log(wwwLen + "------" + doneCount);
                 if(wwwLen == doneCount)
                 {
+                    disposeServerList(wwwList);
                     if (VersionHelper.Instance.checkVersionListSucess)
                     {
                         failedGetVersion++;
@@ -319,6 +332,7 @@ public class VersionCheckManage : MonoBehaviour
             yield return null;
         }
 
+        disposeServerList(wwwList);
         Singleton<BIManager>.GetInstance().DoAction(new ENDGETVERSION());
         if (!PlayerPrefs.HasKey("FirstEndVersion"))
         {
