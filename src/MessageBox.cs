@@ -59,10 +59,9 @@ public class MessageBox : PopupPanel
             UIPanel panel = messbox.GetComponent<UIPanel>();
             if (panel != null)
             {
-                int temp = panel.depth;
                 // When a 3D hero view exists, the box moves to the 3DUI layer. A depth below 50 is
                 // raised by 30 so it draws above that view, e.g. 20 becomes 50.
-                if (temp < 50)
+                if (panel.depth < 50)
                 {
                     panel.depth += 30;
                 }

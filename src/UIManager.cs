@@ -45,7 +45,7 @@ public class UIManager : MonoBehaviour
     /// </summary>
     public void AddHudText(string text)
     {
-        GameObject hud = (GameObject)Object.Instantiate(Resources.Load<GameObject>(UIPath.getUIPath("HudText")), m_anchorCenter.transform);
+        GameObject hud = Object.Instantiate(Resources.Load<GameObject>(UIPath.getUIPath("HudText")), m_anchorCenter.transform);
         hud.GetComponent<UILabel>().text = text;
         TweenAlpha.Begin(hud, HudTextSeconds, 0f);
         Destroy(hud, HudTextSeconds);
@@ -80,7 +80,7 @@ public class UIManager : MonoBehaviour
                 DestroyImmediate(m_mapRoot);
             }
             string name = string.IsNullOrEmpty(mapName) ? state.ToString() : mapName;
-            m_mapRoot = (GameObject)Instantiate(Resources.Load<GameObject>("World/" + name));
+            m_mapRoot = Instantiate(Resources.Load<GameObject>("World/" + name));
             m_mapRoot.name = name;
             EventManager.instance.Fire(EventManagerType.LoadSceneFinished);
         };

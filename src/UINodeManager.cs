@@ -37,7 +37,7 @@ public class UINodeManager
         if (!m_nodes.TryGetValue(id, out node) || node == null)
         {
             GameObject prefab = Resources.Load<GameObject>(UIPath.getUIPath(typeof(T).Name));
-            node = (GameObject)Object.Instantiate(prefab, parent);
+            node = Object.Instantiate(prefab, parent);
             m_nodes[id] = node;
         }
         else if (node.transform.parent != parent)

@@ -28,7 +28,7 @@ public class ViewMessagePanel : PopupPanel
     {
         if (m_item == null)
         {
-            GameObject item = (GameObject)Object.Instantiate(Resources.Load<GameObject>(UIPath.getUIPath("MessageItem")));
+            GameObject item = Object.Instantiate(Resources.Load<GameObject>(UIPath.getUIPath("MessageItem")));
             GlobalData.AddChild(transform, item.transform);
             m_item = item.GetComponent<MessageItem>();
         }
