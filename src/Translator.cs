@@ -1,6 +1,3 @@
-using System.CodeDom.Compiler;
-using System.Diagnostics.CodeAnalysis;
-
 /// <summary>
 /// result is the only value passed, and the signature has no error flag.
 /// </summary>
