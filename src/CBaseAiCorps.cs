@@ -145,7 +145,7 @@ public class CBaseAiCorps
 			this.numCur_Solider = 0;
 			if (this.Enum_SoliderAcion != SOLDIER_ACTION.SOLDIER_ACTION_CROPS_Die)
 			{
-				if (this.corpType == 8)
+				if (this.corpType == (int)CORP_TYPE.CORP_TYPE_RAMPART)
 				{
 					CBaseAiCorpsManage.BrokenCityWall();
 				}
@@ -197,7 +197,7 @@ public class CBaseAiCorps
 			this.numCur_Solider = 0;
 			if (this.Enum_SoliderAcion != SOLDIER_ACTION.SOLDIER_ACTION_CROPS_Die)
 			{
-				if (this.corpType == 8)
+				if (this.corpType == (int)CORP_TYPE.CORP_TYPE_RAMPART)
 				{
 					CBaseAiCorpsManage.BrokenCityWall();
 				}
@@ -282,7 +282,7 @@ public class CBaseAiCorps
 			}
 		}
 		// Reached only when no living figure exists; a wall corps breaks here.
-		if (this.corpType == 8)
+		if (this.corpType == (int)CORP_TYPE.CORP_TYPE_RAMPART)
 		{
 			Debugger.LogError("333");
 			CBaseAiCorpsManage.BrokenCityWall();
@@ -438,7 +438,7 @@ public class CBaseAiCorps
 		this.m_maxTargetTypeIndex = -1;
 		this.m_corpDestoryTime = 0f;
 		// A wall that must disappear counts down 0.6 seconds in OnFrame, then breaks.
-		if (CBaseAiCorpsManage.ifCityWallNeedDisappear && this.corpType == 8)
+		if (CBaseAiCorpsManage.ifCityWallNeedDisappear && this.corpType == (int)CORP_TYPE.CORP_TYPE_RAMPART)
 		{
 			Debugger.LogError("ifCityWallNeedDisappear");
 			this.m_corpDestoryTime = 0.6f;
@@ -510,7 +510,7 @@ public class CBaseAiCorps
 	public void LoadSoldierFinished(GameObject p_gameObj = null)
 	{
 		Transform transform = p_gameObj.transform.Find("soldier");
-		if (this.corpType != 8)
+		if (this.corpType != (int)CORP_TYPE.CORP_TYPE_RAMPART)
 		{
 			p_gameObj.transform.rotation = this.m_transform.rotation;
 		}
@@ -535,7 +535,7 @@ public class CBaseAiCorps
 	public void OnFrame()
 	{
 		// While a wall countdown runs, no AI runs this frame.
-		if (this.m_corpDestoryTime > 0f && this.corpType == 8)
+		if (this.m_corpDestoryTime > 0f && this.corpType == (int)CORP_TYPE.CORP_TYPE_RAMPART)
 		{
 			this.m_corpDestoryTime -= Time.deltaTime;
 			if (this.m_corpDestoryTime <= 0f)
@@ -613,7 +613,7 @@ public class CBaseAiCorps
 					}
 					// Attack begins when ground distance drops below m_attack_range; walls never
 					// attack.
-					if (this.DistanceOfCorps(this.corps_Target, this) < this.m_attack_range && this.corpType != 8)
+					if (this.DistanceOfCorps(this.corps_Target, this) < this.m_attack_range && this.corpType != (int)CORP_TYPE.CORP_TYPE_RAMPART)
 					{
 						this.SetAllSoliderAction(SOLDIER_ACTION.SOLDIER_ACTION_Attack);
 					}

@@ -67,7 +67,7 @@ public class CBaseAiCorpsManage : MonoBehaviour
 			for (int i = 0; i < sides[s].troops.Count; i++)
 			{
 				SoldierClientData soldierInfo = TableTool.GetTableDataRow<SoldierClientData>(TableType.SoldierClient, sides[s].troops[i].soldierId);
-				if (s == 1 && soldierInfo.type == 8)
+				if (s == 1 && soldierInfo.type == (int)CORP_TYPE.CORP_TYPE_RAMPART)
 				{
 					defend_Wall = true;
 				}

@@ -55,12 +55,12 @@ public static class LoadBigMapInfo
     public static bool HasCacheData(int x, int y)
     {
         PointInfo p = CacheDataWorldPointType(x, y);
-        return p != null && p.pointType != 0;
+        return p != null && p.pointType != (int)WorldPointType.NONE;
     }
 
     private static void Cache(PointInfo p)
     {
-        if (p.pointType == 0)
+        if (p.pointType == (int)WorldPointType.NONE)
         {
             _points.Remove(Key(p.x, p.y));
         }

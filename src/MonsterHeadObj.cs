@@ -47,7 +47,7 @@ public class MonsterHeadObj : MapHeadObjBase
             }
 
             this.monsterInfoTr.gameObject.SetActive(true);
-            if (PointInfo != null && PointInfo.pointType == 4)
+            if (PointInfo != null && PointInfo.pointType == (int)WorldPointType.MONSTER)
             {
                 // The table lookup and name label only change when the monster id changes; level
                 // is rewritten on every refresh.
@@ -107,7 +107,7 @@ public class MonsterHeadObj : MapHeadObjBase
 
     private void ExchangeMonsterInfo()
     {
-        if (PointInfo != null && PointInfo.pointType == 4)
+        if (PointInfo != null && PointInfo.pointType == (int)WorldPointType.MONSTER)
         {
             if (_displayHp)
             {
@@ -126,7 +126,7 @@ public class MonsterHeadObj : MapHeadObjBase
 
     private void UpdateMonsterInfo()
     {
-        if (PointInfo != null && PointInfo.pointType == 4)
+        if (PointInfo != null && PointInfo.pointType == (int)WorldPointType.MONSTER)
         {
             // The hours field is dropped once under an hour is left, giving mm:ss, for example
             // 05:09.

@@ -198,8 +198,8 @@ public class WorldMap : MonoBehaviour
         }
         CPointInfo.OpenPointInfo(pointinfo);
 
-        if (pointinfo.pointType == 7
-            || pointinfo.pointType == 8)
+        if (pointinfo.pointType == (int)WorldPointType.FREEDOM_WONDER
+            || pointinfo.pointType == (int)WorldPointType.OCCUPY_WONDER)
         {
             TiledMapInstance.OnTileClicked(xy, 2);
         }
@@ -218,7 +218,7 @@ public class WorldMap : MonoBehaviour
     XY GetClickDataXY(XY xy, out PointInfo point)
     {
         var p0 = LoadBigMapInfo.CacheDataWorldPointType(xy.X, xy.Y);
-        if (p0 != null && p0.pointType != 0)
+        if (p0 != null && p0.pointType != (int)WorldPointType.NONE)
         {
             point = p0;
             return xy;
@@ -238,8 +238,8 @@ public class WorldMap : MonoBehaviour
                 continue;
             }
             point = p;
-            if (point.pointType == 8
-                || point.pointType == 7)
+            if (point.pointType == (int)WorldPointType.OCCUPY_WONDER
+                || point.pointType == (int)WorldPointType.FREEDOM_WONDER)
             {
                 return item;
             }
@@ -364,7 +364,7 @@ public class WorldMap : MonoBehaviour
                 continue;
             }
             // Point type 0 means the tile is empty, so any building there is removed.
-            if (p.pointType == 0)
+            if (p.pointType == (int)WorldPointType.NONE)
             {
                 this.RemoveWorldBuilding(p.x, p.y);
                 continue;
@@ -452,7 +452,7 @@ public class WorldMap : MonoBehaviour
     }
     private void AddWorldBuilding(PointInfo pointsInfo)
     {
-        if (pointsInfo.pointType == 0)
+        if (pointsInfo.pointType == (int)WorldPointType.NONE)
         {
             return;
         }
