@@ -117,9 +117,9 @@ public class CBaseAiCorps
 	/// </summary>
 	public float DistanceOfCorps(CBaseAiCorps aiCorps1, CBaseAiCorps aiCorps2)
 	{
-		float num = aiCorps1.m_transform.position.x - aiCorps2.m_transform.position.x;
-		float num2 = aiCorps1.m_transform.position.z - aiCorps2.m_transform.position.z;
-		return Mathf.Sqrt(num * num + num2 * num2);
+		float dx = aiCorps1.m_transform.position.x - aiCorps2.m_transform.position.x;
+		float dz = aiCorps1.m_transform.position.z - aiCorps2.m_transform.position.z;
+		return Mathf.Sqrt(dx * dx + dz * dz);
 	}
 
 	/// <summary>
@@ -128,9 +128,9 @@ public class CBaseAiCorps
 	/// </summary>
 	public float PowerDistanceOfTrans(Transform trans1, Transform trans2)
 	{
-		float num = trans1.position.x - trans2.position.x;
-		float num2 = trans1.position.z - trans2.position.z;
-		return num * num + num2 * num2 * 0.01f;
+		float dx = trans1.position.x - trans2.position.x;
+		float dz = trans1.position.z - trans2.position.z;
+		return dx * dx + dz * dz * 0.01f;
 	}
 
 	/// <summary>
@@ -261,18 +261,18 @@ public class CBaseAiCorps
 		else
 		{
 			// float.MaxValue, so the first candidate always wins.
-			float num2 = 3.40282347E+38f;
-			float num3 = 0f;
+			float nearest = float.MaxValue;
+			float distance = 0f;
 			CSoldierAnimation result = null;
 			for (int j = 0; j < this.numMax_Solider; j++)
 			{
 				if (this.m_soldierAnimations[j] != null && this.m_soldierAnimations[j].m_animationAction != SOLDIER_ACTION.SOLDIER_ACTION_Die && this.m_soldierAnimations[j].m_soldierTrans != null && p_soldierTrans.m_soldierTrans != null)
 				{
-					num3 = this.PowerDistanceOfTrans(this.m_soldierAnimations[j].m_soldierTrans, p_soldierTrans.m_soldierTrans);
-					if (num3 < num2)
+					distance = this.PowerDistanceOfTrans(this.m_soldierAnimations[j].m_soldierTrans, p_soldierTrans.m_soldierTrans);
+					if (distance < nearest)
 					{
 						result = this.m_soldierAnimations[j];
-						num2 = num3;
+						nearest = distance;
 					}
 				}
 			}

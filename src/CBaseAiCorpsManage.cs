@@ -109,7 +109,7 @@ public class CBaseAiCorpsManage : MonoBehaviour
 					// Even split; the first corps takes the remainder.
 					m_dieShares.Add(die / corpsNum + (k == 0 ? die % corpsNum : 0));
 				}
-				m_loseSoldier[s] += (int)corpsCount.m_dieSoilderNum;
+				m_loseSoldier[s] += (int)corpsCount.m_dieTroopNum;
 			}
 		}
 	}

@@ -14,7 +14,7 @@ public class CorpsCount
 
 	public long m_soliderNum;
 
-	public long m_dieSoilderNum;
+	public long m_dieTroopNum;
 
 	private int m_corpsCount;
 
@@ -122,7 +122,7 @@ public class CorpsCount
 
 	public void ADDieCount(long p_dieSoliderNum)
 	{
-		this.m_dieSoilderNum += p_dieSoliderNum;
+		this.m_dieTroopNum += p_dieSoliderNum;
 		this.m_soliderNum -= p_dieSoliderNum;
 		if (this.m_soliderNum < 1L)
 		{
@@ -158,7 +158,7 @@ public class CorpsCount
 
 	public void InitCorpsCount()
 	{
-		this.m_dieSoilderNum = 0L;
+		this.m_dieTroopNum = 0L;
 		this.m_soliderNum = 0L;
 		this.m_armyTypeID = 0;
 		this.m_soliderMaxNum = 0L;

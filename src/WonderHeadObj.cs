@@ -47,11 +47,11 @@ public class WonderHeadObj : MapHeadObjBase {
             if (_extData.a_base > 0 && _extData.a_totem > 0 && _extData.a_color > 0)
             {
                 AllianceIcon.SetActive(true);
-                var bToc1 = LMAlianceIcon.GetNameByType(2, _extData.a_base * 10 + _extData.a_color);
-                var B_tc1 = LMAlianceIcon.GetNameByType(1, _extData.a_totem);
+                var baseSprite = LMAlianceIcon.GetNameByType(2, _extData.a_base * 10 + _extData.a_color);
+                var totemSprite = LMAlianceIcon.GetNameByType(1, _extData.a_totem);
 
-                Guild1.spriteName = B_tc1;
-                Guild2.spriteName = bToc1;
+                Guild1.spriteName = totemSprite;
+                Guild2.spriteName = baseSprite;
             }
             
             isPeaceTime = _extData.state == 0;
