@@ -412,10 +412,10 @@ public class CBaseAiCorps
 		this.m_soldierInfo = p_soldierInfo;
 		this.m_camp = p_campID;
 		this.corpType = this.m_soldierInfo.type;
-		this.m_attack_range = (float)p_soldierInfo.legion_range;
-		this.m_attackSoldier_range = (float)p_soldierInfo.unit_range;
-		this.moveSpeed = (float)p_soldierInfo.legion_speed;
-		this.m_attackSoliderSpeed = (float)p_soldierInfo.unit_speed;
+		this.m_attack_range = p_soldierInfo.legion_range;
+		this.m_attackSoldier_range = p_soldierInfo.unit_range;
+		this.moveSpeed = p_soldierInfo.legion_speed;
+		this.m_attackSoliderSpeed = p_soldierInfo.unit_speed;
 		this.pos_priority = p_soldierInfo.posPriority;
 		this.numCur_Solider = (this.numMax_Solider = p_baseShowCorpsNum);
 		this.Enum_SoliderAcion = SOLDIER_ACTION.SOLDIER_ACTION_Idle;
@@ -478,7 +478,7 @@ public class CBaseAiCorps
 		{
 			// IDs of 50 and above load the model unchanged, id 90 only when defend_Wall is set;
 			// lower ids get a _blue or _red model by whether the camp matches the player's role.
-			if ((float)this.m_corpID * 0.1f >= 5f)
+			if (this.m_corpID * 0.1f >= 5f)
 			{
 				if (this.m_corpID == 90)
 				{
