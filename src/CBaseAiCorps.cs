@@ -117,9 +117,9 @@ public class CBaseAiCorps
 	/// </summary>
 	public float DistanceOfCorps(CBaseAiCorps aiCorps1, CBaseAiCorps aiCorps2)
 	{
-		float num = aiCorps1.m_transform.position.x - aiCorps2.m_transform.position.x;
-		float num2 = aiCorps1.m_transform.position.z - aiCorps2.m_transform.position.z;
-		return Mathf.Sqrt(num * num + num2 * num2);
+		float dx = aiCorps1.m_transform.position.x - aiCorps2.m_transform.position.x;
+		float dz = aiCorps1.m_transform.position.z - aiCorps2.m_transform.position.z;
+		return Mathf.Sqrt(dx * dx + dz * dz);
 	}
 
 	/// <summary>
@@ -128,9 +128,9 @@ public class CBaseAiCorps
 	/// </summary>
 	public float PowerDistanceOfTrans(Transform trans1, Transform trans2)
 	{
-		float num = trans1.position.x - trans2.position.x;
-		float num2 = trans1.position.z - trans2.position.z;
-		return num * num + num2 * num2 * 0.01f;
+		float dx = trans1.position.x - trans2.position.x;
+		float dz = trans1.position.z - trans2.position.z;
+		return dx * dx + dz * dz * 0.01f;
 	}
 
 	/// <summary>
@@ -145,7 +145,7 @@ public class CBaseAiCorps
 			this.numCur_Solider = 0;
 			if (this.Enum_SoliderAcion != SOLDIER_ACTION.SOLDIER_ACTION_CROPS_Die)
 			{
-				if (this.corpType == 8)
+				if (this.corpType == (int)CORP_TYPE.CORP_TYPE_RAMPART)
 				{
 					CBaseAiCorpsManage.BrokenCityWall();
 				}
@@ -197,7 +197,7 @@ public class CBaseAiCorps
 			this.numCur_Solider = 0;
 			if (this.Enum_SoliderAcion != SOLDIER_ACTION.SOLDIER_ACTION_CROPS_Die)
 			{
-				if (this.corpType == 8)
+				if (this.corpType == (int)CORP_TYPE.CORP_TYPE_RAMPART)
 				{
 					CBaseAiCorpsManage.BrokenCityWall();
 				}
@@ -261,18 +261,18 @@ public class CBaseAiCorps
 		else
 		{
 			// float.MaxValue, so the first candidate always wins.
-			float num2 = 3.40282347E+38f;
-			float num3 = 0f;
+			float nearest = float.MaxValue;
+			float distance = 0f;
 			CSoldierAnimation result = null;
 			for (int j = 0; j < this.numMax_Solider; j++)
 			{
 				if (this.m_soldierAnimations[j] != null && this.m_soldierAnimations[j].m_animationAction != SOLDIER_ACTION.SOLDIER_ACTION_Die && this.m_soldierAnimations[j].m_soldierTrans != null && p_soldierTrans.m_soldierTrans != null)
 				{
-					num3 = this.PowerDistanceOfTrans(this.m_soldierAnimations[j].m_soldierTrans, p_soldierTrans.m_soldierTrans);
-					if (num3 < num2)
+					distance = this.PowerDistanceOfTrans(this.m_soldierAnimations[j].m_soldierTrans, p_soldierTrans.m_soldierTrans);
+					if (distance < nearest)
 					{
 						result = this.m_soldierAnimations[j];
-						num2 = num3;
+						nearest = distance;
 					}
 				}
 			}
@@ -282,7 +282,7 @@ public class CBaseAiCorps
 			}
 		}
 		// Reached only when no living figure exists; a wall corps breaks here.
-		if (this.corpType == 8)
+		if (this.corpType == (int)CORP_TYPE.CORP_TYPE_RAMPART)
 		{
 			Debugger.LogError("333");
 			CBaseAiCorpsManage.BrokenCityWall();
@@ -412,10 +412,10 @@ public class CBaseAiCorps
 		this.m_soldierInfo = p_soldierInfo;
 		this.m_camp = p_campID;
 		this.corpType = this.m_soldierInfo.type;
-		this.m_attack_range = (float)p_soldierInfo.legion_range;
-		this.m_attackSoldier_range = (float)p_soldierInfo.unit_range;
-		this.moveSpeed = (float)p_soldierInfo.legion_speed;
-		this.m_attackSoliderSpeed = (float)p_soldierInfo.unit_speed;
+		this.m_attack_range = p_soldierInfo.legion_range;
+		this.m_attackSoldier_range = p_soldierInfo.unit_range;
+		this.moveSpeed = p_soldierInfo.legion_speed;
+		this.m_attackSoliderSpeed = p_soldierInfo.unit_speed;
 		this.pos_priority = p_soldierInfo.posPriority;
 		this.numCur_Solider = (this.numMax_Solider = p_baseShowCorpsNum);
 		this.Enum_SoliderAcion = SOLDIER_ACTION.SOLDIER_ACTION_Idle;
@@ -438,7 +438,7 @@ public class CBaseAiCorps
 		this.m_maxTargetTypeIndex = -1;
 		this.m_corpDestoryTime = 0f;
 		// A wall that must disappear counts down 0.6 seconds in OnFrame, then breaks.
-		if (CBaseAiCorpsManage.ifCityWallNeedDisappear && this.corpType == 8)
+		if (CBaseAiCorpsManage.ifCityWallNeedDisappear && this.corpType == (int)CORP_TYPE.CORP_TYPE_RAMPART)
 		{
 			Debugger.LogError("ifCityWallNeedDisappear");
 			this.m_corpDestoryTime = 0.6f;
@@ -478,7 +478,7 @@ public class CBaseAiCorps
 		{
 			// IDs of 50 and above load the model unchanged, id 90 only when defend_Wall is set;
 			// lower ids get a _blue or _red model by whether the camp matches the player's role.
-			if ((float)this.m_corpID * 0.1f >= 5f)
+			if (this.m_corpID * 0.1f >= 5f)
 			{
 				if (this.m_corpID == 90)
 				{
@@ -510,7 +510,7 @@ public class CBaseAiCorps
 	public void LoadSoldierFinished(GameObject p_gameObj = null)
 	{
 		Transform transform = p_gameObj.transform.Find("soldier");
-		if (this.corpType != 8)
+		if (this.corpType != (int)CORP_TYPE.CORP_TYPE_RAMPART)
 		{
 			p_gameObj.transform.rotation = this.m_transform.rotation;
 		}
@@ -535,7 +535,7 @@ public class CBaseAiCorps
 	public void OnFrame()
 	{
 		// While a wall countdown runs, no AI runs this frame.
-		if (this.m_corpDestoryTime > 0f && this.corpType == 8)
+		if (this.m_corpDestoryTime > 0f && this.corpType == (int)CORP_TYPE.CORP_TYPE_RAMPART)
 		{
 			this.m_corpDestoryTime -= Time.deltaTime;
 			if (this.m_corpDestoryTime <= 0f)
@@ -613,7 +613,7 @@ public class CBaseAiCorps
 					}
 					// Attack begins when ground distance drops below m_attack_range; walls never
 					// attack.
-					if (this.DistanceOfCorps(this.corps_Target, this) < this.m_attack_range && this.corpType != 8)
+					if (this.DistanceOfCorps(this.corps_Target, this) < this.m_attack_range && this.corpType != (int)CORP_TYPE.CORP_TYPE_RAMPART)
 					{
 						this.SetAllSoliderAction(SOLDIER_ACTION.SOLDIER_ACTION_Attack);
 					}

@@ -67,7 +67,7 @@ public class CBaseAiCorpsManage : MonoBehaviour
 			for (int i = 0; i < sides[s].troops.Count; i++)
 			{
 				SoldierClientData soldierInfo = TableTool.GetTableDataRow<SoldierClientData>(TableType.SoldierClient, sides[s].troops[i].soldierId);
-				if (s == 1 && soldierInfo.type == 8)
+				if (s == 1 && soldierInfo.type == (int)CORP_TYPE.CORP_TYPE_RAMPART)
 				{
 					defend_Wall = true;
 				}
@@ -109,7 +109,7 @@ public class CBaseAiCorpsManage : MonoBehaviour
 					// Even split; the first corps takes the remainder.
 					m_dieShares.Add(die / corpsNum + (k == 0 ? die % corpsNum : 0));
 				}
-				m_loseSoldier[s] += (int)corpsCount.m_dieSoilderNum;
+				m_loseSoldier[s] += (int)corpsCount.m_dieTroopNum;
 			}
 		}
 	}
