@@ -228,7 +228,7 @@ public class PushSdkUtil
             {
                 return;
             }
-            if (queueInfo.type == 1)
+            if (queueInfo.type == (int)PROCESS_TYPE.PROCESS_TYPE_UpgradeBuilding)
             {
                 BuildingState state = CBuildingManage.GetBuildState(queueInfo);
                 if (state == BuildingState.BuildingState_Delete)
@@ -238,26 +238,26 @@ public class PushSdkUtil
                 // Types not listed below keep the default key pn_001.
                 messageKey = "pn_001";
             }
-            else if (queueInfo.type == 8)
+            else if (queueInfo.type == (int)PROCESS_TYPE.PROCESS_TYPE_Science)
             {
                 messageKey = "pn_002";
             }
-            else if (queueInfo.type == 2)
+            else if (queueInfo.type == (int)PROCESS_TYPE.PROCESS_TYPE_Army_Training)
             {
                 messageKey = "pn_003";
             }
-            else if (queueInfo.type == 3)
+            else if (queueInfo.type == (int)PROCESS_TYPE.PROCESS_TYPE_Trap_Building)
             {
                 messageKey = "pn_004";
             }
-            else if (queueInfo.type == 9)
+            else if (queueInfo.type == (int)PROCESS_TYPE.PROCESS_TYPE_Equip)
             {
                 messageKey = "pn_005";
             }
 
             double time = (TimeUtil.ConverIntToDateTime(queueInfo.finishTime) - GlobalData.GetServerDateTime()).TotalSeconds;
 			// A pushState of 2 or 3 forces a cancel even if the queue has not yet finished.
-			if (queueInfo.pushState == 3 || queueInfo.pushState == 2) {
+			if (queueInfo.pushState == (int)QuePushState.FINISH || queueInfo.pushState == (int)QuePushState.CANCEL) {
 				time = 0;
             }
             // The queue item id becomes the message id, so each queue item has at most one
