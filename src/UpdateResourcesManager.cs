@@ -227,7 +227,7 @@ public class UpdateResourcesManager
 
 
 
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < (int)BundlePart.BundlePartCount; i++)
         {
             string fileNameOld = string.Format(BundleConfig.resourceOldVersionFileName, i);
             string localPathOld = BundleConfig.localPathRoot + fileNameOld;
@@ -304,8 +304,8 @@ public class UpdateResourcesManager
         List<string> keyList;
         List<string> fileNameList = new List<string>();
         Dictionary<string, updateFileInfo> tempDict = new Dictionary<string, updateFileInfo>();
-        int[] downloadCount = new int[2];
-        for (int i = 0; i < 2; i++)
+        int[] downloadCount = new int[(int)BundlePart.BundlePartCount];
+        for (int i = 0; i < (int)BundlePart.BundlePartCount; i++)
         {
             string fileNameOld = string.Format(BundleConfig.resourceOldVersionFileName, i);
             string localPathOld = BundleConfig.localPathRoot + fileNameOld;
@@ -727,7 +727,7 @@ public class UpdateResourcesManager
     /// </summary>
     private void reNameVersion()
     {
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < (int)BundlePart.BundlePartCount; i++)
         {
             string localPathOld = BundleConfig.localPathRoot + string.Format(BundleConfig.resourceOldVersionFileName, i);
             string localPath = BundleConfig.localPathRoot + string.Format(BundleConfig.resourceVersionFileName, i);

@@ -72,8 +72,8 @@ public class VersionCheckManage : MonoBehaviour
         }
 
        
-        updateFinishState = new bool[2];
-        for (int i =0;i < 2;i++)
+        updateFinishState = new bool[(int)BundlePart.BundlePartCount];
+        for (int i =0;i < (int)BundlePart.BundlePartCount;i++)
         {
             updateFinishState[i] = false;
         }
@@ -390,7 +390,7 @@ public class VersionCheckManage : MonoBehaviour
         if (ret)
         {
             versionScript.showMessage("Update new version!", "Update", resources.openDownLoad);
-            for (int i = 0; i < 2; i++)
+            for (int i = 0; i < (int)BundlePart.BundlePartCount; i++)
             {
                 this.updateFinishState[i] = true;
             }
@@ -439,7 +439,7 @@ public class VersionCheckManage : MonoBehaviour
     void NotCheckVersion()
     {
         this.updateFinish = true;
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < (int)BundlePart.BundlePartCount; i++)
         {
             this.updateFinishState[i] = true;
         }
@@ -452,7 +452,7 @@ public class VersionCheckManage : MonoBehaviour
         if(!isCheckResources)
         {
             this.updateFinish = true;
-            for (int i = 0; i < 2; i++)
+            for (int i = 0; i < (int)BundlePart.BundlePartCount; i++)
             {
                 this.updateFinishState[i] = true;
             }
