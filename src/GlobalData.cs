@@ -211,7 +211,7 @@ public class GlobalData
     /// </summary>
     public static void NewGameObject(string name, LoadGameObjectHandler callBack, bool b)
     {
-        GameObject obj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>(UIPath.getUIPath(name)));
+        GameObject obj = UnityEngine.Object.Instantiate(Resources.Load<GameObject>(UIPath.getUIPath(name)));
         if (callBack != null)
         {
             callBack(obj);

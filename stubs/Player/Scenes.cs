@@ -78,7 +78,7 @@ public static class Scenes
     /// </summary>
     static GameObject SceneObject(string prefab, GameObject parent)
     {
-        var go = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>(prefab), parent.transform);
+        var go = UnityEngine.Object.Instantiate(Resources.Load<GameObject>(prefab), parent.transform);
         go.name = go.name.Replace("(Clone)", "");
         return go;
     }

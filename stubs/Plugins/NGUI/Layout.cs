@@ -267,7 +267,7 @@ public static class NGUITools
 
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
-        GameObject go = prefab != null ? (GameObject)Object.Instantiate(prefab, parent != null ? parent.transform : null) : new GameObject();
+        GameObject go = prefab != null ? Object.Instantiate(prefab, parent != null ? parent.transform : null) : new GameObject();
         if (prefab == null && parent != null) go.transform.SetParent(parent.transform, false);
         if (parent != null) go.layer = parent.layer;
         return go;
