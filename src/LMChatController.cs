@@ -40,7 +40,7 @@ public class LMChatController
     /// </summary>
     public void SendSysTemString(string text, bool isWorld = false)
     {
-        ChatController.getInstance().SendChatMessage(isWorld ? 1 : 0, Key_Sys + text);
+        ChatController.getInstance().SendChatMessage(isWorld ? (int)ChatView_Type.ChatView_World : (int)ChatView_Type.ChatView_Aliance, Key_Sys + text);
     }
 
     /// <summary>
@@ -94,12 +94,12 @@ public class LMChatController
 
     public void GetWorldChatData()
     {
-        ChatController.getInstance().PullChatMessage(1, 0);
+        ChatController.getInstance().PullChatMessage((int)ChatView_Type.ChatView_World, 0);
     }
 
     public void GetAlicneMessageDate()
     {
-        ChatController.getInstance().PullChatMessage(0, 0);
+        ChatController.getInstance().PullChatMessage((int)ChatView_Type.ChatView_Aliance, 0);
     }
 
     /// <summary>
@@ -107,17 +107,17 @@ public class LMChatController
     /// </summary>
     public void GetChatDataByTime(long time)
     {
-        ChatController.getInstance().PullChatMessage(0, time);
+        ChatController.getInstance().PullChatMessage((int)ChatView_Type.ChatView_Aliance, time);
     }
 
     public void LMSendChatMessage(string text)
     {
-        ChatController.getInstance().SendChatMessage(1, text);
+        ChatController.getInstance().SendChatMessage((int)ChatView_Type.ChatView_World, text);
     }
 
     public void SendAliacneMessage(string text)
     {
-        ChatController.getInstance().SendChatMessage(0, text);
+        ChatController.getInstance().SendChatMessage((int)ChatView_Type.ChatView_Aliance, text);
     }
 
     public bool CheckUserInBlackList(long uid)
