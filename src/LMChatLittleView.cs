@@ -61,9 +61,9 @@ internal class LMChatLittleView : PopupPanel
 		this.Chat_Copy.transform.GetChild(0).GetComponent<UILabel>().text = LanguageString.String("chat_basic_014");
 		this.Chat_GiveUp.transform.GetChild(0).GetComponent<UILabel>().text = LanguageString.String("chat_basic_017");
 		// Blocking and reporting are hidden for the player's own messages.
-		bool active = GlobalData.m_userInfo.userID == chatMessage.sender.uid;
-		this.Chat_FengSuo.gameObject.SetActive(!active);
-		this.Chat_GiveUp.gameObject.SetActive(!active);
+		bool isOwnMessage = GlobalData.m_userInfo.userID == chatMessage.sender.uid;
+		this.Chat_FengSuo.gameObject.SetActive(!isOwnMessage);
+		this.Chat_GiveUp.gameObject.SetActive(!isOwnMessage);
 	}
 
 	private void Awake()
@@ -107,7 +107,7 @@ internal class LMChatLittleView : PopupPanel
 		{
 			// With no world map loaded, the target is stored and the map scene is opened to jump
 			// there on load.
-			WorldMap.JumpWorldPos = new Vector3((float)this.m_PointData.X, (float)this.m_PointData.Y, 0f);
+			WorldMap.JumpWorldPos = new Vector3(this.m_PointData.X, this.m_PointData.Y, 0f);
 			UIManager.Instance.ChangeToMap("Kindom", EmSceneState.Kindom, true);
 		}
 		else
@@ -137,7 +137,7 @@ internal class LMChatLittleView : PopupPanel
 	public void OnChat_FengSuoBtnClick()
 	{
 		// The same button both blocks and unblocks: op 1 adds the sender, op 2 removes them.
-		bool flag = LMChatController.Instance.CheckUserInBlackList(this.m_ChatMessage.sender.uid);
+		bool blocked = LMChatController.Instance.CheckUserInBlackList(this.m_ChatMessage.sender.uid);
 		OnReceiveServerMsgHandler handle = delegate(SocketConnectEventArgs e)
 		{
 			response.ChatBlacklistResp chatBlacklistResp = DataHelper.BytesToObject<response.ChatBlacklistResp>(e.bytesData, 0, e.bytesSize);
@@ -150,7 +150,7 @@ internal class LMChatLittleView : PopupPanel
 		request.ChatBlacklistReq chatBlacklistReq = new request.ChatBlacklistReq();
 		chatBlacklistReq.op = 1u;
 		chatBlacklistReq.uid = this.m_ChatMessage.sender.uid;
-		if (flag)
+		if (blocked)
 		{
 			chatBlacklistReq.op = 2u;
 		}
@@ -183,15 +183,15 @@ internal class LMChatLittleView : PopupPanel
 	{
 		// The label reads from ChatController's list, while the toggle checks LMChatController's;
 		// both are filled from the same reply.
-		bool flag = ChatController.getInstance().CheckUserInBlackList(this.m_ChatMessage.sender.uid);
-		UILabel component = this.Chat_FengSuo.transform.Find("Label").GetComponent<UILabel>();
-		if (flag)
+		bool blocked = ChatController.getInstance().CheckUserInBlackList(this.m_ChatMessage.sender.uid);
+		UILabel label = this.Chat_FengSuo.transform.Find("Label").GetComponent<UILabel>();
+		if (blocked)
 		{
-			component.text = LanguageString.String("chat_basic_016");
+			label.text = LanguageString.String("chat_basic_016");
 		}
 		else
 		{
-			component.text = LanguageString.String("chat_basic_015");
+			label.text = LanguageString.String("chat_basic_015");
 		}
 	}
 

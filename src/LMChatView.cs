@@ -311,7 +311,7 @@ class LMChatView : PopupPanel
             LMChatController.Instance.isWorld = true;
         }
 
-        int cellCount = 15 + 0;
+        int cellCount = 15;
 
         if (NowTyrpe == ChatView_Type.ChatView_World)
         {
@@ -355,11 +355,10 @@ class LMChatView : PopupPanel
 		{
             string userId = string.Empty;
             string splitKey = string.Empty;
-            int index = i;
             if (useNewChatData)
             {
                 userId = l_DataByNet[i].sender.uid.ToString();
-                string[] splits = l_DataByNet[index].msg.Split('_');
+                string[] splits = l_DataByNet[i].msg.Split('_');
                 splitKey = splits[0];
             }
             else
@@ -441,9 +440,9 @@ class LMChatView : PopupPanel
     }
     Transform CopyItem(Transform parent, Transform childTr)
     {
-        var moFangJianCaiLiao = GameObject.Instantiate(childTr);
-        GlobalData.AddChild(parent, moFangJianCaiLiao);
-        return moFangJianCaiLiao;
+        var child = GameObject.Instantiate(childTr);
+        GlobalData.AddChild(parent, child);
+        return child;
     }
     void ClearAllChild()
     {
