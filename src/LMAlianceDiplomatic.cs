@@ -119,16 +119,16 @@ class LMAlianceDiplomatic : PopupPanel
             ClearAllChild();
             foreach (AllianceComment oneData in resp.commentList)
             {
-                Transform tempSoldier = CopyItem(m_gridTr, m_AlianceItemCopy);
+                Transform row = CopyItem(m_gridTr, m_AlianceItemCopy);
 				//取得copy对象的宽高
-				var trCopyBoxSize = tempSoldier.GetComponent<BoxCollider>().size;
+				var trCopyBoxSize = row.GetComponent<BoxCollider>().size;
 				float trCopyBoxH = trCopyBoxSize.y;
 				//使用copy对象的宽高进行位置配置
-				tempSoldier.localPosition = new Vector3(0, -trCopyBoxH * m_num, 0);
+				row.localPosition = new Vector3(0, -trCopyBoxH * m_num, 0);
 
-                LMAlianceDiplomaticCell tempScr = tempSoldier.GetComponent<LMAlianceDiplomaticCell>();
+                LMAlianceDiplomaticCell tempScr = row.GetComponent<LMAlianceDiplomaticCell>();
 				tempScr.Init(oneData);
-				tempSoldier.gameObject.SetActive(true);
+				row.gameObject.SetActive(true);
 				tempScr.gameObject.SetActive(true);
 				
 				m_num++;
@@ -151,7 +151,7 @@ class LMAlianceDiplomatic : PopupPanel
 
     private Transform CopyItem(Transform parent, Transform childTr)
     {
-        Transform child = UnityEngine.Object.Instantiate(childTr) as Transform;
+        Transform child = UnityEngine.Object.Instantiate(childTr);
         GlobalData.AddChild(parent, child, false, -1);
         return child;
     }

@@ -210,7 +210,7 @@ class LMAlianceHelp : PopupPanel
 
     Transform CopyItem(Transform parent, Transform childTr)
     {
-        Transform tr = (Transform)UnityEngine.Object.Instantiate(childTr);
+        Transform tr = UnityEngine.Object.Instantiate(childTr);
         GlobalData.AddChild(parent, tr);
 
         return tr;
@@ -254,7 +254,7 @@ class LMAlianceHelp : PopupPanel
         
         if (baseScen != null)
         {
-            return StringUtils.Format(strformat, baseScen.lv_science, LanguageString.String(baseScen.name)); ;
+            return StringUtils.Format(strformat, baseScen.lv_science, LanguageString.String(baseScen.name));
         }
 
         return "没有数据";

@@ -37,7 +37,7 @@ public class LMAlianceViewCell : MonoBehaviour
 
 	private alliance.AllianceSimpleInfo AlianceData;
 
-	private System.Action OnRestrtClick;
+	private System.Action OnRefresh;
 
 	public LMAlianceViewCell()
 	{
@@ -183,10 +183,10 @@ public class LMAlianceViewCell : MonoBehaviour
 		this.RefreshBtnState();
 	}
 
-	public void Init(alliance.AllianceSimpleInfo data, System.Action Refreshg, int cell_type_data)
+	public void Init(alliance.AllianceSimpleInfo data, System.Action onRefresh, int cell_type_data)
 	{
 		this.AlianceData = data;
-		this.OnRestrtClick = Refreshg;
+		this.OnRefresh = onRefresh;
 		this.cell_type = cell_type_data;
 		this.RefreshBtnState();
 	}
@@ -208,9 +208,9 @@ public class LMAlianceViewCell : MonoBehaviour
 			if (allianceResp.statusCode == 0u)
 			{
 				GlobalData.RoleData.LMAlianceControler.DeletApplyItem(this.AlianceData);
-				// OnRestrtClick is only set by the three-argument Init, so this path needs that
+				// OnRefresh is only set by the three-argument Init, so this path needs that
 				// overload.
-				this.OnRestrtClick();
+				this.OnRefresh();
 			}
 		});
 	}
@@ -223,7 +223,7 @@ public class LMAlianceViewCell : MonoBehaviour
 		};
 		Global.SendData<alliance.AllianceReq>(message, TCPGameServerCmds.LM_CANCEL_APPLY_JOIN, delegate(SocketConnectEventArgs e)
 		{
-			this.OnRestrtClick();
+			this.OnRefresh();
 		});
 	}
 }
