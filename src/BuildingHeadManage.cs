@@ -30,22 +30,22 @@ public static class BuildingHeadManage
     public static MapHeadObjBase Spawn(PointInfo p)
     {
         string name;
-        switch (p.pointType)
+        switch ((WorldPointType)p.pointType)
         {
-            case 4:
+            case WorldPointType.MONSTER:
                 name = "MonsterHeadObj";
                 break;
-            case 3:
+            case WorldPointType.RESOURCE:
                 name = "ResHeadObj";
                 break;
-            case 7:
-            case 8:
+            case WorldPointType.FREEDOM_WONDER:
+            case WorldPointType.OCCUPY_WONDER:
                 name = "WonderHeadObj";
                 break;
-            case 5:
+            case WorldPointType.NPC_CITY:
                 name = "CityHeadObj";
                 break;
-            case 1:
+            case WorldPointType.PLAYER_CITY:
                 name = GlobalData.m_userInfo != null && p.ownerUid == GlobalData.m_userInfo.userID ? "MyCityHeadObj" : "CityHeadObj";
                 break;
             default:

@@ -161,7 +161,7 @@ public class EquipManager
             return false;
         }
         // No recipe, or item type 9, means it can only come from stock.
-        if (string.IsNullOrEmpty(data.need_material) || item_s.type == 9)
+        if (string.IsNullOrEmpty(data.need_material) || item_s.type == (int)ItemType.TrophiesDebris)
         {//没有需求材料 说明不可合成
             if (GetCanUseItemNum(data.id, LstLockCompose) >= needCount)
             {
@@ -199,7 +199,7 @@ public class EquipManager
             }
 
             // A short material that cannot itself be composed ends the check.
-            if (string.IsNullOrEmpty(data_temp.need_material) || item_temp.type == 9)
+            if (string.IsNullOrEmpty(data_temp.need_material) || item_temp.type == (int)ItemType.TrophiesDebris)
             {
                 return false;
             }

@@ -249,7 +249,7 @@ public class QueueListManage
         tmpQueueCancle.item = new common.ItemSpec();
         tmpQueueCancle.item.itemId = p_userQueue.qid;
 
-        Global.SendData<request.ItemReq>(tmpQueueCancle, 111);
+        Global.SendData<request.ItemReq>(tmpQueueCancle, (int)TCPGameServerCmds.QUEUE_CANCEL);
     }
 
     public static void SendQueueSpeedUp(request.BuildingReq req, OnReceiveServerMsgHandler handler)
@@ -294,7 +294,7 @@ public class QueueListManage
         tmpQueueHelp.item1.itemId = p_userQueue.qid;
         tmpQueueHelp.isImmediately = false;
 
-        Global.SendData<request.BuildingReq>(tmpQueueHelp, 113);
+        Global.SendData<request.BuildingReq>(tmpQueueHelp, (int)TCPGameServerCmds.QUEUE_HELP);
 
     }
 

@@ -87,7 +87,7 @@ public class ViewChangeLord : PopupPanel
             {
                 m_LordHero = heroList[i];
                 
-                if(m_LordHero.state == 1)
+                if(m_LordHero.state == (int)EmHeroState.FREE)
                     availableHeroList.Add(m_LordHero);
                 else 
                     unableHeroList.Add(m_LordHero);
@@ -105,7 +105,7 @@ public class ViewChangeLord : PopupPanel
             if(tmpHero == m_LordHero)
                 continue;
             
-            if(tmpHero.state == 1)
+            if(tmpHero.state == (int)EmHeroState.FREE)
                 availableHeroList.Add(tmpHero);
             else 
                 unableHeroList.Add(tmpHero);
@@ -163,7 +163,7 @@ public class ViewChangeLord : PopupPanel
             return;
         }
         
-        if (item.UserHero.state != 1)
+        if (item.UserHero.state != (int)EmHeroState.FREE)
         {
             UIManager.Instance.AddHudText(LanguageString.String("lord_change_006"));
             return;
@@ -192,7 +192,7 @@ public class ViewChangeLord : PopupPanel
             {
                 itemHero.UpdateSelectState(SelectState.Current );
             }
-            else if(itemHero.UserHero.heroId == CUserGeneralManage.UserGeneral.heroId || itemHero.UserHero.state != 1)
+            else if(itemHero.UserHero.heroId == CUserGeneralManage.UserGeneral.heroId || itemHero.UserHero.state != (int)EmHeroState.FREE)
             {
                 itemHero.UpdateSelectState(SelectState.Selected);
             }
@@ -217,7 +217,7 @@ public class ViewChangeLord : PopupPanel
     /// </summary>
     public void OnChangeLordClick()
     {
-        if (m_LordHero.state != 1)
+        if (m_LordHero.state != (int)EmHeroState.FREE)
         {
             UIManager.Instance.AddHudText(LanguageString.String("lord_change_008"));
             
@@ -229,7 +229,7 @@ public class ViewChangeLord : PopupPanel
             return;
         }
         
-        if (m_CurrHero.state != 1)
+        if (m_CurrHero.state != (int)EmHeroState.FREE)
         {
             UIManager.Instance.AddHudText(LanguageString.String("lord_change_006"));
             
