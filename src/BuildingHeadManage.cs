@@ -11,7 +11,7 @@ public static class BuildingHeadManage
     public static void Init()
     {
         GameObject prefab = Resources.Load<GameObject>(UIPath.getUIPath("WorldMapHeadObjPool"));
-        GameObject go = (GameObject)Object.Instantiate(prefab, UIManager.Instance.transform);
+        GameObject go = Object.Instantiate(prefab, UIManager.Instance.transform);
         _pool = go.GetComponent<WorldMapHeadObjPool>();
     }
 

@@ -224,7 +224,7 @@ public class ProductBufferManage
         }
 
         // Example: flat 1000 with two buffs of 2500 and 5000 over 10000 gives 1.75 × 1000 = 1750.
-        return (long)Convert.ToInt64(percent * productValue);
+        return Convert.ToInt64(percent * productValue);
     }
     #endregion
 

@@ -274,7 +274,7 @@ public class QueueListManage
 
         // The reply is also parsed as a queue update, so the speed-up shows without waiting for a
         // push.
-        Global.SendData<request.BuildingReq>(tmpQueueSpeedUp, (int)TCPGameServerCmds.FREE_SPEED_UP, (OnReceiveServerMsgHandler)((SocketConnectEventArgs e) =>
+        Global.SendData<request.BuildingReq>(tmpQueueSpeedUp, (int)TCPGameServerCmds.FREE_SPEED_UP, (SocketConnectEventArgs e) =>
         {
             freeCount--;
             OnReceiveQueueCmd(e);
@@ -282,7 +282,7 @@ public class QueueListManage
             {
                 handler(e);
             }
-        }));
+        });
         freeCount ++;
     }
 
@@ -372,13 +372,13 @@ public class QueueListManage
 
     public static void SendTreatSolider(ArmyListReq treatLst, OnReceiveServerMsgHandler handler)
     {
-        Global.SendData<ArmyListReq>(treatLst, (int)TCPGameServerCmds.ARMY_TREAT, (OnReceiveServerMsgHandler)((SocketConnectEventArgs e) =>
+        Global.SendData<ArmyListReq>(treatLst, (int)TCPGameServerCmds.ARMY_TREAT, (SocketConnectEventArgs e) =>
         {
             if (handler != null)
             {
                 handler(e);
             }
-        }));
+        });
     }
 
     #endregion

@@ -113,7 +113,7 @@ public class ViewChangeLord : PopupPanel
         
         for (int i = 0; i < availableHeroList.Count; i++)
         {
-            HeroItemCommon tmpHeroItem = Instantiate(heroItem, t1.transform, false) as HeroItemCommon;
+            HeroItemCommon tmpHeroItem = Instantiate(heroItem, t1, false);
             
             tmpHeroItem.UpdateItem(availableHeroList[i], HeroItemCall);
            
@@ -125,7 +125,7 @@ public class ViewChangeLord : PopupPanel
             // The "unable" title is shown only when at least one hero does not have state 1.
             m_HeroUnableTitle.SetActive(true);
             
-            HeroItemCommon tmpHeroItem = Instantiate(heroItem, t2.transform, false) as HeroItemCommon;
+            HeroItemCommon tmpHeroItem = Instantiate(heroItem, t2, false);
             
             tmpHeroItem.UpdateItem(unableHeroList[i], HeroItemCall);
             
