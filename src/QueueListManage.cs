@@ -25,9 +25,9 @@ public class QueueListManage
     static OnReceiveServerMsgHandler m_msgHandler;
 
     #region 添加新队列
-    private static void IntsertNewQueue(UserQueue p_userQueue)
+    private static void InsertNewQueue(UserQueue p_userQueue)
     {
-        QueueItem tmpNewQueue = GetQueueList();
+        QueueItem tmpNewQueue = PopQueueItem();
 		tmpNewQueue.m_initIntervalTime = m_intervalTime;
         tmpNewQueue.InitQueue(p_userQueue);
     }
@@ -65,7 +65,7 @@ public class QueueListManage
 
         if (!tmpResult)
         {
-            IntsertNewQueue(p_userQueue);
+            InsertNewQueue(p_userQueue);
         }
         if (QueueChangeCallBack != null)
         {
@@ -207,7 +207,7 @@ public class QueueListManage
     /// Pop takes a pooled element; the item is reused with its old fields until InitQueue resets
     /// them.
     /// </summary>
-    static QueueItem GetQueueList()
+    static QueueItem PopQueueItem()
     {
         SSList.Element<QueueItem> tmpElement = m_queueListPool.Pop();
         return tmpElement.baseElement;

@@ -21,9 +21,9 @@ public class UseDiamondOption
     public void UseDiamond(int price, Action onSure, Action onCancle, Action GoToShop,string title="",string sure="",string cancle="")
     {
         m_price = price;
-        m_title = IsAalid(title) ? title : LanguageString.String("TS_tip_003");
-        m_sure = IsAalid(sure) ? sure : LanguageString.String("Button_000");
-        m_cancel = IsAalid(cancle) ? cancle : LanguageString.String("JZui_006");
+        m_title = IsValid(title) ? title : LanguageString.String("TS_tip_003");
+        m_sure = IsValid(sure) ? sure : LanguageString.String("Button_000");
+        m_cancel = IsValid(cancle) ? cancle : LanguageString.String("JZui_006");
 
         SureCallBack = onSure;
         CancelCallBack = onCancle;
@@ -92,10 +92,10 @@ public class UseDiamondOption
             GoToShopCallBack();
         }
     }
-    private bool IsAalid(string meg)
+    private bool IsValid(string meg)
     {
-        bool isAalid = !string.IsNullOrEmpty(meg) && meg.CompareTo(string.Empty) != 0;
+        bool isValid = !string.IsNullOrEmpty(meg) && meg.CompareTo(string.Empty) != 0;
 
-        return isAalid;
+        return isValid;
     }
 }

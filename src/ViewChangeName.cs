@@ -32,7 +32,7 @@ public class ViewChangeName : PopupPanel
         EventDelegate.Add(m_changeNameBtn.onClick, ChangeNameOnClick);
 
         m_changeNickNameBtn = TsTools.FindChildCom<UIButton>(tr, "ChangeNickName");
-        EventDelegate.Add(m_changeNickNameBtn.onClick, ChangeNickNameOnClcik);
+        EventDelegate.Add(m_changeNickNameBtn.onClick, ChangeNickNameOnClick);
 
         
     }
@@ -49,7 +49,7 @@ public class ViewChangeName : PopupPanel
         Change(m_itemID,ChangeNameType .Name);
     }
 
-    void ChangeNickNameOnClcik()
+    void ChangeNickNameOnClick()
     {
 
     }

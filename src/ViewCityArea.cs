@@ -27,7 +27,7 @@ public class ViewCityArea : MonoBehaviour {
             // SetTarget may run before or after Start, so the target is applied in both places.
             _follow.SetTarget(_tar);
         }
-        // Only the sprite component is switched off here. UpdateSate toggles the Battle
+        // Only the sprite component is switched off here. UpdateState toggles the Battle
         // GameObject, not this component.
         _battle.gameObject.GetComponent<UISprite>().enabled = false;
         EventDelegate.Add(_btn.onClick, () => 
@@ -38,13 +38,13 @@ public class ViewCityArea : MonoBehaviour {
             }
         });
         // This applies the state given to SetTarget before Start ran.
-        UpdateSate(_state);
+        UpdateState(_state);
         if (_cityAreaData != null)
         {
             gameObject.name = _cityAreaData.id.ToString();
         }
     }
-    public void SetTarget(CityAreaData areaId, EmCityAreaState state, Action onClick, Transform ts)
+    public void SetTarget(CityAreaData areaData, EmCityAreaState state, Action onClick, Transform ts)
     {
         _state = state;
         _tar    = ts;
@@ -53,21 +53,21 @@ public class ViewCityArea : MonoBehaviour {
         {
             _follow.SetTarget(_tar);
         }
-        _cityAreaData = areaId;
+        _cityAreaData = areaData;
     }
 
     /// <summary>
     /// Re-applies the stored state whenever the marker is re-enabled. _lock and _battle are
-    /// null-checked in UpdateSate.
+    /// null-checked in UpdateState.
     /// </summary>
     public void OnEnable()
     {
         
-        UpdateSate(_state);
+        UpdateState(_state);
     }
 
 
-    public void UpdateSate( EmCityAreaState state)
+    public void UpdateState( EmCityAreaState state)
     {
         _state = state;
         if (_lock != null)

@@ -314,7 +314,7 @@ public class ViewHeroDetail : PopupPanel
     }
 
 
-    public static void ClosHeroDetail()
+    public static void CloseHeroDetail()
     {
         // The 5f is passed to HideUINode as given.
         UINodeManager.Instance.HideUINode(UIMANAGE_MUTEX.UIMANAGE_HeroDetail, 5f);

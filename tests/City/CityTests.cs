@@ -147,18 +147,18 @@ public class CityTests : IDisposable
         btn.gameObject.SendMessage("OnClick");
         bool clicked = false;
         area.SetTarget(TableTool.GetTableDataRow<CityAreaData>(1), EmCityAreaState.CanUnLock, () => clicked = true, null);
-        area.UpdateSate(EmCityAreaState.CanUnLock);
+        area.UpdateState(EmCityAreaState.CanUnLock);
         Assert.True(btn.Find("Battle").gameObject.activeSelf);
         Assert.False(btn.Find("Lock").gameObject.activeSelf);
         btn.gameObject.SendMessage("OnClick");
         Assert.True(clicked);
-        area.UpdateSate(EmCityAreaState.Battle);
+        area.UpdateState(EmCityAreaState.Battle);
         Assert.False(btn.GetComponent<UIButton>().isEnabled);
         // Shown anew, the marker keeps its last state; out of the Battle state the button works again.
         area.gameObject.SetActive(false);
         area.gameObject.SetActive(true);
         Assert.False(btn.Find("Battle").gameObject.activeSelf);
-        area.UpdateSate(EmCityAreaState.Unlock);
+        area.UpdateState(EmCityAreaState.Unlock);
         Assert.True(btn.GetComponent<UIButton>().isEnabled);
         UnityEngine.Object.Destroy(area.gameObject);
     }
