@@ -206,9 +206,9 @@ public class ViewChangeLord : PopupPanel
     void UpdateButtonState()
     {
         // The button works only while a hero other than the current lord is chosen.
-        bool b = (m_CurrHero != null && m_CurrHero.heroId != CUserGeneralManage.UserGeneral.heroId);
+        bool canChange = (m_CurrHero != null && m_CurrHero.heroId != CUserGeneralManage.UserGeneral.heroId);
         
-        m_BtnChangeLord.enabled = b;
+        m_BtnChangeLord.enabled = canChange;
     }
     
     /// <summary>

@@ -59,11 +59,11 @@ public class ViewCityWallTrapFactory : PopupPanel
     {
         long trapCapacity = CUserTrapManage.GetTrapCapacity();
         long trapCount = CUserTrapManage.GetTrapCount();
-        string str1 = LanguageString.String("trap_001");
-        string str2 = StringUtils.Format("{0}/{1}", trapCount, trapCapacity);
+        string format = LanguageString.String("trap_001");
+        string countText = StringUtils.Format("{0}/{1}", trapCount, trapCapacity);
         // The localized string takes the "count/capacity" text as its single argument, e.g.
         // "12/50".
-        m_trapCapacity.text = StringUtils.Format(str1, str2);
+        m_trapCapacity.text = StringUtils.Format(format, countText);
     }
 
     protected void CreateProgress()
