@@ -25,9 +25,9 @@ public class QueueListManage
     static OnReceiveServerMsgHandler m_msgHandler;
 
     #region 添加新队列
-    private static void IntsertNewQueue(UserQueue p_userQueue)
+    private static void InsertNewQueue(UserQueue p_userQueue)
     {
-        QueueItem tmpNewQueue = GetQueueList();
+        QueueItem tmpNewQueue = PopQueueItem();
 		tmpNewQueue.m_initIntervalTime = m_intervalTime;
         tmpNewQueue.InitQueue(p_userQueue);
     }
@@ -65,7 +65,7 @@ public class QueueListManage
 
         if (!tmpResult)
         {
-            IntsertNewQueue(p_userQueue);
+            InsertNewQueue(p_userQueue);
         }
         if (QueueChangeCallBack != null)
         {
@@ -207,7 +207,7 @@ public class QueueListManage
     /// Pop takes a pooled element; the item is reused with its old fields until InitQueue resets
     /// them.
     /// </summary>
-    static QueueItem GetQueueList()
+    static QueueItem PopQueueItem()
     {
         SSList.Element<QueueItem> tmpElement = m_queueListPool.Pop();
         return tmpElement.baseElement;
@@ -249,7 +249,7 @@ public class QueueListManage
         tmpQueueCancle.item = new common.ItemSpec();
         tmpQueueCancle.item.itemId = p_userQueue.qid;
 
-        Global.SendData<request.ItemReq>(tmpQueueCancle, 111);
+        Global.SendData<request.ItemReq>(tmpQueueCancle, (int)TCPGameServerCmds.QUEUE_CANCEL);
     }
 
     public static void SendQueueSpeedUp(request.BuildingReq req, OnReceiveServerMsgHandler handler)
@@ -274,7 +274,7 @@ public class QueueListManage
 
         // The reply is also parsed as a queue update, so the speed-up shows without waiting for a
         // push.
-        Global.SendData<request.BuildingReq>(tmpQueueSpeedUp, (int)TCPGameServerCmds.FREE_SPEED_UP, (OnReceiveServerMsgHandler)((SocketConnectEventArgs e) =>
+        Global.SendData<request.BuildingReq>(tmpQueueSpeedUp, (int)TCPGameServerCmds.FREE_SPEED_UP, (SocketConnectEventArgs e) =>
         {
             freeCount--;
             OnReceiveQueueCmd(e);
@@ -282,7 +282,7 @@ public class QueueListManage
             {
                 handler(e);
             }
-        }));
+        });
         freeCount ++;
     }
 
@@ -294,7 +294,7 @@ public class QueueListManage
         tmpQueueHelp.item1.itemId = p_userQueue.qid;
         tmpQueueHelp.isImmediately = false;
 
-        Global.SendData<request.BuildingReq>(tmpQueueHelp, 113);
+        Global.SendData<request.BuildingReq>(tmpQueueHelp, (int)TCPGameServerCmds.QUEUE_HELP);
 
     }
 
@@ -372,13 +372,13 @@ public class QueueListManage
 
     public static void SendTreatSolider(ArmyListReq treatLst, OnReceiveServerMsgHandler handler)
     {
-        Global.SendData<ArmyListReq>(treatLst, (int)TCPGameServerCmds.ARMY_TREAT, (OnReceiveServerMsgHandler)((SocketConnectEventArgs e) =>
+        Global.SendData<ArmyListReq>(treatLst, (int)TCPGameServerCmds.ARMY_TREAT, (SocketConnectEventArgs e) =>
         {
             if (handler != null)
             {
                 handler(e);
             }
-        }));
+        });
     }
 
     #endregion

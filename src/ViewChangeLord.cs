@@ -87,7 +87,7 @@ public class ViewChangeLord : PopupPanel
             {
                 m_LordHero = heroList[i];
                 
-                if(m_LordHero.state == 1)
+                if(m_LordHero.state == (int)EmHeroState.FREE)
                     availableHeroList.Add(m_LordHero);
                 else 
                     unableHeroList.Add(m_LordHero);
@@ -105,7 +105,7 @@ public class ViewChangeLord : PopupPanel
             if(tmpHero == m_LordHero)
                 continue;
             
-            if(tmpHero.state == 1)
+            if(tmpHero.state == (int)EmHeroState.FREE)
                 availableHeroList.Add(tmpHero);
             else 
                 unableHeroList.Add(tmpHero);
@@ -113,7 +113,7 @@ public class ViewChangeLord : PopupPanel
         
         for (int i = 0; i < availableHeroList.Count; i++)
         {
-            HeroItemCommon tmpHeroItem = Instantiate(heroItem, t1.transform, false) as HeroItemCommon;
+            HeroItemCommon tmpHeroItem = Instantiate(heroItem, t1, false);
             
             tmpHeroItem.UpdateItem(availableHeroList[i], HeroItemCall);
            
@@ -125,7 +125,7 @@ public class ViewChangeLord : PopupPanel
             // The "unable" title is shown only when at least one hero does not have state 1.
             m_HeroUnableTitle.SetActive(true);
             
-            HeroItemCommon tmpHeroItem = Instantiate(heroItem, t2.transform, false) as HeroItemCommon;
+            HeroItemCommon tmpHeroItem = Instantiate(heroItem, t2, false);
             
             tmpHeroItem.UpdateItem(unableHeroList[i], HeroItemCall);
             
@@ -163,7 +163,7 @@ public class ViewChangeLord : PopupPanel
             return;
         }
         
-        if (item.UserHero.state != 1)
+        if (item.UserHero.state != (int)EmHeroState.FREE)
         {
             UIManager.Instance.AddHudText(LanguageString.String("lord_change_006"));
             return;
@@ -192,7 +192,7 @@ public class ViewChangeLord : PopupPanel
             {
                 itemHero.UpdateSelectState(SelectState.Current );
             }
-            else if(itemHero.UserHero.heroId == CUserGeneralManage.UserGeneral.heroId || itemHero.UserHero.state != 1)
+            else if(itemHero.UserHero.heroId == CUserGeneralManage.UserGeneral.heroId || itemHero.UserHero.state != (int)EmHeroState.FREE)
             {
                 itemHero.UpdateSelectState(SelectState.Selected);
             }
@@ -206,9 +206,9 @@ public class ViewChangeLord : PopupPanel
     void UpdateButtonState()
     {
         // The button works only while a hero other than the current lord is chosen.
-        bool b = (m_CurrHero != null && m_CurrHero.heroId != CUserGeneralManage.UserGeneral.heroId);
+        bool canChange = (m_CurrHero != null && m_CurrHero.heroId != CUserGeneralManage.UserGeneral.heroId);
         
-        m_BtnChangeLord.enabled = b;
+        m_BtnChangeLord.enabled = canChange;
     }
     
     /// <summary>
@@ -217,7 +217,7 @@ public class ViewChangeLord : PopupPanel
     /// </summary>
     public void OnChangeLordClick()
     {
-        if (m_LordHero.state != 1)
+        if (m_LordHero.state != (int)EmHeroState.FREE)
         {
             UIManager.Instance.AddHudText(LanguageString.String("lord_change_008"));
             
@@ -229,7 +229,7 @@ public class ViewChangeLord : PopupPanel
             return;
         }
         
-        if (m_CurrHero.state != 1)
+        if (m_CurrHero.state != (int)EmHeroState.FREE)
         {
             UIManager.Instance.AddHudText(LanguageString.String("lord_change_006"));
             
