@@ -49,8 +49,8 @@ public class UpdateResourcesManager
     private string DownLoadFileTips = string.Empty;
     private string DownLoadSizeTips = string.Empty;
 
-    private float DownLoadSpeed = 0;
-    private float DownLoadSpeedOld = 0;
+    private float DownLoadedKb = 0;
+    private float DownLoadedKbOld = 0;
     private float speedTime = 1f;
     private float speedTimer = 0;
     private float downLoadTime = 3;
@@ -116,10 +116,10 @@ public class UpdateResourcesManager
             DownLoadTotalSize = totalSize;
         }
 
-        DownLoadSpeed = (float)(CurDownLoadTotalSize + downLoadSize) / 1024;
+        DownLoadedKb = (float)(CurDownLoadTotalSize + downLoadSize) / 1024;
         DownLoadProgressValue = ((float)(CurDownLoadTotalSize + downLoadSize) / DownLoadTotalSize);
         DownLoadFileTips = _fileName;
-        DownLoadSizeTips = string.Format("{0}kb/{1}kb", (int)DownLoadSpeed, (int)((float)DownLoadTotalSize / 1024));
+        DownLoadSizeTips = string.Format("{0}kb/{1}kb", (int)DownLoadedKb, (int)((float)DownLoadTotalSize / 1024));
 
     }
 
@@ -411,7 +411,7 @@ public class UpdateResourcesManager
         DownLoadDefault = false;
         isDownLoadVersion = false;
         isDownLoadObb = false;
-        DownLoadSpeedOld = 0;
+        DownLoadedKbOld = 0;
         errorMsg = string.Empty;
     }
 
@@ -450,8 +450,8 @@ public class UpdateResourcesManager
                     if (speedTimer == 0 && DownLoadSpeedCallBack != null)
                     {
                         speedTimer = speedTime;
-                        DownLoadSpeedCallBack(getDownLoadSpeedTips(DownLoadSpeed - DownLoadSpeedOld));
-                        DownLoadSpeedOld = DownLoadSpeed;
+                        DownLoadSpeedCallBack(getDownLoadSpeedTips(DownLoadedKb - DownLoadedKbOld));
+                        DownLoadedKbOld = DownLoadedKb;
                     }
                 }
 
