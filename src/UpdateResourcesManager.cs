@@ -605,8 +605,7 @@ public class UpdateResourcesManager
         {
             arrayString = File.ReadAllLines(path);
         }
-        int totalNumber = arrayString.Length;
-        if (totalNumber < 2)
+        if (arrayString.Length < 2)
         {
             return null;
         }
@@ -786,7 +785,6 @@ public class UpdateResourcesManager
             if (File.Exists(localPath))
             {
                 string[] arrayString = File.ReadAllLines(localPath);
-                int totalNumber = arrayString.Length;
 
                 for (int i = 0; i < arrayString.Length; i++)
                 {
@@ -990,7 +988,6 @@ public class VersionHelper
     public void init(string versionText)
     {
         string[] dataArr = versionText.Split('\n');
-        int total = dataArr.Length;
         for (int i = 0; i < dataArr.Length; i++)
         {
             string[] tdata = dataArr[i].Replace("\r", string.Empty).Split('=');

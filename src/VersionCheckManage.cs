@@ -224,7 +224,6 @@ public class VersionCheckManage : MonoBehaviour
             Singleton<BIManager>.GetInstance().DoAction(new FIRSTSTARTGETVERSION());
             Debug.Log("BILog----------------FirstStartVersion--------------------");
         }
-        int returnCount = count;
         WWW[] wwwList = new WWW[count * 2];
         startGetServerList(wwwList);
         for(int i =0;i < count && endedServerList != wwwList;i++){
