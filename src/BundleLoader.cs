@@ -17,7 +17,7 @@ public static class BundleLoader
     /// </summary>
     public static IEnumerator readVersionText()
     {
-        string path = BundleConfig.localPathRoot + string.Format(BundleConfig.resourceOldVersionFileName, 0);
+        string path = BundleConfig.localPathRoot + string.Format(BundleConfig.resourceOldVersionFileName, (int)BundlePart.BundlePart0);
         if (!System.IO.File.Exists(path))
         {
             yield break;

@@ -203,7 +203,7 @@ public class UpdateResourcesManager
 
             Debug.Log("Start download Resources");
             downLoadPart = part;
-            string fileOld = string.Format(BundleConfig.resourceOldVersionFileName, 0);
+            string fileOld = string.Format(BundleConfig.resourceOldVersionFileName, (int)BundlePart.BundlePart0);
             string localPathOld = BundleConfig.localPathRoot + fileOld;
             if (!File.Exists(localPathOld))
             {
@@ -232,7 +232,7 @@ public class UpdateResourcesManager
             string fileNameOld = string.Format(BundleConfig.resourceOldVersionFileName, i);
             string localPathOld = BundleConfig.localPathRoot + fileNameOld;
 
-            if (i == 0)
+            if (i == (int)BundlePart.BundlePart0)
             {
                 list.Add(string.Format(BundleConfig.resourceVersionFileName, i));
             }
@@ -271,7 +271,7 @@ public class UpdateResourcesManager
 
     void versionCallBack()
     {
-        string fileOld = string.Format(BundleConfig.resourceOldVersionFileName, 1);
+        string fileOld = string.Format(BundleConfig.resourceOldVersionFileName, (int)BundlePart.BundlePart1);
         string localPathOld = BundleConfig.localPathRoot + fileOld;
         if (!File.Exists(localPathOld))
         {
@@ -822,7 +822,7 @@ public class UpdateResourcesManager
     /// </summary>
     void deleteBundleFromVersion0()
     {
-        string fileNameOld = string.Format(BundleConfig.resourceOldVersionFileName, 0);
+        string fileNameOld = string.Format(BundleConfig.resourceOldVersionFileName, (int)BundlePart.BundlePart0);
         string localPathOld = BundleConfig.localPathRoot + fileNameOld;
         if (!File.Exists(localPathOld))
         {
