@@ -265,8 +265,8 @@ public class PushSdkUtil
             string itemId = queueInfo.itemId.ToString();
             if (time > 0)
             {
-                string str = LanguageString.String(messageKey);
-                localNotify(itemId, str, (long)time);
+                string message = LanguageString.String(messageKey);
+                localNotify(itemId, message, (long)time);
             }
             else
             {

@@ -372,12 +372,12 @@ public class VersionCheckManage : MonoBehaviour
         initSdk();
         string[] appVersion = VersionHelper.Instance.AppVersion.Split('.');
         string[] newVersion = GlobalData.m_serverListConfig.minClientVersion.Split('.');
-        bool ret = false;
+        bool mustUpdateClient = false;
         for (int i = 0; i < appVersion.Length; i++)
         {
             if (int.Parse(newVersion[i]) > int.Parse(appVersion[i]))
             {
-                ret = true;
+                mustUpdateClient = true;
                 break;
             }
             else if (int.Parse(newVersion[i]) < int.Parse(appVersion[i]))
@@ -386,7 +386,7 @@ public class VersionCheckManage : MonoBehaviour
             }
         }
 
-        if (ret)
+        if (mustUpdateClient)
         {
             versionScript.showMessage("Update new version!", "Update", resources.openDownLoad);
             for (int i = 0; i < (int)BundlePart.BundlePartCount; i++)
@@ -396,8 +396,8 @@ public class VersionCheckManage : MonoBehaviour
         }
         else
         {
-            int appVersion2 = PlayerPrefs.GetInt("appVersion", 0);
-            if (VersionHelper.Instance.checkObb &&  appVersion2 != VersionHelper.Instance.AppVersionInt)
+            int savedAppVersion = PlayerPrefs.GetInt("appVersion", 0);
+            if (VersionHelper.Instance.checkObb &&  savedAppVersion != VersionHelper.Instance.AppVersionInt)
             {
                 PlayerPrefs.SetInt("appVersion", VersionHelper.Instance.AppVersionInt);
                 if (Directory.Exists(BundleConfig.localPathRoot))
@@ -552,8 +552,8 @@ public class VersionCheckManage : MonoBehaviour
 
         using (AndroidJavaClass jc = new AndroidJavaClass("com.Ralrera.lmchat.MainActivity"))
         {
-            long temp = jc.CallStatic<long>("hasMainOBB", new object[0]);
-            if (temp > 0)
+            long mainObb = jc.CallStatic<long>("hasMainOBB", new object[0]);
+            if (mainObb > 0)
             {
                 versionScript.showMessage("All data have been downloaded. Please click [Close] and manually restart the game.", "Close", restart);
             }
@@ -891,8 +891,8 @@ public class VersionCheckManage : MonoBehaviour
         MemoryStream ms = new MemoryStream();
         string strResult = string.Empty;
         System.Random r = new System.Random();
-        int num = r.Next(0, 100000);
-        string _url = System.String.Format("{0}?{1}", _baseUrl, num);
+        int randomQuery = r.Next(0, 100000);
+        string _url = System.String.Format("{0}?{1}", _baseUrl, randomQuery);
         HttpWebRequest webRequest = null;
         Stream stream = null;
         HttpWebResponse response = null;
