@@ -49,8 +49,8 @@ public class UpdateResourcesManager
     private string DownLoadFileTips = string.Empty;
     private string DownLoadSizeTips = string.Empty;
 
-    private float DownLoadSpeed = 0;
-    private float DownLoadSpeedOld = 0;
+    private float DownLoadedKb = 0;
+    private float DownLoadedKbOld = 0;
     private float speedTime = 1f;
     private float speedTimer = 0;
     private float downLoadTime = 3;
@@ -116,10 +116,10 @@ public class UpdateResourcesManager
             DownLoadTotalSize = totalSize;
         }
 
-        DownLoadSpeed = (float)(CurDownLoadTotalSize + downLoadSize) / 1024;
+        DownLoadedKb = (float)(CurDownLoadTotalSize + downLoadSize) / 1024;
         DownLoadProgressValue = ((float)(CurDownLoadTotalSize + downLoadSize) / DownLoadTotalSize);
         DownLoadFileTips = _fileName;
-        DownLoadSizeTips = string.Format("{0}kb/{1}kb", (int)DownLoadSpeed, (int)((float)DownLoadTotalSize / 1024));
+        DownLoadSizeTips = string.Format("{0}kb/{1}kb", (int)DownLoadedKb, (int)((float)DownLoadTotalSize / 1024));
 
     }
 
@@ -203,7 +203,7 @@ public class UpdateResourcesManager
 
             Debug.Log("Start download Resources");
             downLoadPart = part;
-            string fileOld = string.Format(BundleConfig.resourceOldVersionFileName, 0);
+            string fileOld = string.Format(BundleConfig.resourceOldVersionFileName, (int)BundlePart.BundlePart0);
             string localPathOld = BundleConfig.localPathRoot + fileOld;
             if (!File.Exists(localPathOld))
             {
@@ -232,7 +232,7 @@ public class UpdateResourcesManager
             string fileNameOld = string.Format(BundleConfig.resourceOldVersionFileName, i);
             string localPathOld = BundleConfig.localPathRoot + fileNameOld;
 
-            if (i == 0)
+            if (i == (int)BundlePart.BundlePart0)
             {
                 list.Add(string.Format(BundleConfig.resourceVersionFileName, i));
             }
@@ -271,7 +271,7 @@ public class UpdateResourcesManager
 
     void versionCallBack()
     {
-        string fileOld = string.Format(BundleConfig.resourceOldVersionFileName, 1);
+        string fileOld = string.Format(BundleConfig.resourceOldVersionFileName, (int)BundlePart.BundlePart1);
         string localPathOld = BundleConfig.localPathRoot + fileOld;
         if (!File.Exists(localPathOld))
         {
@@ -411,7 +411,7 @@ public class UpdateResourcesManager
         DownLoadDefault = false;
         isDownLoadVersion = false;
         isDownLoadObb = false;
-        DownLoadSpeedOld = 0;
+        DownLoadedKbOld = 0;
         errorMsg = string.Empty;
     }
 
@@ -450,8 +450,8 @@ public class UpdateResourcesManager
                     if (speedTimer == 0 && DownLoadSpeedCallBack != null)
                     {
                         speedTimer = speedTime;
-                        DownLoadSpeedCallBack(getDownLoadSpeedTips(DownLoadSpeed - DownLoadSpeedOld));
-                        DownLoadSpeedOld = DownLoadSpeed;
+                        DownLoadSpeedCallBack(getDownLoadSpeedTips(DownLoadedKb - DownLoadedKbOld));
+                        DownLoadedKbOld = DownLoadedKb;
                     }
                 }
 
@@ -605,8 +605,7 @@ public class UpdateResourcesManager
         {
             arrayString = File.ReadAllLines(path);
         }
-        int totalNumber = arrayString.Length;
-        if (totalNumber < 2)
+        if (arrayString.Length < 2)
         {
             return null;
         }
@@ -786,7 +785,6 @@ public class UpdateResourcesManager
             if (File.Exists(localPath))
             {
                 string[] arrayString = File.ReadAllLines(localPath);
-                int totalNumber = arrayString.Length;
 
                 for (int i = 0; i < arrayString.Length; i++)
                 {
@@ -824,7 +822,7 @@ public class UpdateResourcesManager
     /// </summary>
     void deleteBundleFromVersion0()
     {
-        string fileNameOld = string.Format(BundleConfig.resourceOldVersionFileName, 0);
+        string fileNameOld = string.Format(BundleConfig.resourceOldVersionFileName, (int)BundlePart.BundlePart0);
         string localPathOld = BundleConfig.localPathRoot + fileNameOld;
         if (!File.Exists(localPathOld))
         {
@@ -990,7 +988,6 @@ public class VersionHelper
     public void init(string versionText)
     {
         string[] dataArr = versionText.Split('\n');
-        int total = dataArr.Length;
         for (int i = 0; i < dataArr.Length; i++)
         {
             string[] tdata = dataArr[i].Replace("\r", string.Empty).Split('=');
