@@ -241,12 +241,12 @@ public class CBaseAiCorps
 		{
 			// Swaps the first and third slot of each group of three: 0 becomes 2, 5 becomes 3, 1
 			// stays 1.
-			int num = p_currentIndex % 3;
-			if (num == 0)
+			int slot = p_currentIndex % 3;
+			if (slot == 0)
 			{
 				p_currentIndex += 2;
 			}
-			else if (num == 2)
+			else if (slot == 2)
 			{
 				p_currentIndex -= 2;
 			}

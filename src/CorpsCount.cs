@@ -62,30 +62,30 @@ public class CorpsCount
 	/// </summary>
 	public int Die(int dieNum, bool isLast = false)
 	{
-		int num = 0;
+		int deadFigures = 0;
 		this.m_dieTrue += (float)dieNum * 1f / this.m_singleSoliderCounts;
 		if (this.m_dieTrue >= 1f)
 		{
-			num = Mathf.FloorToInt(this.m_dieTrue);
-			this.m_dieTrue -= (float)num;
+			deadFigures = Mathf.FloorToInt(this.m_dieTrue);
+			this.m_dieTrue -= (float)deadFigures;
 		}
 		if (isLast && this.m_dieTrue > 0f)
 		{
-			num += Mathf.CeilToInt(this.m_dieTrue);
+			deadFigures += Mathf.CeilToInt(this.m_dieTrue);
 		}
-		this.m_diePeopleNum += num;
+		this.m_diePeopleNum += deadFigures;
 		this.m_dieNums += dieNum;
-		this.m_dieSoliderNum -= num;
+		this.m_dieSoliderNum -= deadFigures;
 		if (this.m_Corp != null)
 		{
-			this.m_Corp.RemoveShowSoldierNum(num);
+			this.m_Corp.RemoveShowSoldierNum(deadFigures);
 		}
 		// Losing at least one figure's worth of troops should never yield zero figures.
-		if (dieNum >= this.m_singleSoliderCounts && dieNum != 0 && num == 0)
+		if (dieNum >= this.m_singleSoliderCounts && dieNum != 0 && deadFigures == 0)
 		{
 			Debugger.LogError("Error !!!!!!!!");
 		}
-		return num;
+		return deadFigures;
 	}
 
 	public void ADDCorpsCount(long p_soliderNum, SoldierClientData p_soliderInfo)

@@ -24,36 +24,36 @@ public class PathArrow : MonoBehaviour
 	/// </summary>
 	public float Init(Vector3 from, Vector3 to)
 	{
-		Vector3 vector = (from + to) * 0.5f;
-		vector.y = -0.2f;
-		base.transform.position = vector;
+		Vector3 middle = (from + to) * 0.5f;
+		middle.y = -0.2f;
+		base.transform.position = middle;
 		// Each axis span is shortened by one tile and held at one or more, e.g. spans 4 and 0 give
 		// 3 and 1, length sqrt(10).
-		float num = Mathf.Max(Mathf.Abs(to.x - from.x) - 1f, 1f);
-		float num2 = Mathf.Max(Mathf.Abs(to.z - from.z) - 1f, 1f);
-		float num3 = num * num + num2 * num2;
-		Vector3 vector2 = to - from;
-		base.transform.rotation = Quaternion.LookRotation(vector2, Vector3.right);
-		num3 = Mathf.Sqrt(num3);
+		float spanX = Mathf.Max(Mathf.Abs(to.x - from.x) - 1f, 1f);
+		float spanZ = Mathf.Max(Mathf.Abs(to.z - from.z) - 1f, 1f);
+		float length = spanX * spanX + spanZ * spanZ;
+		Vector3 direction = to - from;
+		base.transform.rotation = Quaternion.LookRotation(direction, Vector3.right);
+		length = Mathf.Sqrt(length);
 		Vector3 localScale = base.transform.localScale;
 		localScale.y = 0.2f;
 		// The x scale is negated along with being stretched, which mirrors the arrow texture.
-		localScale.x = -localScale.x * num3;
+		localScale.x = -localScale.x * length;
 		base.transform.localScale = localScale;
 		float result = 0f;
 		// The sign of the tiling follows the z direction, so arrows heading toward -z scroll the
 		// opposite way.
-		if (vector2.z >= 0f)
+		if (direction.z >= 0f)
 		{
-			this._tiling = num3 * 5f;
+			this._tiling = length * 5f;
 		}
 		else
 		{
-			this._tiling = -num3 * 5f;
+			this._tiling = -length * 5f;
 		}
 		// A purely horizontal path needs an extra yaw to lie flat; 89.9 is used instead of 90
 		// degrees.
-		if (vector2.z == 0f)
+		if (direction.z == 0f)
 		{
 			base.transform.localRotation = Quaternion.Euler(base.transform.localEulerAngles + new Vector3(89.9f, 89.9f, 0f));
 		}
@@ -70,17 +70,17 @@ public class PathArrow : MonoBehaviour
 	/// </summary>
 	public void Init(int x, int y, int tarX, int tarY, Vector3 from, Vector3 to)
 	{
-		Vector3 vector = (from + to) * 0.5f;
-		vector.z = -0.1f;
-		base.transform.position = vector;
-		float num = (float)tarX - (float)x;
-		float num2 = (float)tarY - (float)y;
-		float num3 = num * num + num2 * num2;
-		num3 = Mathf.Sqrt(num3);
+		Vector3 middle = (from + to) * 0.5f;
+		middle.z = -0.1f;
+		base.transform.position = middle;
+		float dx = (float)tarX - (float)x;
+		float dy = (float)tarY - (float)y;
+		float length = dx * dx + dy * dy;
+		length = Mathf.Sqrt(length);
 		Vector3 localScale = base.transform.localScale;
-		localScale.x = (float)((int)(-localScale.x * num3));
+		localScale.x = (float)((int)(-localScale.x * length));
 		base.transform.localScale = localScale;
-		this._tiling = (float)((int)num3);
+		this._tiling = (float)((int)length);
 	}
 
 	private void Update()

@@ -9,7 +9,7 @@ public class RayHitObj
 	/// </summary>
 	public void RayCast(LayerMask layer, out GameObject target)
 	{
-		bool flag = false;
+		bool oneTouch = false;
 		target = null;
 		bool isOverUI = UICamera.isOverUI;
 		if (isOverUI)
@@ -19,9 +19,9 @@ public class RayHitObj
 		if (Input.touchCount == 1)
 		{
 			this.pos = Input.GetTouch(0).position;
-			flag = true;
+			oneTouch = true;
 		}
-		if (!flag)
+		if (!oneTouch)
 		{
 			return;
 		}

@@ -189,14 +189,14 @@ public class TileCal45 : MonoBehaviour
 
     public XY GetClickTileXY(Vector2 clickPosition)
     {
-        XY curXY1 = GetOffsetXY(clickPosition);
+        XY tileXY = GetOffsetXY(clickPosition);
 
         if (OnTileClicked != null)
         {
-            OnTileClicked(curXY1);
+            OnTileClicked(tileXY);
         }
 
-        return curXY1;
+        return tileXY;
     }
 
     public XY GetClickTileXY()
