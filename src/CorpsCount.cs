@@ -67,7 +67,7 @@ public class CorpsCount
 		if (this.m_dieTrue >= 1f)
 		{
 			deadFigures = Mathf.FloorToInt(this.m_dieTrue);
-			this.m_dieTrue -= (float)deadFigures;
+			this.m_dieTrue -= deadFigures;
 		}
 		if (isLast && this.m_dieTrue > 0f)
 		{
@@ -114,7 +114,7 @@ public class CorpsCount
 			this.m_totalSoliderCount = 0;
 			return;
 		}
-		p_corpSoliders = (int)(this.m_soliderMaxNum / (long)this.m_corpsCount);
+		p_corpSoliders = (int)(this.m_soliderMaxNum / this.m_corpsCount);
 		this.m_corpSoliderCount = (p_corpSoliders = ((p_corpSoliders > this.m_maxZhenxingNum) ? this.m_maxZhenxingNum : p_corpSoliders));
 		this.m_totalSoliderCount = this.m_corpsCount * this.m_corpSoliderCount;
 		this.m_singleSoliderCounts = (float)this.m_soliderMaxNum / (float)this.m_totalSoliderCount;

@@ -425,9 +425,7 @@ public class MarchInfoItem : MonoBehaviour
     int GetArmyCountNum()
     {
         // An empty army list gives 0.
-        int num = MarchData.army.Sum(army => army.armyNum);
-
-        return num;
+        return MarchData.army.Sum(army => army.armyNum);
     }
 
     /// <summary>

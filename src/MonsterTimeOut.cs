@@ -12,7 +12,7 @@ public class MonsterTimeOut : MonoBehaviour
 		// The remaining seconds are truncated to whole seconds; a deadline already past gives a
 		// negative delay.
 		TimeSpan timeSpan = TimeUtil.ConverIntToDateTime(point.deadTime) - GlobalData.GetServerDateTime();
-		base.Invoke("TimeOut", (float)((int)timeSpan.TotalSeconds));
+		base.Invoke("TimeOut", (int)timeSpan.TotalSeconds);
 	}
 
 	protected void TimeOut()

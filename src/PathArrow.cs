@@ -40,7 +40,6 @@ public class PathArrow : MonoBehaviour
 		// The x scale is negated along with being stretched, which mirrors the arrow texture.
 		localScale.x = -localScale.x * length;
 		base.transform.localScale = localScale;
-		float result = 0f;
 		// The sign of the tiling follows the z direction, so arrows heading toward -z scroll the
 		// opposite way.
 		if (direction.z >= 0f)
@@ -61,7 +60,7 @@ public class PathArrow : MonoBehaviour
 		{
 			base.transform.localRotation = Quaternion.Euler(base.transform.localEulerAngles + new Vector3(89.9f, 0f, 0f));
 		}
-		return result;
+		return 0f;
 	}
 
 	/// <summary>
@@ -73,14 +72,14 @@ public class PathArrow : MonoBehaviour
 		Vector3 middle = (from + to) * 0.5f;
 		middle.z = -0.1f;
 		base.transform.position = middle;
-		float dx = (float)tarX - (float)x;
-		float dy = (float)tarY - (float)y;
+		float dx = tarX - x;
+		float dy = tarY - y;
 		float length = dx * dx + dy * dy;
 		length = Mathf.Sqrt(length);
 		Vector3 localScale = base.transform.localScale;
-		localScale.x = (float)((int)(-localScale.x * length));
+		localScale.x = (int)(-localScale.x * length);
 		base.transform.localScale = localScale;
-		this._tiling = (float)((int)length);
+		this._tiling = (int)length;
 	}
 
 	private void Update()

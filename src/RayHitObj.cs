@@ -11,8 +11,7 @@ public class RayHitObj
 	{
 		bool oneTouch = false;
 		target = null;
-		bool isOverUI = UICamera.isOverUI;
-		if (isOverUI)
+		if (UICamera.isOverUI)
 		{
 			return;
 		}

@@ -136,9 +136,7 @@ public class TileCal45 : MonoBehaviour
 
     public XY GetCenterTileXY()
     {
-        Vector2 vec2P2 = new Vector2(0.5f, 0.5f);
-        XY curXY1 = GetOffsetXY(vec2P2);
-        return curXY1;
+        return GetOffsetXY(new Vector2(0.5f, 0.5f));
     }
 
     public static XY GetCenterXY()
@@ -202,8 +200,7 @@ public class TileCal45 : MonoBehaviour
     public XY GetClickTileXY()
     {
         var curClickPos = Helper.ScreenPointToPercentVector2(Input.mousePosition);
-        XY curXY1 = GetClickTileXY(curClickPos);
-        return curXY1;
+        return GetClickTileXY(curClickPos);
     }
 
     private XY GetOffsetXY(Vector2 offset)
