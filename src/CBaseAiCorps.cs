@@ -519,13 +519,13 @@ public class CBaseAiCorps
 		this.m_soldierAnimations[0].SetTransform(this.m_zhenXingTransform[0].transform, p_gameObj.transform);
 		for (int i = 1; i < this.numMax_Solider; i++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(p_gameObj);
+			GameObject copy = UnityEngine.Object.Instantiate<GameObject>(p_gameObj);
 			if (this.m_soldierAnimations[i] == null)
 			{
 				this.m_soldierAnimations[i] = CSoldierAnimationManage.GetNewSildierAnimation();
 			}
 			this.m_soldierAnimations[i].InitSoldierAnimation(i, this.m_attackSoldier_range, this.m_attackSoliderSpeed, this.m_camp, this.corpType, this.m_soldierInfo);
-			this.m_soldierAnimations[i].SetTransform(this.m_zhenXingTransform[i].transform, gameObject.transform);
+			this.m_soldierAnimations[i].SetTransform(this.m_zhenXingTransform[i].transform, copy.transform);
 		}
 		this.SetAllSoliderAction(SOLDIER_ACTION.SOLDIER_ACTION_Idle);
 		// Set last so AI and targeting skip this corps until every figure exists.
@@ -568,10 +568,10 @@ public class CBaseAiCorps
 				// falls back to the nearest target at most once a second.
 				if (this.m_searchTargetTypeIndex <= this.m_maxTargetTypeIndex)
 				{
-					CBaseAiCorps cBaseAiCorps = CBaseAiCorpsManage.SearchSpecialIDTargetAICorps(this, this.m_targetCorpTypeIDS[this.m_searchTargetTypeIndex]);
-					if (cBaseAiCorps != null)
+					CBaseAiCorps target = CBaseAiCorpsManage.SearchSpecialIDTargetAICorps(this, this.m_targetCorpTypeIDS[this.m_searchTargetTypeIndex]);
+					if (target != null)
 					{
-						this.SetTargetCorps(cBaseAiCorps);
+						this.SetTargetCorps(target);
 						return;
 					}
 					this.m_searchTargetTypeIndex++;

@@ -45,12 +45,12 @@ public class FollowCamera : MonoBehaviour
 		{
 			return;
 		}
-		Vector3 vector = this.follow.transform.position - this.LastPos;
+		Vector3 shift = this.follow.transform.position - this.LastPos;
 		// Only x and y movement is followed; z is dropped, so the camera keeps its depth.
-		vector.z = 0f;
-		base.transform.position += vector;
+		shift.z = 0f;
+		base.transform.position += shift;
 		// TotalMoveDis adds up every shift made since this component started.
-		this.TotalMoveDis += vector;
+		this.TotalMoveDis += shift;
 		this.LastPos = this.follow.transform.position;
 	}
 

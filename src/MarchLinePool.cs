@@ -37,9 +37,9 @@ public class MarchLinePool : Pool
             return Vector4.zero;
         }
         LineRenderer lineRenderer = this._dict[marchId];
-        Vector3 position = lineRenderer.GetPosition(0);
-        Vector3 position2 = lineRenderer.GetPosition(1);
-        return new Vector4(position.x, position.z, position2.x, position2.z);
+        Vector3 from = lineRenderer.GetPosition(0);
+        Vector3 to = lineRenderer.GetPosition(1);
+        return new Vector4(from.x, from.z, to.x, to.z);
     }
 
 	private void Awake()
@@ -67,8 +67,8 @@ public class MarchLinePool : Pool
 
 	public Transform Spawn(XY from, XY to, long marchId, bool enemy = false)
 	{
-		Vector3 tilePosition = TileCal45.GetTilePosition(from);
-		Vector3 tilePosition2 = TileCal45.GetTilePosition(to);
+		Vector3 fromPosition = TileCal45.GetTilePosition(from);
+		Vector3 toPosition = TileCal45.GetTilePosition(to);
 		Transform transform = null;
 		LineRenderer lineRenderer = enemy ? this._LineEnemy : this._Line;
 		// An existing march id reuses its line and only moves the endpoints, so a duplicate spawn
@@ -83,10 +83,10 @@ public class MarchLinePool : Pool
 		{
 			transform = this._dict[marchId].transform;
 		}
-		LineRenderer component = transform.GetComponent<LineRenderer>();
-		component.SetPosition(0, tilePosition);
-		component.SetPosition(1, tilePosition2);
-		this._dict[marchId] = component;
+		LineRenderer line = transform.GetComponent<LineRenderer>();
+		line.SetPosition(0, fromPosition);
+		line.SetPosition(1, toPosition);
+		this._dict[marchId] = line;
 		return transform;
 	}
 

@@ -379,14 +379,14 @@ public class TiledMap : MonoBehaviour
 			// checks (9,11), (11,11) and (10,12), and any one that is occupied cancels it.
 			XY[] _nexts = GetSurNearXys(_xy.X, _xy.Y);
 			// 如果周围已被40占用，则需返回
-			bool flag = false;
+			bool occupied = false;
 			for(int i = 0; i < _nexts.Length; i++)
 			{
-				flag = LoadBigMapInfo.HasCacheData(_nexts[i].X, _nexts[i].Y);
-				if (flag)
+				occupied = LoadBigMapInfo.HasCacheData(_nexts[i].X, _nexts[i].Y);
+				if (occupied)
 					break;
 			}
-			if (flag)
+			if (occupied)
             {
 				return;
             }
