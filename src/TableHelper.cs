@@ -16,9 +16,9 @@ public static class TableHelper
     {
         // Reflection runs on every call; callers in hot loops should cache the value they get
         // back.
-        var fetchMethod = table.GetType();
+        var type = table.GetType();
 
-        var fetchProp = fetchMethod.GetProperty(propertyName);
+        var fetchProp = type.GetProperty(propertyName);
         // A missing property gives 0 rather than an error, so a mistyped property name cannot be
         // told apart from a real zero.
         if (fetchProp == null)
@@ -32,9 +32,9 @@ public static class TableHelper
 
     public static float GetPropertyFloat(string propertyName, ITableBase table)
     {
-        var fetchMethod = table.GetType();
+        var type = table.GetType();
 
-        var fetchProp = fetchMethod.GetProperty(propertyName);
+        var fetchProp = type.GetProperty(propertyName);
         if (fetchProp == null)
             return 0.0f;
 
@@ -44,9 +44,9 @@ public static class TableHelper
 
     public static string GetPropertyString(string propertyName, ITableBase table)
     {
-        var fetchMethod = table.GetType();
+        var type = table.GetType();
 
-        var fetchProp = fetchMethod.GetProperty(propertyName);
+        var fetchProp = type.GetProperty(propertyName);
         if (fetchProp == null)
             return string.Empty;
         
@@ -56,9 +56,9 @@ public static class TableHelper
 
     public static long GetPropertyLong(string propertyName, ITableBase table)
     {
-        var fetchMethod = table.GetType();
+        var type = table.GetType();
 
-        var fetchProp = fetchMethod.GetProperty(propertyName);
+        var fetchProp = type.GetProperty(propertyName);
         if (fetchProp == null)
             return 0L;
 
