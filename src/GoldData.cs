@@ -50,14 +50,14 @@ public class GoldData : CommonObject,ITableBase {
             {
 				id = reader.ReadInt32();
 				country = reader.ReadString();
-				gold_0 = (float)reader.ReadSingle();
-				gold_1 = (float)reader.ReadSingle();
-				gold_2 = (float)reader.ReadSingle();
-				gold_3 = (float)reader.ReadSingle();
-				gold_4 = (float)reader.ReadSingle();
-				gold_5 = (float)reader.ReadSingle();
-				gold_8 = (float)reader.ReadSingle();
-				gold_6 = (float)reader.ReadSingle();
+				gold_0 = reader.ReadSingle();
+				gold_1 = reader.ReadSingle();
+				gold_2 = reader.ReadSingle();
+				gold_3 = reader.ReadSingle();
+				gold_4 = reader.ReadSingle();
+				gold_5 = reader.ReadSingle();
+				gold_8 = reader.ReadSingle();
+				gold_6 = reader.ReadSingle();
 				code = reader.ReadString();
 				money = reader.ReadString();
 				reader.Close();

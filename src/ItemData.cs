@@ -57,7 +57,7 @@ public class ItemData : CommonObject,ITableBase {
 				category = reader.ReadInt32();
 				type = reader.ReadInt32();
 				para1 = reader.ReadInt32();
-				para2 = (float)reader.ReadSingle();
+				para2 = reader.ReadSingle();
 				para3 = reader.ReadInt32();
 				price_shop = reader.ReadInt32();
 				price_alliance = reader.ReadInt32();

@@ -125,21 +125,21 @@ public class PveLevelClientData : ITableBase
 	{
 		lv_id = ClientDataExtHelper.TryParseInt(node.Attributes["lv_id"]);
 		// A missing name attribute fails the whole row at this point.
-		name = ((node.Attributes["name"])).Value;
+		name = node.Attributes["name"].Value;
 		map_id = ClientDataExtHelper.TryParseInt(node.Attributes["map_id"]);
 		boss_id = ClientDataExtHelper.TryParseInt(node.Attributes["boss_id"]);
 		boss_scale = ClientDataExtHelper.TryParseFloat(node.Attributes["boss_scale"]);
-		boss_offset = ((node.Attributes["boss_offset"])).Value;
-		enemy_id = ((node.Attributes["enemy_id"])).Value;
+		boss_offset = node.Attributes["boss_offset"].Value;
+		enemy_id = node.Attributes["enemy_id"].Value;
 		energy = ClientDataExtHelper.TryParseInt(node.Attributes["energy"]);
 		show_boss = ClientDataExtHelper.TryParseInt(node.Attributes["show_boss"]);
-		drop_items = ((node.Attributes["drop_items"])).Value;
-		description = ((node.Attributes["description"])).Value;
-		copy_map_config = ((node.Attributes["copy_map_config"])).Value;
-		unlock = ((node.Attributes["unlock"])).Value;
-		pos = ((node.Attributes["pos"])).Value;
-		pos_2d = ((node.Attributes["pos_2d"])).Value;
-		pos_2d_offset = ((node.Attributes["pos_2d_offset"])).Value;
+		drop_items = node.Attributes["drop_items"].Value;
+		description = node.Attributes["description"].Value;
+		copy_map_config = node.Attributes["copy_map_config"].Value;
+		unlock = node.Attributes["unlock"].Value;
+		pos = node.Attributes["pos"].Value;
+		pos_2d = node.Attributes["pos_2d"].Value;
+		pos_2d_offset = node.Attributes["pos_2d_offset"].Value;
 		pre_lv = ClientDataExtHelper.TryParseInt(node.Attributes["pre_lv"]);
 		index = ClientDataExtHelper.TryParseInt(node.Attributes["index"]);
 		hero_unlock = ClientDataExtHelper.TryParseInt(node.Attributes["hero_unlock"]);
