@@ -9,7 +9,6 @@ public static class BuildingDesDataExtend
 			return new string[0];
 		}
 
-		var arr = buildingDesData.des_more_data.Split(new[] {'|'});
-		return arr;
+		return buildingDesData.des_more_data.Split(new[] {'|'});
 	}
 }

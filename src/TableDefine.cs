@@ -307,8 +307,7 @@ public class TableDefine
         if (type != null)
         {
             // Passing true allows a non-public parameterless constructor to be used.
-            object obj = Activator.CreateInstance(type, true);
-            return obj;
+            return Activator.CreateInstance(type, true);
         }
 
         UnityEngine.Debug.LogErrorFormat("{0}没有代码，请导出代码", tableName); 

@@ -304,8 +304,7 @@ public static class TableHelper
         // An index out of range gives 0 instead of throwing.
         if (type < 0 || type > arr.Length - 1)
             return 0f;
-        var ret = arr[type];
-        return ret;
+        return arr[type];
     }
 
     /// <summary>
