@@ -257,7 +257,7 @@ public static class TableHelper
         float[] attributes = null;
         if (obj == null)
         {
-            attributes = new float[20];
+            attributes = new float[(int)AttribValue.AttribValue_MAX];
             if (!string.IsNullOrEmpty(data.rank_value))
             {
                 string[] values = data.rank_value.Split(new char[] { '|' });
