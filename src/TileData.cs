@@ -100,20 +100,20 @@ public class TileData : Singleton<TileData>
                 string type = string.Intern(fixTmx.Tilesets[j].Properties["T"]);
                 foreach (var tilePair in fixTmx.Tilesets[j].Tiles)
                 {
-                    string valuenext = tilePair.Value.Image.Source;
+                    string imageName = tilePair.Value.Image.Source;
                     // Tile keys are local to each tileset; adding FirstGid gives the global id
                     // that the map colour channels hold.
                     var key = tilePair.Key + fixTmx.Tilesets[j].FirstGid; //加上firstGid 覆盖到所有timeSet
                     // The image file name without folder or .png is used as the image key, unless
                     // a SourceId property overrides it.
-                    valuenext = valuenext.Substring(valuenext.LastIndexOf('/') + 1).Replace(".png", string.Empty);
+                    imageName = imageName.Substring(imageName.LastIndexOf('/') + 1).Replace(".png", string.Empty);
                     if (tilePair.Value.Properties!=null&&tilePair.Value.Properties.ContainsKey("SourceId"))
                     {
-                        valuenext = tilePair.Value.Properties["SourceId"];
+                        imageName = tilePair.Value.Properties["SourceId"];
                     }
                     TileParams param = new TileParams()
                     {
-                        Image = valuenext,
+                        Image = imageName,
                         Type = type,
                     };
                     dict[key] = param;
