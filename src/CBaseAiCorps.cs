@@ -149,7 +149,7 @@ public class CBaseAiCorps
 				{
 					CBaseAiCorpsManage.BrokenCityWall();
 				}
-				else if (forceRemove && this.corpType >= 5 && this.corpType <= 7)
+				else if (forceRemove && this.corpType >= (int)CORP_TYPE.CORP_TYPE_ANTI_INFTRY && this.corpType <= (int)CORP_TYPE.CORP_TYPE_ANTI_RANGED)
 				{
 					for (int i = 0; i < this.numMax_Solider; i++)
 					{
@@ -201,7 +201,7 @@ public class CBaseAiCorps
 				{
 					CBaseAiCorpsManage.BrokenCityWall();
 				}
-				else if (this.corpType >= 5 && this.corpType <= 7)
+				else if (this.corpType >= (int)CORP_TYPE.CORP_TYPE_ANTI_INFTRY && this.corpType <= (int)CORP_TYPE.CORP_TYPE_ANTI_RANGED)
 				{
 					for (int j = 0; j < this.numMax_Solider; j++)
 					{
@@ -555,7 +555,7 @@ public class CBaseAiCorps
 			}
 		}
 		// Defending camp 1 on a wall map only acts for types 5 and above or type 3.
-		if (this.aiAttacking && this.haved_InitSolder && (this.m_camp != 1 || !CBaseAiCorpsManage.defend_Wall || this.corpType >= 5 || this.corpType == 3))
+		if (this.aiAttacking && this.haved_InitSolder && (this.m_camp != 1 || !CBaseAiCorpsManage.defend_Wall || this.corpType >= (int)CORP_TYPE.CORP_TYPE_ANTI_INFTRY || this.corpType == (int)CORP_TYPE.CORP_TYPE_BOWMAN))
 		{
 			if (this.m_aiSearchCd > 0f)
 			{
@@ -605,7 +605,7 @@ public class CBaseAiCorps
 				{
 					// Types 5 and above, and wall defenders, never move; they only change action
 					// by range.
-					if (this.corpType < 5 && (!CBaseAiCorpsManage.defend_Wall || this.m_camp != 1))
+					if (this.corpType < (int)CORP_TYPE.CORP_TYPE_ANTI_INFTRY && (!CBaseAiCorpsManage.defend_Wall || this.m_camp != 1))
 					{
 						this.moveDir = (this.corps_Target.m_transform.position - this.m_transform.position).normalized;
 						this.m_transform.rotation = Quaternion.Lerp(this.m_transform.rotation, Quaternion.LookRotation(this.moveDir), 3f * Time.deltaTime);
@@ -635,7 +635,7 @@ public class CBaseAiCorps
 			}
 			else if (this.Enum_SoliderAcion == SOLDIER_ACTION.SOLDIER_ACTION_WinChase)
 			{
-				if (this.corpType < 5 && (!CBaseAiCorpsManage.defend_Wall || this.m_camp != 1))
+				if (this.corpType < (int)CORP_TYPE.CORP_TYPE_ANTI_INFTRY && (!CBaseAiCorpsManage.defend_Wall || this.m_camp != 1))
 				{
 					if (this.m_camp == 0)
 					{
