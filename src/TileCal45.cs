@@ -366,8 +366,7 @@ public class TileCal45 : MonoBehaviour
             Y = xy.Y,
             X = xy.X / 2,
         };
-        var tileId = Singleton<TileData>.instance.GetSource(newXy, TileData.ELayer.Tile);
-        return tileId;
+        return Singleton<TileData>.instance.GetSource(newXy, TileData.ELayer.Tile);
     }
 
     public TileParams GetSurSource(XY xy)
@@ -377,8 +376,7 @@ public class TileCal45 : MonoBehaviour
             Y = xy.Y,
             X = xy.X / 2,
         };
-        var tileId = Singleton<TileData>.instance.GetSource(newXy, TileData.ELayer.Sur);
-        return tileId;
+        return Singleton<TileData>.instance.GetSource(newXy, TileData.ELayer.Sur);
     }
 
     public TileParams GetAreaSurSource(XY xy)
