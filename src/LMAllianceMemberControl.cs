@@ -9,7 +9,7 @@ internal class LMAllianceMemberControl : PopupPanel
 {
 	private Transform tr;
 
-	private alliance.AllianceMemberInfo AlianceData;
+	private alliance.AllianceMemberInfo m_member;
 
 	public UILabel m_Name_all;
 
@@ -29,17 +29,17 @@ internal class LMAllianceMemberControl : PopupPanel
 
 	private System.Action OnRefresh;
 
-	public void InitData(alliance.AllianceMemberInfo m_aliancedata, System.Action refue)
+	public void InitData(alliance.AllianceMemberInfo member, System.Action onRefresh)
 	{
-		this.AlianceData = m_aliancedata;
-		this.OnRefresh = refue;
+		this.m_member = member;
+		this.OnRefresh = onRefresh;
 		this.RefreshView();
 	}
 
 	private void RefreshView()
 	{
-		this.m_Name_all.text = this.AlianceData.name;
-		this.m_Icon_rank.spriteName = "jibie_" + this.AlianceData.rank;
+		this.m_Name_all.text = this.m_member.name;
+		this.m_Icon_rank.spriteName = "jibie_" + this.m_member.rank;
 		this.InitTheBtnClick();
 	}
 
@@ -62,11 +62,11 @@ internal class LMAllianceMemberControl : PopupPanel
 			EventDelegate.Add(this.m_KillTheMger_Btn.onClick, new EventDelegate.Callback(this.OnChangeLeaaderBtnClick));
 			this.m_KillTheMger_Btn.transform.GetChild(0).GetComponent<UILabel>().text = LanguageString.GetLang("mail_subtitle_4009");
 		}
-		else if (this.AlianceData.rank != 5u)
+		else if (this.m_member.rank != 5u)
 		{
 			this.m_KillTheMger_Btn.gameObject.SetActive(false);
 		}
-		else if (this.AlianceData.rank == 5u)
+		else if (this.m_member.rank == 5u)
 		{
 			EventDelegate.Add(this.m_KillTheMger_Btn.onClick, new EventDelegate.Callback(this.OnKillTheMgerBtnClick));
 			this.m_KillTheMger_Btn.transform.GetChild(0).GetComponent<UILabel>().text = LanguageString.GetLang("alliance_function_028");
@@ -80,12 +80,12 @@ internal class LMAllianceMemberControl : PopupPanel
 
 	public void OnPersonInforBtnClick()
 	{
-		ViewRoleInfo.ShowView(this.AlianceData.uid);
+		ViewRoleInfo.ShowView(this.m_member.uid);
 	}
 
 	public void OnSendMailBtnClick()
 	{
-		ViewWriteMail.ShowViewWriteMail(false, this.AlianceData.name, string.Empty, true);
+		ViewWriteMail.ShowViewWriteMail(false, this.m_member.name, string.Empty, true);
 	}
 
 	public void OnUpORDownBtnClick()
@@ -97,13 +97,13 @@ internal class LMAllianceMemberControl : PopupPanel
 			ViewMessagePanel.Instance.ShowMessage(LanguageString.GetLang("alliance_function_042"));
 			return;
 		}
-		if (GlobalData.RoleData.my_AllianceUserInfo.rank <= this.AlianceData.rank)
+		if (GlobalData.RoleData.my_AllianceUserInfo.rank <= this.m_member.rank)
 		{
 			ViewMessagePanel.Instance.ShowMessage(LanguageString.GetLang("alliance_function_042"));
 			return;
 		}
 		LMMemberLeveUpDown lMMemberLeveUpDown = UINodeManager.Instance.ShowUINodes<LMMemberLeveUpDown>(UIMANAGE_MUTEX.UIMANAGE_LMMemberLeveUpDown, UIManager.Instance.m_anchorCenter.transform, 5f, 0f, 0f, false, null);
-		lMMemberLeveUpDown.Init(this.AlianceData, this.OnRefresh);
+		lMMemberLeveUpDown.Init(this.m_member, this.OnRefresh);
 		// The rank popup takes over the refresh callback, so this popup can close straight away.
 		UINodeManager.Instance.HideUINode(UIMANAGE_MUTEX.UIMANAGE_LMAllianceMemberControl, 5f);
 	}
@@ -116,7 +116,7 @@ internal class LMAllianceMemberControl : PopupPanel
 			ViewMessagePanel.Instance.ShowMessage(LanguageString.GetLang("alliance_function_042"));
 			return;
 		}
-		if (GlobalData.RoleData.my_AllianceUserInfo.rank <= this.AlianceData.rank)
+		if (GlobalData.RoleData.my_AllianceUserInfo.rank <= this.m_member.rank)
 		{
 			ViewMessagePanel.Instance.ShowMessage(LanguageString.GetLang("alliance_function_042"));
 			return;
@@ -126,7 +126,7 @@ internal class LMAllianceMemberControl : PopupPanel
 			alliance.AllianceReq message = new alliance.AllianceReq
 			{
 				allianceId = GlobalData.RoleData.my_AllianceUserInfo.allianceId,
-				targetUid = this.AlianceData.uid
+				targetUid = this.m_member.uid
 			};
 			// The popup closes on any reply; the kick notice is posted and the list refreshes on
 			// status 0 alone.
@@ -136,7 +136,7 @@ internal class LMAllianceMemberControl : PopupPanel
 				alliance.AllianceResp allianceResp = DataHelper.BytesToObject<alliance.AllianceResp>(e.bytesData, 0, e.bytesSize);
 				if (allianceResp.statusCode == 0u)
 				{
-					LMChatController.Instance.SendSysTemString("4_" + this.AlianceData.name, false);
+					LMChatController.Instance.SendSysTemString("4_" + this.m_member.name, false);
 					this.OnRefresh();
 				}
 			});
@@ -144,14 +144,14 @@ internal class LMAllianceMemberControl : PopupPanel
 		System.Action onCancel = delegate
 		{
 		};
-		ViewSureOption.ShowSureOption(onSure, onCancel, StringUtils.Format(LanguageString.GetLang("alliance_function_046"), this.AlianceData.name), LanguageString.GetLang("alliance_function_020"), string.Empty, string.Empty, false);
+		ViewSureOption.ShowSureOption(onSure, onCancel, StringUtils.Format(LanguageString.GetLang("alliance_function_046"), this.m_member.name), LanguageString.GetLang("alliance_function_020"), string.Empty, string.Empty, false);
 	}
 
 	public void OnKillTheMgerBtnClick()
 	{
 		alliance.AllianceReq message = new alliance.AllianceReq
 		{
-			targetUid = this.AlianceData.uid
+			targetUid = this.m_member.uid
 		};
 		Global.SendData<alliance.AllianceReq>(message, TCPGameServerCmds.LM_KILL_THE_BOSS, delegate(SocketConnectEventArgs e)
 		{
@@ -175,14 +175,14 @@ internal class LMAllianceMemberControl : PopupPanel
 	{
 		alliance.AllianceReq message = new alliance.AllianceReq
 		{
-			targetUid = this.AlianceData.uid
+			targetUid = this.m_member.uid
 		};
 		Global.SendData<alliance.AllianceReq>(message, TCPGameServerCmds.LM_TRANSAFE_LEAFERSHIP, delegate(SocketConnectEventArgs e)
 		{
 			alliance.AllianceResp allianceResp = DataHelper.BytesToObject<alliance.AllianceResp>(e.bytesData, 0, e.bytesSize);
 			if (allianceResp.statusCode == 0u)
 			{
-				LMChatController.Instance.SendSysTemString("3_" + this.AlianceData.name, false);
+				LMChatController.Instance.SendSysTemString("3_" + this.m_member.name, false);
 				// Handing over leadership drops the local rank to 4 at once so leader-only actions
 				// disappear.
 				GlobalData.RoleData.my_AllianceUserInfo.rank = 4u;
