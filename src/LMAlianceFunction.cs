@@ -191,7 +191,7 @@ class LMAlianceFunction : PopupPanel
             Action OkCall = () =>
             {
                 // The system chat line goes out before the leave request.
-                LMChatController.Instance.SendSysTemString("1_" + CUserProfile.UserName);
+                LMChatController.Instance.SendSysTemString((int)LMChatViewCellSys_Type.LeveAliance + "_" + CUserProfile.UserName);
                 AllianceReq senddata = new AllianceReq();
                 senddata.allianceId = GlobalData.RoleData.my_AllianceUserInfo.allianceId;
                 Global.SendData<alliance.AllianceReq>(senddata, Network.TCPGameServerCmds.LM_LEAVE_ALLIANCE,

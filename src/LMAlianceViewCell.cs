@@ -86,7 +86,7 @@ public class LMAlianceViewCell : MonoBehaviour
 			// Chat data from any earlier alliance is cleared before the join notice is sent into
 			// the new alliance chat.
 			ChatController.getInstance().ClearAllianceData();
-			LMChatController.Instance.SendSysTemString("0_" + CUserProfile.UserName, false);
+			LMChatController.Instance.SendSysTemString((int)LMChatViewCellSys_Type.JoinAliance + "_" + CUserProfile.UserName, false);
 			ViewLeague viewLeague = UINodeManager.Instance.ShowUINodes<ViewLeague>(UIMANAGE_MUTEX.UIMANAGE_ViewLeague, UIManager.Instance.m_anchorCenter.transform, 5f, 0f, 0f, false, null);
 			viewLeague.SetViewLeague(LeaguePanelType.Type_Information);
 		});

@@ -136,7 +136,7 @@ internal class LMAllianceMemberControl : PopupPanel
 				alliance.AllianceResp allianceResp = DataHelper.BytesToObject<alliance.AllianceResp>(e.bytesData, 0, e.bytesSize);
 				if (allianceResp.statusCode == 0u)
 				{
-					LMChatController.Instance.SendSysTemString("4_" + this.m_member.name, false);
+					LMChatController.Instance.SendSysTemString((int)LMChatViewCellSys_Type.KillOut + "_" + this.m_member.name, false);
 					this.OnRefresh();
 				}
 			});
@@ -182,7 +182,7 @@ internal class LMAllianceMemberControl : PopupPanel
 			alliance.AllianceResp allianceResp = DataHelper.BytesToObject<alliance.AllianceResp>(e.bytesData, 0, e.bytesSize);
 			if (allianceResp.statusCode == 0u)
 			{
-				LMChatController.Instance.SendSysTemString("3_" + this.m_member.name, false);
+				LMChatController.Instance.SendSysTemString((int)LMChatViewCellSys_Type.NewLeader + "_" + this.m_member.name, false);
 				// Handing over leadership drops the local rank to 4 at once so leader-only actions
 				// disappear.
 				GlobalData.RoleData.my_AllianceUserInfo.rank = 4u;
