@@ -24,11 +24,11 @@ class LMAlianceDiplomatic : PopupPanel
 		CBuilding myCBuilding = CBuildingManage.GetUserCBuildingByType(CObjectType.CObjectType_Citadel);
 		// Citadel level is the last two digits of the building id. For example, 1207 gives level
 		// 7.
-		int tempUserLev = myCBuilding.m_buildID % 100;
+		int citadelLevel = myCBuilding.m_buildID % 100;
 		// Posting is blocked one level below the configured value. With league_create_level 6,
 		// levels 0 to 4 are blocked and the message shows 5. The send and input handlers are then
 		// never attached, so both buttons do nothing.
-		if (tempUserLev < openLev - 1)
+		if (citadelLevel < openLev - 1)
 		{
 			m_LabInPut.LanguageKey = string.Empty;
 			m_LabInPut.text = string.Format(LanguageString.GetLang("alliance_message_001"), openLev - 1);
@@ -113,8 +113,8 @@ class LMAlianceDiplomatic : PopupPanel
         (Network.SocketConnectEventArgs e) =>
         {
             AllianceCommentResp resp = Network.DataHelper.BytesToObject<alliance.AllianceCommentResp>(e.bytesData, 0, e.bytesSize);
-            int m_num = 0;
-            // Destroyed rows stay until the end of the frame, so placement counts with m_num
+            int rowIndex = 0;
+            // Destroyed rows stay until the end of the frame, so placement counts with rowIndex
             // rather than the grid's child count.
             ClearAllChild();
             foreach (AllianceComment oneData in resp.commentList)
@@ -124,14 +124,14 @@ class LMAlianceDiplomatic : PopupPanel
 				var trCopyBoxSize = row.GetComponent<BoxCollider>().size;
 				float trCopyBoxH = trCopyBoxSize.y;
 				//使用copy对象的宽高进行位置配置
-				row.localPosition = new Vector3(0, -trCopyBoxH * m_num, 0);
+				row.localPosition = new Vector3(0, -trCopyBoxH * rowIndex, 0);
 
-                LMAlianceDiplomaticCell tempScr = row.GetComponent<LMAlianceDiplomaticCell>();
-				tempScr.Init(oneData);
+                LMAlianceDiplomaticCell cell = row.GetComponent<LMAlianceDiplomaticCell>();
+				cell.Init(oneData);
 				row.gameObject.SetActive(true);
-				tempScr.gameObject.SetActive(true);
+				cell.gameObject.SetActive(true);
 				
-				m_num++;
+				rowIndex++;
             }
             // Called after all rows exist so the scroll bounds include them.
             m_ScrollView.ResetPosition();

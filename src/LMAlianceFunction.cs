@@ -248,11 +248,11 @@ class LMAlianceFunction : PopupPanel
         ViewInputName.ShowViewInputName(ChangeNameType.AllianceSlogan,InputNameCallBack);
     }
 
-    public void InputNameCallBack(string tempstr)
+    public void InputNameCallBack(string slogan)
     {
         AllianceReq senddata = new AllianceReq();
         senddata.allianceId = GlobalData.RoleData.my_AllianceUserInfo.allianceId;
-        senddata.strParam = tempstr;
+        senddata.strParam = slogan;
         Global.SendData<alliance.AllianceReq>(senddata, Network.TCPGameServerCmds.LM_CHANGE_ALLIANCE_Slogn,
         (Network.SocketConnectEventArgs e) =>
         {
@@ -261,7 +261,7 @@ class LMAlianceFunction : PopupPanel
             {
                 // The slogan is cached only on status 0. The refresh callback may be unset, hence
                 // the null check.
-                GlobalData.RoleData.my_AllianceUserInfo.slogan = tempstr;
+                GlobalData.RoleData.my_AllianceUserInfo.slogan = slogan;
                 ViewMessagePanel.Instance.ShowMessage(LanguageString.GetLang("alliance_slogansuccess"));
                 if (GlobalData.RoleData.LMAlianceControler.OnRefreshMainViewCallBack != null)
                 {
@@ -276,8 +276,8 @@ class LMAlianceFunction : PopupPanel
       // Needs the ViewLeague node open with an InformationPanel on its Panels[0]. This panel is
       // hidden first.
       UINodeManager.Instance.HideUINode(UIMANAGE_MUTEX.UIMANAGE_LMAlianceFunction,5);
-      ViewLeague temp =  UINodeManager.Instance.GetUINode<ViewLeague>(UIMANAGE_MUTEX.UIMANAGE_ViewLeague);
-      temp.Panels[0].GetComponent<InformationPanel>().leagueDesLabel_btn_click();
+      ViewLeague league =  UINodeManager.Instance.GetUINode<ViewLeague>(UIMANAGE_MUTEX.UIMANAGE_ViewLeague);
+      league.Panels[0].GetComponent<InformationPanel>().leagueDesLabel_btn_click();
        
     }
 
@@ -308,13 +308,13 @@ class LMAlianceFunction : PopupPanel
         theDlg.SetCallBack(OnCallBack, GlobalData.RoleData.my_AllianceUserInfo.basic.language);
     }
 
-	private void OnCallBack(string m_temp)
+	private void OnCallBack(string language)
 	{
      
         
         AllianceReq senddata = new AllianceReq();
         senddata.allianceId = GlobalData.RoleData.my_AllianceUserInfo.allianceId;
-		senddata.language = m_temp;
+		senddata.language = language;
         Global.SendData<alliance.AllianceReq>(senddata, Network.TCPGameServerCmds.LM_CHANGE_ALIANCE_LANGE,
         (Network.SocketConnectEventArgs e) =>
         {
@@ -323,7 +323,7 @@ class LMAlianceFunction : PopupPanel
             {
                 ViewMessagePanel.Instance.ShowMessage(LanguageString.GetLang("alliance_languagesuccess"));
                 // The language is cached only after the server accepts it.
-                GlobalData.RoleData.my_AllianceUserInfo.basic.language = m_temp;
+                GlobalData.RoleData.my_AllianceUserInfo.basic.language = language;
                 if (GlobalData.RoleData.LMAlianceControler.OnRefreshMainViewCallBack != null)
                 {
                     GlobalData.RoleData.LMAlianceControler.OnRefreshMainViewCallBack();
@@ -341,15 +341,15 @@ class LMAlianceFunction : PopupPanel
 	}
 
 
-	private void OnBgChangeCallBack(string m_temp)
+	private void OnBgChangeCallBack(string emblemCode)
 	{
 
         // The chosen emblem packs color*1000 + base*100 + totem. For example, 2315 gives totem 15,
         // base 3 and color 2. Non-numeric text makes Convert.ToInt32 throw.
-        int tempIID = Convert.ToInt32(m_temp);
-        int tuteng = tempIID % 100;
-        int bg = (tempIID % 1000) / 100;
-        int color = tempIID / 1000;
+        int emblem = Convert.ToInt32(emblemCode);
+        int tuteng = emblem % 100;
+        int bg = (emblem % 1000) / 100;
+        int color = emblem / 1000;
        
 		AllianceReq senddata = new AllianceReq();
 		senddata.allianceId = GlobalData.RoleData.my_AllianceUserInfo.allianceId;

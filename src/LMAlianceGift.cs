@@ -103,7 +103,7 @@ public class LMAlianceGift : PopupPanel
             LevValueLabel.text = m_giftLevExp + "/" + m_giftLevupExp;
             // If no level-up row was found, m_giftLevupExp stays 0 and this float division gives
             // Infinity or NaN rather than throwing.
-            GiftPackProcess.value = (float)m_giftLevExp / (float)m_giftLevupExp;
+            GiftPackProcess.value = (float)m_giftLevExp / m_giftLevupExp;
 
             // league_gift_max is parsed on every refresh. A missing or non-numeric value throws
             // FormatException here.
@@ -112,7 +112,7 @@ public class LMAlianceGift : PopupPanel
             // The clip width grows with the key ratio: the sprite length doubled, times keys over
             // the cap, plus one. With a 212 length, 3 of 6 keys gives 212*2*0.5+1 = 213, and the
             // extra 1 keeps the width above zero when there are no keys.
-            PanelClipProcess.baseClipRegion = new Vector4(PanelClipProcess.baseClipRegion.x, PanelClipProcess.baseClipRegion.y, getGiftLen*2 * ((float)m_keyAmount / (float)m_maxKeyAmount) + 1, getGiftWidth);
+            PanelClipProcess.baseClipRegion = new Vector4(PanelClipProcess.baseClipRegion.x, PanelClipProcess.baseClipRegion.y, getGiftLen*2 * ((float)m_keyAmount / m_maxKeyAmount) + 1, getGiftWidth);
 
             GiftPromptLabel1.text = LanguageString.GetLang("alliance_gift_005");
             if (itemData != null)

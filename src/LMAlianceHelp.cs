@@ -134,7 +134,7 @@ class LMAlianceHelp : PopupPanel
             UISlider SliderTmp_Creat = Create.GetComponent<UISlider>();
             // The fraction is helpCount / helpMax, so 3 of 5 gives 0.6. The complete sprite shows
             // only when the two are equal.
-            SliderTmp_Creat.Set((float)my_HelpDate_create.helpCount / (float)my_HelpDate_create.helpMax);
+            SliderTmp_Creat.Set((float)my_HelpDate_create.helpCount / my_HelpDate_create.helpMax);
             num_Label_create.text = my_HelpDate_create.helpCount.ToString() + " / " + my_HelpDate_create.helpMax.ToString();
             type_Label_create.text = LanguageString.GetLang("alliance_help_002");
             contetn_label_create.text = GetStrBuild(my_HelpDate_create);
@@ -145,7 +145,7 @@ class LMAlianceHelp : PopupPanel
         {
             Science.gameObject.SetActive(true);
             UISlider SliderTmp_scence = Science.GetComponent<UISlider>();
-            SliderTmp_scence.Set((float)my_HelpDate_scence.helpCount / (float)my_HelpDate_scence.helpMax);            
+            SliderTmp_scence.Set((float)my_HelpDate_scence.helpCount / my_HelpDate_scence.helpMax);            
             num_Label.text = my_HelpDate_scence.helpCount.ToString() + " / " + my_HelpDate_scence.helpMax.ToString();
             contetn_label.text = GetStrScen(my_HelpDate_scence);
             type_Label.text = LanguageString.GetLang("alliance_help_001");
@@ -229,12 +229,12 @@ class LMAlianceHelp : PopupPanel
     }
 
 
-    public static string GetStrBuild(alliance.AllianceHelp DataUserQueue)
+    public static string GetStrBuild(alliance.AllianceHelp help)
     {
         string strformat = LanguageString.GetLang("YXty_005") + "{0}{1}";
         // itemId holds the building row and the level. 1203 reads row 1200 and shows level 3 + 1 =
         // 4.
-        int buildID = (DataUserQueue.itemId / 100)*100;
+        int buildID = (help.itemId / 100)*100;
         
         BuildingDesData baseBuild = TableTool.GetTableDataRow<BuildingDesData>(TableType.BuildingDesData,buildID);
         if (baseBuild == null)
@@ -242,15 +242,15 @@ class LMAlianceHelp : PopupPanel
             return string.Empty;
         }
 
-       return StringUtils.Format(strformat,DataUserQueue.itemId%100 + 1,LanguageString.String(baseBuild.name));
+       return StringUtils.Format(strformat,help.itemId%100 + 1,LanguageString.String(baseBuild.name));
     }
 
-    public static string GetStrScen(alliance.AllianceHelp DataUserQueue)
+    public static string GetStrScen(alliance.AllianceHelp help)
     {
         string strformat = LanguageString.GetLang("YXty_005") + "{0}{1}";
 
         // The science row key is itemId plus level.
-        ScienceClientData baseScen = TableTool.GetTableDataRow<ScienceClientData>(TableType.ScienceClient, DataUserQueue.itemId + DataUserQueue.level);
+        ScienceClientData baseScen = TableTool.GetTableDataRow<ScienceClientData>(TableType.ScienceClient, help.itemId + help.level);
         
         if (baseScen != null)
         {
@@ -267,16 +267,16 @@ class LMAlianceHelp : PopupPanel
         int total = CRoleInfo.AllianceMaxCoin;
 
         UILabel EveryDayCoin_Num = TsTools.FindChildCom<UILabel>(EveryDayCoin, "Label_EveryDayCoin");
-        UISlider SliderTmp_scence = EveryDayCoin.GetComponent<UISlider>();
+        UISlider coinSlider = EveryDayCoin.GetComponent<UISlider>();
         // Both numbers come from CRoleInfo. 150 of 300 gives a half-full slider and "150 / 300".
-        SliderTmp_scence.Set((float)(present) / total);
+        coinSlider.Set((float)present / total);
         EveryDayCoin_Num.text = present.ToString() + " / " + total.ToString();
     }
 
     //显示联盟冷却提示
     public void PopTips()
     {
-        AllPopTips npc = UINodeManager.Instance.ShowUINodes<AllPopTips>(UIMANAGE_MUTEX.UIMANAGE_AllPopTips, UIManager.Instance.m_anchorCenter.transform, 5f);
-        npc.SetType(AllPopTips_type.Aliance_Help);
+        AllPopTips tips = UINodeManager.Instance.ShowUINodes<AllPopTips>(UIMANAGE_MUTEX.UIMANAGE_AllPopTips, UIManager.Instance.m_anchorCenter.transform, 5f);
+        tips.SetType(AllPopTips_type.Aliance_Help);
     }
 }

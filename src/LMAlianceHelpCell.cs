@@ -42,10 +42,10 @@ public class LMAlianceHelpCell : MonoBehaviour
         string content = type + " " + GetStrByTypeAndId(m_data.helpType, m_data);
         UILabel Lab_HelpNumber = TsTools.FindChildCom<UILabel>(tr_Slider, "Lab_HelpNumber");
         UILabel Lab_HELP_TYPE = TsTools.FindChildCom<UILabel>(tr_Slider, "Lab_HELP_TYPE");
-        UISlider SliderTmp = tr_Slider.GetComponent<UISlider>();
+        UISlider slider = tr_Slider.GetComponent<UISlider>();
         // 2 helps of 10 fill the slider to 0.2.
-        float percent = ((float)m_data.helpCount) / ((float)m_data.helpMax);
-        SliderTmp.Set(percent);
+        float percent = (float)m_data.helpCount / m_data.helpMax;
+        slider.Set(percent);
 
         Lab_HelpNumber.text = m_data.helpCount.ToString() + "/" + m_data.helpMax.ToString();
         Lab_HELP_TYPE.text = m_data.helpType == 1 ? LanguageString.GetLang("alliance_help_002") : LanguageString.GetLang("alliance_help_001");

@@ -94,8 +94,8 @@ public class LMAlianceViewCell : MonoBehaviour
 
 	private void OnPublicBtnClick()
 	{
-		LMAliancePublic lMAliancePublic = UINodeManager.Instance.ShowUINodes<LMAliancePublic>(UIMANAGE_MUTEX.UIMANAGE_LMAliancePublic, UIManager.Instance.m_anchorCenter.transform, 5f, 0f, 0f, false, null);
-		lMAliancePublic.InitData(this.AlianceData.allianceId, 0u);
+		LMAliancePublic publicView = UINodeManager.Instance.ShowUINodes<LMAliancePublic>(UIMANAGE_MUTEX.UIMANAGE_LMAliancePublic, UIManager.Instance.m_anchorCenter.transform, 5f, 0f, 0f, false, null);
+		publicView.InitData(this.AlianceData.allianceId, 0u);
 	}
 
 	private void OnDisable()
@@ -146,7 +146,7 @@ public class LMAlianceViewCell : MonoBehaviour
 	{
 		if (this.cell_type == 2)
 		{
-			EventDelegate.Add(this.m_ApplyAliance_btn.onClick, new EventDelegate.Callback(this.OnResrtBtnClick));
+			EventDelegate.Add(this.m_ApplyAliance_btn.onClick, new EventDelegate.Callback(this.OnCancelApplyBtnClick));
 			this.m_ApplyAliance_btn.normalSprite = "Btn_12";
 			this.m_Btn_lable.LanguageKey = "alliance_join_020";
 		}
@@ -191,7 +191,7 @@ public class LMAlianceViewCell : MonoBehaviour
 		this.RefreshBtnState();
 	}
 
-	private void OnResrtBtnClick()
+	private void OnCancelApplyBtnClick()
 	{
 		ViewSureOption.ShowSureOption(new System.Action(this.SureCallBack), null, LanguageString.String("alliance_join_021"), LanguageString.String("TS_tip_009"), LanguageString.String("Button_000"), LanguageString.String("JZui_006"), false);
 	}

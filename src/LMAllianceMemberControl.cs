@@ -102,8 +102,8 @@ internal class LMAllianceMemberControl : PopupPanel
 			ViewMessagePanel.Instance.ShowMessage(LanguageString.GetLang("alliance_function_042"));
 			return;
 		}
-		LMMemberLeveUpDown lMMemberLeveUpDown = UINodeManager.Instance.ShowUINodes<LMMemberLeveUpDown>(UIMANAGE_MUTEX.UIMANAGE_LMMemberLeveUpDown, UIManager.Instance.m_anchorCenter.transform, 5f, 0f, 0f, false, null);
-		lMMemberLeveUpDown.Init(this.m_member, this.OnRefresh);
+		LMMemberLeveUpDown rankPopup = UINodeManager.Instance.ShowUINodes<LMMemberLeveUpDown>(UIMANAGE_MUTEX.UIMANAGE_LMMemberLeveUpDown, UIManager.Instance.m_anchorCenter.transform, 5f, 0f, 0f, false, null);
+		rankPopup.Init(this.m_member, this.OnRefresh);
 		// The rank popup takes over the refresh callback, so this popup can close straight away.
 		UINodeManager.Instance.HideUINode(UIMANAGE_MUTEX.UIMANAGE_LMAllianceMemberControl, 5f);
 	}
