@@ -117,19 +117,19 @@ internal class LMChatLittleView : PopupPanel
 		this.LeaveView();
 		// The chat window is found by its clone name; if that name changes, the close is silently
 		// skipped.
-		LMChatView lMChatView = TsTools.FindChildCom<LMChatView>(UIManager.Instance.m_anchorCenter.transform, "LMChatView(Clone)");
-		if (lMChatView != null)
+		LMChatView chatView = TsTools.FindChildCom<LMChatView>(UIManager.Instance.m_anchorCenter.transform, "LMChatView(Clone)");
+		if (chatView != null)
 		{
-			lMChatView.Close();
+			chatView.Close();
 		}
 	}
 
 	public void OnChat_CopyBtnClick()
 	{
-		LMChatView lMChatView = TsTools.FindChildCom<LMChatView>(UIManager.Instance.m_anchorCenter.transform, "LMChatView(Clone)");
-		if (lMChatView != null)
+		LMChatView chatView = TsTools.FindChildCom<LMChatView>(UIManager.Instance.m_anchorCenter.transform, "LMChatView(Clone)");
+		if (chatView != null)
 		{
-			lMChatView.SetSendText(this.m_ChatMessage.msg);
+			chatView.SetSendText(this.m_ChatMessage.msg);
 		}
 		this.LeaveView();
 	}

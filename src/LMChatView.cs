@@ -152,17 +152,17 @@ class LMChatView : PopupPanel
     /// <summary>
     /// Text set from code counts as a change, so the next send click goes through.
     /// </summary>
-    public void SetSendText(string temp)
+    public void SetSendText(string text)
     {
-        Chat_Input.label.text = temp;
-        Chat_Input.value = temp;
+        Chat_Input.label.text = text;
+        Chat_Input.value = text;
         m_InputChange = true;
     }
 
     void Update()
     {
-        float temp = m_ScrollView.transform.GetComponent<UIPanel>().clipOffset.y;
-        if (temp >= 100)
+        float offsetY = m_ScrollView.transform.GetComponent<UIPanel>().clipOffset.y;
+        if (offsetY >= 100)
         {
             EventDelegate.Add(ToDown.onClick, OnToDownCliack);
             ToDown.transform.GetComponent<UISprite>().color = new Color(1, 1, 1, 1);
@@ -295,11 +295,11 @@ class LMChatView : PopupPanel
     }
     private void InitScrByData()
     {
-        List<DataModel.LMWorldChatJson> l_d = null;
+        List<DataModel.LMWorldChatJson> l_DataByJson = null;
         List<ChatMessage> l_DataByNet = null;
         if (NowTyrpe == ChatView_Type.ChatView_Aliance)
         {
-            l_d = LMChatController.Instance.All_Aliance_ChatData;
+            l_DataByJson = LMChatController.Instance.All_Aliance_ChatData;
             l_DataByNet = ChatController.getInstance().AllianceChatData;
             // The controller's isWorld flag is kept in step with the tab being drawn.
             LMChatController.Instance.isWorld = false;
@@ -307,7 +307,7 @@ class LMChatView : PopupPanel
         else
         {
             l_DataByNet = ChatController.getInstance().WorldChatData;
-            l_d = LMChatController.Instance.All_World_ChatData;
+            l_DataByJson = LMChatController.Instance.All_World_ChatData;
             LMChatController.Instance.isWorld = true;
         }
 
@@ -339,7 +339,7 @@ class LMChatView : PopupPanel
         // NewChatSwitch chooses whether cells come from the ChatController lists or from the
         // LMChatController JSON lists.
         bool useNewChatData = LMChatController.NewChatSwitch;
-        int chatCount = l_d.Count;
+        int chatCount = l_DataByJson.Count;
         if (useNewChatData)
         {
             chatCount = l_DataByNet.Count;
@@ -363,9 +363,9 @@ class LMChatView : PopupPanel
             }
             else
             {
-                string[] myID =  l_d[i].Message.Split('_');
-                userId = l_d[i].ID;
-                splitKey = myID[0];
+                string[] splits =  l_DataByJson[i].Message.Split('_');
+                userId = l_DataByJson[i].ID;
+                splitKey = splits[0];
             }
 
             // A message is a system message when its text before the first '_', with "_" appended,
@@ -377,7 +377,7 @@ class LMChatView : PopupPanel
                 LMChatViewCellSys SysChatItemCellScrit = SysChatItem.GetComponent<LMChatViewCellSys>();
                 if (!useNewChatData)
                 {
-                    SysChatItemCellScrit.Init(l_d[i]);
+                    SysChatItemCellScrit.Init(l_DataByJson[i]);
                 }
                 else
                 {
@@ -388,33 +388,33 @@ class LMChatView : PopupPanel
             }
 			else if(userId == GlobalData.m_userInfo.userID.ToString())
 			{
-				Transform temp = CopyItem(m_gridTr,m_ChatItemMeCopy);
-				LMChatViewCell tempCellScrit = temp.GetComponent<LMChatViewCell>();
+				Transform row = CopyItem(m_gridTr,m_ChatItemMeCopy);
+				LMChatViewCell cell = row.GetComponent<LMChatViewCell>();
                 if (useNewChatData)
                 {
-                    tempCellScrit.Init(l_DataByNet[i]);
+                    cell.Init(l_DataByNet[i]);
                 }
                 else
                 {
-                    tempCellScrit.Init(l_d[i]);
+                    cell.Init(l_DataByJson[i]);
                 }
-                temp.gameObject.SetActive(true);
-				tempCellScrit.gameObject.SetActive(true);
+                row.gameObject.SetActive(true);
+				cell.gameObject.SetActive(true);
 			}
 			else
 			{
-                Transform temp = CopyItem(m_gridTr, m_AlianceItemCopy);
-                LMChatViewCell tempCellScrit = temp.GetComponent<LMChatViewCell>();
+                Transform row = CopyItem(m_gridTr, m_AlianceItemCopy);
+                LMChatViewCell cell = row.GetComponent<LMChatViewCell>();
                 if (useNewChatData)
                 {
-                    tempCellScrit.Init(l_DataByNet[i]);
+                    cell.Init(l_DataByNet[i]);
                 }
                 else
                 {
-                    tempCellScrit.Init(l_d[i]);
+                    cell.Init(l_DataByJson[i]);
                 }
-                temp.gameObject.SetActive(true);
-				tempCellScrit.gameObject.SetActive(true);
+                row.gameObject.SetActive(true);
+				cell.gameObject.SetActive(true);
 			}
 		}
     }
