@@ -19,8 +19,8 @@ class LMAlianceDiplomatic : PopupPanel
 	void Awake()
 	{
 		tr = transform;
-		DataConfigData tempConfigdata = TableTool.GetTableDataRow<DataConfigData>(TableType.ConstantData, "league_create_level");
-		int openLev = System.Convert.ToInt32(tempConfigdata.value);
+		DataConfigData createLevelConfig = TableTool.GetTableDataRow<DataConfigData>(TableType.ConstantData, "league_create_level");
+		int openLev = System.Convert.ToInt32(createLevelConfig.value);
 		CBuilding myCBuilding = CBuildingManage.GetUserCBuildingByType(CObjectType.CObjectType_Citadel);
 		// Citadel level is the last two digits of the building id. For example, 1207 gives level
 		// 7.

@@ -66,14 +66,14 @@ class LMAlianceHelp : PopupPanel
 
         refresh_Mydate();
 
-        List<alliance.AllianceHelp> AriceHelpItems = GlobalData.RoleData.LMAlianceControler.GetValidHelpData();
+        List<alliance.AllianceHelp> helpItems = GlobalData.RoleData.LMAlianceControler.GetValidHelpData();
 
         // Destroy takes effect at the end of the frame, so old rows still count as children here.
         // New rows are placed by Index, not by child count.
         ClearAllChild();
         int Index = 0;
         int helpCount = 0;
-        foreach (alliance.AllianceHelp helpData in AriceHelpItems)
+        foreach (alliance.AllianceHelp helpData in helpItems)
         {
             ++helpCount;
             Transform itemtr = CopyItem(m_gridTr, m_AlianceItemCopy);

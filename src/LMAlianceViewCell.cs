@@ -131,10 +131,10 @@ public class LMAlianceViewCell : MonoBehaviour
 		this.AlianceIcon.spriteName = LMAlianceIcon.GetNameByType(2, (int)(this.AlianceData.basic.logoBase * 10u + this.AlianceData.basic.logoColor));
 		// int.Parse throws if the language field is not a plain integer; a missing table row just
 		// leaves the label unchanged.
-		LeagueLanguageData tableDataRow = TableTool.GetTableDataRow<LeagueLanguageData>(TableType.LeagueLanguage, int.Parse(this.AlianceData.basic.language));
-		if (tableDataRow != null)
+		LeagueLanguageData languageRow = TableTool.GetTableDataRow<LeagueLanguageData>(TableType.LeagueLanguage, int.Parse(this.AlianceData.basic.language));
+		if (languageRow != null)
 		{
-			this.Label_Langune.text = LanguageString.GetLang(tableDataRow.language);
+			this.Label_Langune.text = LanguageString.GetLang(languageRow.language);
 		}
 	}
 
