@@ -86,7 +86,7 @@ public class LMAlianceViewCell : MonoBehaviour
 			// Chat data from any earlier alliance is cleared before the join notice is sent into
 			// the new alliance chat.
 			ChatController.getInstance().ClearAllianceData();
-			LMChatController.Instance.SendSysTemString("0_" + CUserProfile.UserName, false);
+			LMChatController.Instance.SendSysTemString((int)LMChatViewCellSys_Type.JoinAliance + "_" + CUserProfile.UserName, false);
 			ViewLeague viewLeague = UINodeManager.Instance.ShowUINodes<ViewLeague>(UIMANAGE_MUTEX.UIMANAGE_ViewLeague, UIManager.Instance.m_anchorCenter.transform, 5f, 0f, 0f, false, null);
 			viewLeague.SetViewLeague(LeaguePanelType.Type_Information);
 		});
@@ -94,8 +94,8 @@ public class LMAlianceViewCell : MonoBehaviour
 
 	private void OnPublicBtnClick()
 	{
-		LMAliancePublic lMAliancePublic = UINodeManager.Instance.ShowUINodes<LMAliancePublic>(UIMANAGE_MUTEX.UIMANAGE_LMAliancePublic, UIManager.Instance.m_anchorCenter.transform, 5f, 0f, 0f, false, null);
-		lMAliancePublic.InitData(this.AlianceData.allianceId, 0u);
+		LMAliancePublic publicView = UINodeManager.Instance.ShowUINodes<LMAliancePublic>(UIMANAGE_MUTEX.UIMANAGE_LMAliancePublic, UIManager.Instance.m_anchorCenter.transform, 5f, 0f, 0f, false, null);
+		publicView.InitData(this.AlianceData.allianceId, 0u);
 	}
 
 	private void OnDisable()
@@ -131,10 +131,10 @@ public class LMAlianceViewCell : MonoBehaviour
 		this.AlianceIcon.spriteName = LMAlianceIcon.GetNameByType(2, (int)(this.AlianceData.basic.logoBase * 10u + this.AlianceData.basic.logoColor));
 		// int.Parse throws if the language field is not a plain integer; a missing table row just
 		// leaves the label unchanged.
-		LeagueLanguageData tableDataRow = TableTool.GetTableDataRow<LeagueLanguageData>(TableType.LeagueLanguage, int.Parse(this.AlianceData.basic.language));
-		if (tableDataRow != null)
+		LeagueLanguageData languageRow = TableTool.GetTableDataRow<LeagueLanguageData>(TableType.LeagueLanguage, int.Parse(this.AlianceData.basic.language));
+		if (languageRow != null)
 		{
-			this.Label_Langune.text = LanguageString.GetLang(tableDataRow.language);
+			this.Label_Langune.text = LanguageString.GetLang(languageRow.language);
 		}
 	}
 
@@ -146,7 +146,7 @@ public class LMAlianceViewCell : MonoBehaviour
 	{
 		if (this.cell_type == 2)
 		{
-			EventDelegate.Add(this.m_ApplyAliance_btn.onClick, new EventDelegate.Callback(this.OnResrtBtnClick));
+			EventDelegate.Add(this.m_ApplyAliance_btn.onClick, new EventDelegate.Callback(this.OnCancelApplyBtnClick));
 			this.m_ApplyAliance_btn.normalSprite = "Btn_12";
 			this.m_Btn_lable.LanguageKey = "alliance_join_020";
 		}
@@ -191,7 +191,7 @@ public class LMAlianceViewCell : MonoBehaviour
 		this.RefreshBtnState();
 	}
 
-	private void OnResrtBtnClick()
+	private void OnCancelApplyBtnClick()
 	{
 		ViewSureOption.ShowSureOption(new System.Action(this.SureCallBack), null, LanguageString.String("alliance_join_021"), LanguageString.String("TS_tip_009"), LanguageString.String("Button_000"), LanguageString.String("JZui_006"), false);
 	}
