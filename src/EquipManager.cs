@@ -110,16 +110,16 @@ public class EquipManager
     /// </summary>
     public static EmEquipState GetEquipState(TrophieData equipData, int heroLev)
     {
-        bool hasLev = heroLev < equipData.level;
+        bool levelTooLow = heroLev < equipData.level;
         bool hasNum = CItemManage.GetItemCount(equipData.id) > 0;
         // Each call uses a fresh lock table, so only this one item is checked.
-        bool canCom = CanComposeEquip(equipData, 1);
-        if (hasLev)
+        bool canCompose = CanComposeEquip(equipData, 1);
+        if (levelTooLow)
         {
             if (hasNum)
                 return EmEquipState.LevelLimitButOwn;
 
-            if (canCom)
+            if (canCompose)
                 return EmEquipState.LevelLimitButCanGet;
 
             return EmEquipState.LevelLimitAndNoGood;
@@ -131,7 +131,7 @@ public class EquipManager
                 return EmEquipState.LevelEnoughAndOwn;
             }
 
-            if (canCom)
+            if (canCompose)
             {
                 return EmEquipState.LevelEnoughAndCanGet;
 
@@ -178,35 +178,35 @@ public class EquipManager
         {
             // Amounts scale with needCount. Example: 2 per craft times 3 crafts needs 6.
             int needNum = item.Value * needCount;
-            int minus = needNum - GetCanUseItemNum(item.Key, LstLockCompose);
-            if (minus <= 0)
+            int shortfall = needNum - GetCanUseItemNum(item.Key, LstLockCompose);
+            if (shortfall <= 0)
             {
                 // Enough on hand: those units are claimed so later materials cannot reuse them.
                 LockItemNum(item.Key, needNum, LstLockCompose);
                 continue;
             }
             //读材料信息
-            TrophieData data_temp = TableTool.GetTableDataRow<TrophieData>(TableType.TrophieData, item.Key);
-            if (data_temp == null)
+            TrophieData materialData = TableTool.GetTableDataRow<TrophieData>(TableType.TrophieData, item.Key);
+            if (materialData == null)
             {
                 return false;
             }
 
-            ItemData item_temp = TableTool.GetTableDataRow<ItemData>(TableType.ItemServerData, data_temp.id);
-            if (item_temp == null)
+            ItemData materialItem = TableTool.GetTableDataRow<ItemData>(TableType.ItemServerData, materialData.id);
+            if (materialItem == null)
             {
                 return false;
             }
 
             // A short material that cannot itself be composed ends the check.
-            if (string.IsNullOrEmpty(data_temp.need_material) || item_temp.type == (int)ItemType.TrophiesDebris)
+            if (string.IsNullOrEmpty(materialData.need_material) || materialItem.type == (int)ItemType.TrophiesDebris)
             {
                 return false;
             }
 
             // The units held are claimed, and only the shortfall is composed.
-            LockItemNum(item.Key, needNum - minus, LstLockCompose);
-            if (!CanComposeEquip(data_temp, minus, LstLockCompose))
+            LockItemNum(item.Key, needNum - shortfall, LstLockCompose);
+            if (!CanComposeEquip(materialData, shortfall, LstLockCompose))
             {
                 return false;
             }
@@ -217,13 +217,13 @@ public class EquipManager
     public static int GetCanUseItemNum(int id, Dictionary<int, int> LstLockCompose)
     {
         // Can go negative if more is claimed than held.
-        int num = CItemManage.GetItemCount(id);
+        int held = CItemManage.GetItemCount(id);
 
         if (LstLockCompose.ContainsKey(id))
         {
-            return num - LstLockCompose[id];
+            return held - LstLockCompose[id];
         }
-        return num;
+        return held;
     }
 
     static void LockItemNum(int key, int lockNum, Dictionary<int, int> LstLockCompose)
@@ -254,14 +254,14 @@ public class EquipManager
                 continue;
             }
             int id = Convert.ToInt32(getID_Num[0]);
-            int num = Convert.ToInt32(getID_Num[1]);
+            int count = Convert.ToInt32(getID_Num[1]);
             if (LstComposeItems.ContainsKey(id))
             {
-                LstComposeItems[id] += num;
+                LstComposeItems[id] += count;
             }
             else
             {
-                LstComposeItems.Add(id, num);
+                LstComposeItems.Add(id, count);
             }
         }
         return LstComposeItems;

@@ -133,8 +133,8 @@ public class ViewChapterAward : PopupPanel
             for(int i =0;i<m_rewardInfo.itemList.Count;i++)
             {
 
-                 ItemSpec  p= m_rewardInfo.itemList[i];
-                 itemIDList.Add(p.itemId);
+                 ItemSpec  spec= m_rewardInfo.itemList[i];
+                 itemIDList.Add(spec.itemId);
 
             }
         }
@@ -184,10 +184,10 @@ public class ViewChapterAward : PopupPanel
         role.transform.localScale = Vector3.one * 100;
 
         //设置UI层级
-        int UILevel = LayerMask.NameToLayer("UI");
+        int uiLayer = LayerMask.NameToLayer("UI");
      
         // The whole hierarchy is moved to the UI layer because cameras draw by layer.
-        NGUITools.SetChildLayer(role.transform, UILevel);
+        NGUITools.SetChildLayer(role.transform, uiLayer);
 
     }
 

@@ -255,10 +255,10 @@ public class ViewHeroDetailEquipBaseInfo : MonoBehaviour
     private bool UpdateUpRankQue()
     {
 
-        List<QueueItem> m_UserQueues = QueueListManage.GetQueueList(PROCESS_TYPE.PROCESS_TYPE_Military_Rank);
-        if (m_UserQueues.Count > 0)
+        List<QueueItem> rankQueues = QueueListManage.GetQueueList(PROCESS_TYPE.PROCESS_TYPE_Military_Rank);
+        if (rankQueues.Count > 0)
         {
-            QueueItem queueItem = m_UserQueues[0];
+            QueueItem queueItem = rankQueues[0];
             if (queueItem.UserQueue.itemId == UserHeroData.heroId)
             {
                 queueItem.CreateProcess(PROCESS_TYPE_UI.PROCESS_Type_UpHeroRank,

@@ -181,13 +181,13 @@ public class ViewVipPanel : PopupPanel
 			// destroyed; surplus labels are blanked below instead.
 			while (list.Count > bufferLabels.Count)
 			{
-				var _temp = Object.Instantiate(this._temp.gameObject) as GameObject;
-				_temp.transform.parent = this._temp.transform.parent;
-				_temp.transform.localPosition = Vector3.zero;
-				_temp.transform.localRotation = Quaternion.identity;
-				_temp.transform.localScale = Vector3.one;
-				_temp.SetActive(true);
-				this.bufferLabels.Add(_temp.GetComponent<UILabel>());
+				var clone = Object.Instantiate(_temp.gameObject) as GameObject;
+				clone.transform.parent = _temp.transform.parent;
+				clone.transform.localPosition = Vector3.zero;
+				clone.transform.localRotation = Quaternion.identity;
+				clone.transform.localScale = Vector3.one;
+				clone.SetActive(true);
+				this.bufferLabels.Add(clone.GetComponent<UILabel>());
 			}
 
 			for (int i = 0; i < bufferLabels.Count; i++)
