@@ -75,16 +75,16 @@ public class ProductBufferManage
                 // "res" + 2 gives "15res2"; the lookup in SearchByCategoryAndParam1 must build it
                 // the same way.
                 string tmpKey = tmpEffect.type + prodInfo.effectBuffData.paraType1 + prodInfo.effectBuffData.para1;
-                List<ProductBuffInfo> tmpProductBuffListParma1 = null;
-                if (m_conditionTypeParam1.TryGetValue(tmpKey, out tmpProductBuffListParma1))
+                List<ProductBuffInfo> tmpProductBuffListParam1 = null;
+                if (m_conditionTypeParam1.TryGetValue(tmpKey, out tmpProductBuffListParam1))
                 {
-                    tmpProductBuffListParma1.Add(prodInfo);
+                    tmpProductBuffListParam1.Add(prodInfo);
                 }
                 else
                 {
-                    tmpProductBuffListParma1 = new List<ProductBuffInfo>();
-                    tmpProductBuffListParma1.Add(prodInfo);
-                    m_conditionTypeParam1.Add(tmpKey, tmpProductBuffListParma1);
+                    tmpProductBuffListParam1 = new List<ProductBuffInfo>();
+                    tmpProductBuffListParam1.Add(prodInfo);
+                    m_conditionTypeParam1.Add(tmpKey, tmpProductBuffListParam1);
                 }
                 #endregion 
 
@@ -174,11 +174,11 @@ public class ProductBufferManage
         {
             // A matching parameter list exists here, so the type list is non-empty too, since both
             // are filled together.
-            List<ProductBuffInfo> tmpBufferList1 = SearchByCategory(p_bufferType);
-            int listCount1 = tmpBufferList1.Count;
-            for (int i = 0; i < listCount1; i++)
+            List<ProductBuffInfo> typeBufferList = SearchByCategory(p_bufferType);
+            int typeCount = typeBufferList.Count;
+            for (int i = 0; i < typeCount; i++)
             {
-                ProductBuffInfo tmpBuffer = tmpBufferList1[i];
+                ProductBuffInfo tmpBuffer = typeBufferList[i];
                 EffectBuffData tmpEffect = TableTool.GetTableDataRow<EffectBuffData>(TableType.EffectBuffData, tmpBuffer.bufferInfo.buffId);
                 if (tmpEffect != null)
                 {
@@ -362,13 +362,13 @@ public class ProductBufferManage
     /// </summary>
     public static void OnReceiveBuff(SocketConnectEventArgs e)
     {
-        common.BuffInfo p_productBuffer = DataHelper.BytesToObject<common.BuffInfo>(e.bytesData, 0, e.bytesSize);
+        common.BuffInfo buffInfo = DataHelper.BytesToObject<common.BuffInfo>(e.bytesData, 0, e.bytesSize);
 
-        UpdateProductBuffer(p_productBuffer);
+        UpdateProductBuffer(buffInfo);
 
         if (onBuffChange != null)
         {
-            onBuffChange(p_productBuffer);
+            onBuffChange(buffInfo);
         }
     }
 }

@@ -236,20 +236,20 @@ public class QueueListManage
 
     #region 发送队列ID
 
-    public static void SendQueueCancle(response.UserQueue p_userQueue)
+    public static void SendQueueCancel(response.UserQueue p_userQueue)
     {
-        UnityEngine.Debug.Log("SendQueueCancle");
+        UnityEngine.Debug.Log("SendQueueCancel");
         if (p_userQueue == null)
         {
             UnityEngine.Debug.LogError("QueueCancel is null");
             return;
         }
 
-        ItemReq tmpQueueCancle = new ItemReq();
-        tmpQueueCancle.item = new common.ItemSpec();
-        tmpQueueCancle.item.itemId = p_userQueue.qid;
+        ItemReq tmpQueueCancel = new ItemReq();
+        tmpQueueCancel.item = new common.ItemSpec();
+        tmpQueueCancel.item.itemId = p_userQueue.qid;
 
-        Global.SendData<request.ItemReq>(tmpQueueCancle, (int)TCPGameServerCmds.QUEUE_CANCEL);
+        Global.SendData<request.ItemReq>(tmpQueueCancel, (int)TCPGameServerCmds.QUEUE_CANCEL);
     }
 
     public static void SendQueueSpeedUp(request.BuildingReq req, OnReceiveServerMsgHandler handler)
@@ -319,10 +319,10 @@ public class QueueListManage
     /// </summary>
     public static void OnReceiveQueueCmd(SocketConnectEventArgs e)
     {
-        response.UserQueue p_queue = DataHelper.BytesToObject<response.UserQueue>(e.bytesData, 0, e.bytesSize);
-        UpdateUserQue(p_queue);
+        response.UserQueue userQueue = DataHelper.BytesToObject<response.UserQueue>(e.bytesData, 0, e.bytesSize);
+        UpdateUserQue(userQueue);
 
-        PushSdkUtil.pushQueueMessage(TcpServerGameCmds.QUEUE_INFO, p_queue);
+        PushSdkUtil.pushQueueMessage(TcpServerGameCmds.QUEUE_INFO, userQueue);
     }
 
     public static void UpdateUserQue(response.UserQueue userQueue)
@@ -410,13 +410,13 @@ public class QueueListManage
 		case PROCESS_TYPE.PROCESS_TYPE_UpgradeBuilding:
 			break;
 		case PROCESS_TYPE.PROCESS_TYPE_Army_Training:
-			message = AnalysicTrain(tmpUserQue);
+			message = AnalysisTrain(tmpUserQue);
 			break;
 
 		case PROCESS_TYPE.PROCESS_TYPE_Trap_Building:
 			break;
 		case PROCESS_TYPE.PROCESS_TYPE_Hospital:
-			message = AnalysicHeal(tmpUserQue);
+			message = AnalysisHeal(tmpUserQue);
 			break;
 		case PROCESS_TYPE.PROCESS_TYPE_World_Go:
 			break;
@@ -429,7 +429,7 @@ public class QueueListManage
 		case PROCESS_TYPE.PROCESS_TYPE_Equip:
 			break;
 		case PROCESS_TYPE.PROCESS_TYPE_Shelter:
-			message = AnalysicCave(tmpUserQue);
+			message = AnalysisCave(tmpUserQue);
 			break;
 
 		case PROCESS_TYPE.PROCESS_TYPE_Vip_Queue:
@@ -461,33 +461,33 @@ public class QueueListManage
 		}
 	}
 
-	static string AnalysicHeal(QueueItem userQue)
+	static string AnalysisHeal(QueueItem userQue)
 	{
 		return ViewMessagePanel.GetMessageType (Message_Type.CureSolider);
 	}
 
-	static string AnalysicTrain(QueueItem userQueue)
+	static string AnalysisTrain(QueueItem userQueue)
 	{
 		if (userQueue == null) {
 			return string.Empty;
 		}
-		int solider_id = userQueue.m_userQueue.itemId;
-		int solidierCount = userQueue.m_userQueue.amount;
+		int soldierId = userQueue.m_userQueue.itemId;
+		int soldierCount = userQueue.m_userQueue.amount;
 
 		string tmpFormatType =  ViewMessagePanel.GetMessageType (Message_Type.TrainSolider);
-		SoldierClientData solider = TableTool.GetTableDataRow<SoldierClientData> (TableType.SoldierClient, solider_id);
-		if (solider == null) {
+		SoldierClientData soldier = TableTool.GetTableDataRow<SoldierClientData> (TableType.SoldierClient, soldierId);
+		if (soldier == null) {
 			return string.Empty;
 		}
-		return StringUtils.Format (tmpFormatType, LanguageString.String(solider.name), solidierCount);
+		return StringUtils.Format (tmpFormatType, LanguageString.String(soldier.name), soldierCount);
 	}
 
-	static string AnalysicCave(QueueItem p_userQueue)
+	static string AnalysisCave(QueueItem p_userQueue)
 	{
         return ViewMessagePanel.GetMessageType(Message_Type.SoldiersCave);
 	}
 
-	static string AnalysicScience(QueueItem p_userQueue)
+	static string AnalysisScience(QueueItem p_userQueue)
 	{
 		string tmpFormatType = ViewMessagePanel.GetMessageType (Message_Type.ScienceResearch);
 		// Science row id is item id plus level, e.g. 1000 + 3 gives 1003.

@@ -18,15 +18,15 @@ public class UseDiamondOption
     /// Empty or null texts fall back to localized defaults. Each call overwrites the stored
     /// callbacks, so a second call before the dialog closes changes what the first dialog runs.
     /// </summary>
-    public void UseDiamond(int price, Action onSure, Action onCancle, Action GoToShop,string title="",string sure="",string cancle="")
+    public void UseDiamond(int price, Action onSure, Action onCancel, Action GoToShop,string title="",string sure="",string cancel="")
     {
         m_price = price;
         m_title = IsValid(title) ? title : LanguageString.String("TS_tip_003");
         m_sure = IsValid(sure) ? sure : LanguageString.String("Button_000");
-        m_cancel = IsValid(cancle) ? cancle : LanguageString.String("JZui_006");
+        m_cancel = IsValid(cancel) ? cancel : LanguageString.String("JZui_006");
 
         SureCallBack = onSure;
-        CancelCallBack = onCancle;
+        CancelCallBack = onCancel;
         GoToShopCallBack = GoToShop;
 
         // With the prompt turned off, or a price of 0 or less, onSure runs at once with no gold
@@ -92,9 +92,9 @@ public class UseDiamondOption
             GoToShopCallBack();
         }
     }
-    private bool IsValid(string meg)
+    private bool IsValid(string text)
     {
-        bool isValid = !string.IsNullOrEmpty(meg) && meg.CompareTo(string.Empty) != 0;
+        bool isValid = !string.IsNullOrEmpty(text) && text.CompareTo(string.Empty) != 0;
 
         return isValid;
     }

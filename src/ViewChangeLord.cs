@@ -64,11 +64,11 @@ public class ViewChangeLord : PopupPanel
     {
         m_HeroList.Clear();
         
-        Transform    t1  = m_HeroTable.transform.FindChild("Table1");
-        Transform    t2  = m_HeroTable.transform.FindChild("Table2");
+        Transform    availableTable  = m_HeroTable.transform.FindChild("Table1");
+        Transform    unableTable  = m_HeroTable.transform.FindChild("Table2");
         
-        NGUITools.DestroyChildren(t1);
-        NGUITools.DestroyChildren(t2);
+        NGUITools.DestroyChildren(availableTable);
+        NGUITools.DestroyChildren(unableTable);
         
         m_HeroUnableTitle.SetActive(false);
         
@@ -113,7 +113,7 @@ public class ViewChangeLord : PopupPanel
         
         for (int i = 0; i < availableHeroList.Count; i++)
         {
-            HeroItemCommon tmpHeroItem = Instantiate(heroItem, t1, false);
+            HeroItemCommon tmpHeroItem = Instantiate(heroItem, availableTable, false);
             
             tmpHeroItem.UpdateItem(availableHeroList[i], HeroItemCall);
            
@@ -125,7 +125,7 @@ public class ViewChangeLord : PopupPanel
             // The "unable" title is shown only when at least one hero does not have state 1.
             m_HeroUnableTitle.SetActive(true);
             
-            HeroItemCommon tmpHeroItem = Instantiate(heroItem, t2, false);
+            HeroItemCommon tmpHeroItem = Instantiate(heroItem, unableTable, false);
             
             tmpHeroItem.UpdateItem(unableHeroList[i], HeroItemCall);
             
@@ -134,8 +134,8 @@ public class ViewChangeLord : PopupPanel
         
         // The inner tables are repositioned before the outer one so the outer table lays out their
         // final sizes. The scroll view is reset last.
-        t1.GetComponent<UITable>().Reposition();
-        t2.GetComponent<UITable>().Reposition();
+        availableTable.GetComponent<UITable>().Reposition();
+        unableTable.GetComponent<UITable>().Reposition();
         
         m_HeroTable   .Reposition();
         m_HeroScroll  .ResetPosition();
@@ -246,9 +246,9 @@ public class ViewChangeLord : PopupPanel
             {
                 // The reply replaces the local general data, so later comparisons against
                 // UserGeneral.heroId use the new lord.
-                UserGeneral user = DataHelper.BytesToObject<UserGeneral>(e.bytesData, 0, e.bytesSize);
+                UserGeneral general = DataHelper.BytesToObject<UserGeneral>(e.bytesData, 0, e.bytesSize);
                 
-                CUserGeneralManage.UpdateUserGeneral(user);
+                CUserGeneralManage.UpdateUserGeneral(general);
                 
                 OnCloseView();
                 
@@ -284,11 +284,11 @@ public class ViewChangeLord : PopupPanel
         
         // Only a buff with exactly two '|' fields shows its second field as the soldier count. For
         // example, "a|1200" shows 1200, and any other shape shows "0".
-        string[] tmpBuff = data.buff.Split('|');
+        string[] buffFields = data.buff.Split('|');
         
-        if(tmpBuff.Length == 2)
+        if(buffFields.Length == 2)
         {
-            soldierNumber = tmpBuff[1];
+            soldierNumber = buffFields[1];
         }
         
         parent.FindChild("icon_rank")   .GetComponent<UISprite>().spriteName = userHero.rank.ToString();

@@ -69,10 +69,10 @@ public class ViewChangeName : PopupPanel
         }
 
         string desc = LanguageString.GetLang(clientData.description);
-        string desc2 = StringUtils.Format(desc,clientData.text_para1);
+        string descText = StringUtils.Format(desc,clientData.text_para1);
         string titleStr = LanguageString.GetLang("BB_ui_002");
 
-        ViewUseItemOption.ShowSureOption(clientData, count, serverData.price_shop, UseItemCallBack, BuyAndUseItemCallBack, desc2, titleStr);
+        ViewUseItemOption.ShowSureOption(clientData, count, serverData.price_shop, UseItemCallBack, BuyAndUseItemCallBack, descText, titleStr);
        
     }
 
