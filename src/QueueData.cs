@@ -79,8 +79,8 @@ public class QueueData : ITableBase
 	public void Init(XmlNode node)
 	{
 		id = ClientDataExtHelper.TryParseInt(node.Attributes["id"]);
-		type = ((node.Attributes["type"])).Value;
-		name = ((node.Attributes["name"])).Value;
+		type = node.Attributes["type"].Value;
+		name = node.Attributes["name"].Value;
 		speedup = ClientDataExtHelper.TryParseInt(node.Attributes["speedup"]);
 		if_free = ClientDataExtHelper.TryParseInt(node.Attributes["if_free"]);
 		is_cancel = ClientDataExtHelper.TryParseInt(node.Attributes["is_cancel"]);

@@ -31,8 +31,7 @@ public static class QueueDataExtent
 		// queues get 0.
 		if (p_queueData != null && p_queueData.if_free == 1)
 		{
-			int freeTime = GlobalData.GetFreeTime();
-			return freeTime;
+			return GlobalData.GetFreeTime();
 		}
 
 		return 0;

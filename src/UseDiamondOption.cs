@@ -94,8 +94,6 @@ public class UseDiamondOption
     }
     private bool IsValid(string text)
     {
-        bool isValid = !string.IsNullOrEmpty(text) && text.CompareTo(string.Empty) != 0;
-
-        return isValid;
+        return !string.IsNullOrEmpty(text) && text.CompareTo(string.Empty) != 0;
     }
 }

@@ -171,7 +171,7 @@ public class ViewChapterAward : PopupPanel
 
     void LoadHeroCallBack(HandlerParam handlerParam)
     {
-        GameObject assetObj = (handlerParam.assetObj as GameObject);
+        GameObject assetObj = handlerParam.assetObj as GameObject;
 
         GameObject role = Instantiate(assetObj);
 

@@ -117,7 +117,7 @@ public class ViewVipPanel : PopupPanel
 
 	public static void ShowView()
 	{
-		var view = UINodeManager.Instance.ShowUINodes<ViewVipPanel>(UIMANAGE_MUTEX.Vip, UIManager.Instance.m_anchorCenter.transform, 5.0f, 0.0f, 0.0f);
+		UINodeManager.Instance.ShowUINodes<ViewVipPanel>(UIMANAGE_MUTEX.Vip, UIManager.Instance.m_anchorCenter.transform, 5.0f, 0.0f, 0.0f);
 	}
 
 
@@ -181,7 +181,7 @@ public class ViewVipPanel : PopupPanel
 			// destroyed; surplus labels are blanked below instead.
 			while (list.Count > bufferLabels.Count)
 			{
-				var clone = Object.Instantiate(_temp.gameObject) as GameObject;
+				var clone = Object.Instantiate(_temp.gameObject);
 				clone.transform.parent = _temp.transform.parent;
 				clone.transform.localPosition = Vector3.zero;
 				clone.transform.localRotation = Quaternion.identity;
